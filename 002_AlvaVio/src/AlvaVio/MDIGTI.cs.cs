@@ -1,0 +1,776 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using InTheHand.Net;
+using InTheHand.Net.Bluetooth;
+using VisuControls; // Controles d'IHM Orphylab...  
+using VisuOutils;   // Classes d'outils Orphylab...
+
+namespace AlvaVio
+{
+    public partial class MDIGTI2 : System.Windows.Forms.Form
+    {
+
+        #region Constantes
+
+        public const Int32 LimitSizeTablette = 768;
+        #endregion
+
+        #region Variables
+        // Variables ...
+        public bool FILE_LOADING = false;
+        #endregion
+
+        #region Variables Locales
+        private _SAVEGROUPES SaveGroupes;              // Valeur mémorisée
+        private ToolStripButton ToolStripSTOP;
+        internal RadioButton RadioModeManuel;
+        private XPGroupBox GrpManuel;
+        internal CheckBox chkPRETRIG;
+        internal ToolStripButton toolStripRELAXE;
+        private XPGroupBox GrpGene;
+        internal GroupBox GrpSignal;
+        internal StatusStrip StatusStrip1;
+        internal ToolStripButton ToolStripRun;
+        internal ImageList ImageList1;
+        internal System.Windows.Forms.Timer Timer1;
+        internal ComboBox ConfigUnitCmb;
+        internal ComboBox ConfigSynch;
+        internal GroupBox grpAcquiNormal;
+        private XPGroupBox GrpTemporel;
+        internal Button btADDVirtuel;
+        internal RadioButton RadioModePaPas;
+        internal RadioButton RadioModeTemporel;
+        private XPGroupBox GrpPasPas;
+        internal ListBoxPlus ListBoxPlus1;
+        private ToolStripButton toolStripButtonInterface;
+        private System.Windows.Forms.GroupBox grpOutils1;
+        public SK_TRACK sK_Preacq;
+        public ToolStrip toolStripOutils;
+        private XPGroupBox GrpGeneSA0;
+        private VisuControls.CtrlGenerateur ctrlGenerateur2;
+        private XPGroupBox GrpGeneSA1;
+        private VisuControls.CtrlGenerateur ctrlGenerateur3;
+        internal System.Windows.Forms.GroupBox grpSVT;
+        private System.Windows.Forms.TextBox txtSVT;
+        private SK_TRACK sK_TRACK_SVT;
+        internal System.Windows.Forms.ComboBox cmbSVT;
+        public VisuControls.CtrlGenerateur ctrlGenerateur1;
+        private System.Windows.Forms.ToolStripButton toolStripTerrain;
+        internal System.Windows.Forms.ToolStripMenuItem barreDoutilsToolStripMenuItem;
+        private XPGroupBox grpTemporelLong;
+        internal System.Windows.Forms.RadioButton RadioModeTemporelLong;
+        internal System.Windows.Forms.ComboBox cmbLongDureeUnit;
+        internal System.Windows.Forms.ComboBox cmbLongPointUnit;
+        internal System.Windows.Forms.Timer timer3;
+        private System.Windows.Forms.ToolStripButton cmdCAM;
+        // 4 nouveaux controles du SPECTRO
+        private XPGroupBox GrpSpectroR;
+        private XPGroupBox GrpSpectroS;
+        internal System.Windows.Forms.RadioButton radioSpectroS;
+        private XPGroupBox GrpSpectroM;
+        internal System.Windows.Forms.RadioButton radioSpectroM;
+        private XPGroupBox GrpSpectroC;
+        internal System.Windows.Forms.RadioButton radioSpectroC;
+        internal System.Windows.Forms.ComboBox cmbLongPointUnit2;
+        internal System.Windows.Forms.ComboBox cmbLongDureeUnit2;
+        private ToolStripMenuItem réseauToolStripMenuItem1;
+        private System.Windows.Forms.StatusStrip statusStrip3;
+        private System.Windows.Forms.GroupBox grpStats;
+        private System.Windows.Forms.TabControl tabCONFIG;
+        private System.Windows.Forms.TabPage tabPageSIGNAUX;
+
+        public bool FirstLoad = false;                              // Utilisé pour selection fichier de TP
+        #endregion
+
+        #region Variables Publics
+        private bool RefreshGenerateur = false;  // Variable pour ne pas déclencher plusieur fois le générateur lors des modifs
+        public bool ACQUI_FINI;                  // Terminé à true, quand le visu et le Timer1 sont fini de s'éxecute...
+        #endregion
+
+
+        // ##################################
+        // #### Chargegement de la FORM #####
+        // ##################################
+        private void MDIGTI_Load(object sender, System.EventArgs e)
+        {
+            this.réseauToolStripMenuItem1.Visible = true; // set visible en mode conception.
+
+            // V1.0.0.2 Si passage entrelcd a VGA, il faut rattraper visible a false
+            // Forcé ici pour etre sur...
+            gData.TabletteChangeControl(this, gData._Config_Logiciel.isTablette);
+
+            // V1.0.0.2 Integration FRM_GTI2 dans MdiGTI
+            if (System.IO.File.Exists(Application.StartupPath + "\\debug1.txt"))
+            {
+                StreamReader RO = new StreamReader(Application.StartupPath + "\\debug1.txt");
+                string[] Ligne0 = RO.ReadLine().Split(';');
+                this.WindowState = FormWindowState.Normal;
+                this.Left = Int32.Parse(Ligne0[0]);
+                this.Top = Int32.Parse(Ligne0[1]);
+                this.Width = Int32.Parse(Ligne0[2]);
+                this.Height = Int32.Parse(Ligne0[3]);
+            }
+
+            // 0a: Initilisation du tag utilisés pour mémories la taille des groupbox repliable. Mais avant on réinitialise
+            this.SaveGroupes.HeightGrpTemporelLong = grpTemporelLong.Height;
+            this.SaveGroupes.HeightGrpTemporel = this.GrpTemporel.Height;
+            this.SaveGroupes.HeightGrpPasPas = this.GrpPasPas.Height;
+            this.SaveGroupes.HeightGrpManuel = this.GrpManuel.Height;
+            this.GrpPasPas.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+            this.GrpTemporel.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+            this.grpTemporelLong.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+            this.GrpManuel.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+
+            // MODE NORMAL
+            this.GrpGene.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+
+            this.GrpGeneSA0.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+            this.GrpGeneSA1.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+
+            // Mode Spectro
+            this.SaveGroupes.HeightGrpSpectroC = this.GrpSpectroC.Height;
+            this.SaveGroupes.HeightGrpSpectroS = this.GrpSpectroS.Height;
+            this.SaveGroupes.HeightGrpSpectroM = this.GrpSpectroM.Height;
+            this.SaveGroupes.HeightGrpSpectroR = this.GrpSpectroR.Height;
+            this.GrpSpectroC.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+            this.GrpSpectroS.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+            this.GrpSpectroM.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+            this.cmbLongPointUnit2.SelectedIndex = 0;
+            this.cmbLongDureeUnit2.SelectedIndex = 0;
+
+            // Set Position Controles
+            this.ResizeForms();
+            // Visibility is forced after ResizeForms so the property change is raised even if the
+            // layout left the value unchanged.
+            this.GrpTemporel.Visible = true;        // L'instruction set visble est important sinon il n'est pas visible et le property change pas
+            this.GrpSignal.Visible = true;          // L'instruction set visble est important sinon il n'est pas visible et le property change pas
+
+            // Test si utilisation en mode démo
+            int DATA_FIND;
+            DATA_FIND = gData.DonneData();
+            // A value below 1000 means a limited licence: the warning dialog is modal, and a value
+            // of 0 or less ends the program before any interface is opened.
+            if (DATA_FIND < 1000)
+            {
+                // Form pour avertissement en mode demo.
+                FrmShareware FRM_SHAREWARE = new FrmShareware();
+                FRM_SHAREWARE.ShowD(DATA_FIND);
+                // ShowD Bloquant en MODE MODAL 
+                if (DATA_FIND <= 0)
+                {
+                    Application.Exit();
+                    return;
+                }
+            }
+            gData.m_Signal2 = DATA_FIND;  // Chargement du parametre m_Signal2 
+
+            // 0b: Lecture Fichier Interface capto.
+            DETECT_INTERFACE();                     // Modif le 07/08/2012 cause fenetre tablette non adaptée
+            ClsVariables.Courbes.Initialise();      // Initialisation des variable courbes
+            // DETECT_INTERFACE reports 254 when no interface was found; the program exits before
+            // the DDE server is started.
+            if (Orphys.TYPE_INTERFACE == 254)
+            {
+                Application.Exit();                 // Si pas d'interface...
+                return;
+            }
+
+            // V1.0.0.2 Mutation
+            InitServeurDDE();                       // Demarrage du DDE.
+
+            // 0c: Sauvegarde du fichier de config.
+            Fichiers.SaveConfigLogiciel();
+
+            switch (Orphys.TYPE_INTERFACE)
+            {
+                case 0:
+                    this.Text = "Interface GTI2";
+                    // Ajout version SPECTRO dans le titre...
+                    if (gData._Config_Logiciel.SPECTRO) this.Text += " < MODE SPECTRO > ";
+
+                    this.toolStripButtonInterface.Image = AlvaVio.Properties.Resources.GTI2mini;
+                    break;
+                case 1:
+                    if (InterfaceORPHYLAB.m_bluetooth) this.Text = "Interface ORPHY LAB";
+                    else this.Text = "Interface ORPHY LAB";
+                    // Ajout version SPECTRO dans le titre...
+                    if (gData._Config_Logiciel.SPECTRO) this.Text += " < MODE SPECTRO > ";
+
+                    this.toolStripButtonInterface.Image = AlvaVio.Properties.Resources.OrphyLAB_Profil;
+                    break;
+                case 2:
+                    this.Text = "Interface Multimex";
+                    if (gData._Config_Logiciel.SPECTRO) this.Text += " < MODE SPECTRO > ";
+
+                    this.toolStripButtonInterface.Image = AlvaVio.Properties.Resources.Boitier_Capto;
+                    this.toolStripTerrain.Visible = !gData._Config_Logiciel.SPECTRO;   //  En mode normal true, mode spectro false
+                    chkPRETRIG.Visible = false;
+                    sK_Preacq.Visible = false;
+                    break;
+                case 3:
+                    this.Text = "Interface Micro-Orphy";
+                    if (gData._Config_Logiciel.SPECTRO) this.Text += " < MODE SPECTRO > ";
+
+                    this.toolStripButtonInterface.Image = AlvaVio.Properties.Resources.MOrphy;
+                    this.toolStripTerrain.Visible = false;
+                    chkPRETRIG.Visible = false;
+                    sK_Preacq.Visible = false;
+                    break;
+            }
+
+            // RESEAU_SERVEUR  --> RESEAU_ON
+            if (!gData.m_ComReseau.RESEAU_SERVEUR)
+            {
+                this.GrpPasPas.Enabled = false;
+                this.GrpTemporel.Enabled = false;
+                this.grpTemporelLong.Enabled = false;   // 26/01/2018
+                this.GrpManuel.Enabled = false;
+                this.GrpGene.Enabled = false;        // 14/10/2013
+                this.GrpGeneSA0.Enabled = false;     // V1.0.0.8 - 08/02/2013 : GrpGeneSA() --> GrpGeneSA0()
+                this.GrpGeneSA1.Enabled = false;     // V1.0.0.8 - 08/02/2013 : GrpGeneSA() --> GrpGeneSA0()
+                this.ctrlGenerateur1.Enabled = false;
+                this.toolStripButtonInterface.Enabled = false;
+                this.toolStripButtonInterface.Image = null;
+                this.toolStripButtonInterface.Text = "";
+                // V1.0.0.4 - non utilisé dans le cas d'une connexion en reseau
+                this.cmdCAM.Visible = false;
+                this.ToolStripRun.Text = "Connexion simple";
+                this.ToolStripSTOP.Text = "Arreter la communication";
+                this.toolStripRELAXE.Text = "Connexion continue";
+                this.Text = "[ RESEAU ] " + this.Text;
+            }
+
+            // Ajout Mode demo dans le titre...
+            if (gData.m_Signal2 >= 0 && gData.m_Signal2 < 1000)
+            {
+                this.Text = this.Text + " Version de démonstration ";
+            }
+
+            // 1: Determination de la configuration minimal du système d'acquisition.
+            bool LOAD_OK;
+            LOAD_OK = false;
+            // Keeps generator change handlers from sending output while controls are being
+            // initialised; it is set back to true only at the end of loading.
+            RefreshGenerateur = false;
+            // ** Affiche etat interface 
+            Orphys.DEBUG_STR = "Connexion en cours";
+            // ** gData.ObjetMove=-1 permet de selectionner le premier objet dans la listbox
+            gData.ObjetMove = -1;
+            // ** Synchro par défaut à 0
+            this.ConfigSynch.SelectedIndex = 0;
+            // ** Synchro de variable par défaut à 0
+            this.cmbSVT.SelectedIndex = 0; // Initialisation mode SVT, Off
+            // Called directly so txtSVT and the SVT track bar match the index just set, since
+            // setting the index here may not have reached the handler yet.
+            this.cmbSVT_SelectedIndexChanged(null, null); // Synchro TxtSVT et TrackSVT
+            // V1.0.0.7
+            this.cmbLongPointUnit.SelectedIndex = 0;
+            this.cmbLongDureeUnit.SelectedIndex = 0;
+
+
+            // ATTRIBUTION IMAGELIST DES CAPTEURS
+            this.ListBoxPlus1.ImageList = this.ImageList1;
+
+            // ATTRIBUTION UNIT PAR DEFAUT SUR m/s
+            this.ConfigUnitCmb.SelectedIndex = 17;
+
+            gData.TrigLogiciel = 2048;   // TRIGGER LOGICIEL PAR DEFAUT SUR 2048...
+            // NOUVEAUTE ALVAVIO2 ... 28/07/2004 <Generateurs Arbitraires> et V2.0.3.5 ...
+            Orphys.GBFsys.Max = 10;
+            Orphys.GBFsys.Min = -10;
+            Orphys.GBFsys.MaxFreq = (int)Orphys.FREQ_MAX_GENE;
+            Orphys.GBFsys.ChangeForme = false;
+            gData.strFonctions[0] = "4*sin(2*pi*x)*cos(40*pi*x)";
+            gData.strFonctions[1] = "3*cos(10*pi*x+sin(20*pi*x))+noise(1)";
+            gData.strFonctions[2] = "0.1*tan(pi*x)+noise(1)";
+            gData.strFonctions[3] = "2*ln(10*x+1)";
+            // The generator configuration is read after the built-in defaults so the file
+            // overrides them, then written back so a missing file is created with these values.
+            Fichiers.LireConfigGenerateur();
+            Fichiers.SaveConfigGenerateur();
+
+            // Test si le générateur standard
+            if (Orphys.IsGTI2())
+            {
+                this.ctrlGenerateur1.TypeGenerateur = VisuControls.CtrlGenerateur.eTypeInterfaceGenerateur.GTI2_DAC0;
+                this.ctrlGenerateur2.TypeGenerateur = VisuControls.CtrlGenerateur.eTypeInterfaceGenerateur.GTI2_DAC1;     // V1.0.0.8 - 08/02/2013
+                this.ctrlGenerateur3.TypeGenerateur = VisuControls.CtrlGenerateur.eTypeInterfaceGenerateur.GTI2_DAC2;     // V1.0.0.8 - 08/02/2013
+            }
+            else
+            {
+                // Non-GTI2 interfaces drive one generic generator limited to -5..+5 V, and the
+                // SA0/SA1 options are cleared so the extra generator panels stay hidden.
+                this.ctrlGenerateur1.TypeGenerateur = VisuControls.CtrlGenerateur.eTypeInterfaceGenerateur.GENERIC;
+                this.ctrlGenerateur1.TensionMax = 5;
+                this.ctrlGenerateur1.TensionMin = -5;
+                gData._Config_Logiciel._Config_SA0 = 0;     // 14/10/2013 - Multimex et OrphyLAB, +Controle Generic
+                gData._Config_Logiciel._Config_SA1 = 0;     // 14/10/2013 - Multimex et OrphyLAB, +Controle Generic
+            }
+            // V2.0.3.9 - Pour éviter dépassement frequence du generateur.
+            ctrlGenerateur1.FrequenceMax = (float)Orphys.FREQ_MAX_GENE;
+            LOAD_OK = true;   // Sauvegarde des parametres
+
+            // ** Lecture du fichier de configuration de l'environnement.
+            Fichiers.LireConfigLogiciel();
+            // ** Préchargement si il existe d'un fichier TP (Donnée demarrage)
+            // ** Barre d'outils
+            this.toolStripOutils.Visible = (gData._Config_Logiciel._Config_Outils == 1) ? true : false;
+            this.barreDoutilsToolStripMenuItem.Checked = (gData._Config_Logiciel._Config_Outils == 1) ? true : false;
+            this.grpAcquiNormal.Visible = (gData._Config_Logiciel._Config_SVT == 0) ? true : false;  // V2.0.3.0 - Mode SVT
+            this.grpSVT.Visible = (gData._Config_Logiciel._Config_SVT == 1) ? true : false;        // V2.0.3.0 - Mode SVT
+            this.GrpGene.Visible = (gData._Config_Logiciel._Config_G0 == 1) ? true : false;        // V2.0.3.0 - Mode SVT
+
+            // LOAD_OK is cleared while a lesson file loads; it becomes true again only on a load
+            // failure, so after a successful file load the mode selection and timer start below
+            // are skipped.
+            if (gData.FICHIER_TP.Length > 0)
+            {
+                // Receuillement Tension laisser a 5 par défaut
+
+                LOAD_OK = false;
+                ACQUI_FINI = false;
+                if (gData.FICHIER_TP.Contains("." + gData.g_TypeFichiers))            // App_Path & '\'  & strTP & TypeFichier
+                {
+                    try
+                    {
+                        ClsVariables.TabManuel.Initialise(10);
+                        this.LoadFileTP(false, null);
+                        Fichiers.LectureFichierDonnees(gData.FICHIER_TP);
+                        Fichiers.Copy_TP_To_TabManuel();
+                        gData.TraitementDonnees(-1);
+                        this.RafraichiZoom();
+                        FILE_LOADING = true;
+                        if (Orphys.TYPE_INTERFACE == 2)
+                        {
+                            toolStripTerrain.Visible = !gData._Config_Logiciel.SPECTRO;   //  En mode normal true, mode spectro false
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show("Fichier non compatible\n\n" + ex.Message, "Erreur...", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        LOAD_OK = true;
+                    }
+                }
+            }
+
+            // Mise a jour de la listebox
+            if (LOAD_OK)
+            {
+                // ** Mise a jour de la liste des signaux d'entrées
+                MiseAjourListeSignal(true);
+                // 2:  Sélection des bons modes d'acquisition.
+                if (gData.TYPE_ACQUI == -2 && gData._Config_Logiciel.SPECTRO)
+                {
+                    this.radioSpectroM.Checked = true;
+                }
+                else if (gData.TYPE_ACQUI == -4 && gData._Config_Logiciel.SPECTRO)
+                {
+                    this.radioSpectroC.Checked = true;
+                }
+                else if (gData.TYPE_ACQUI == -5 && gData._Config_Logiciel.SPECTRO)
+                {
+                    this.radioSpectroS.Checked = true;
+                }
+                else if (gData.TYPE_ACQUI == -2)
+                {
+                    this.RadioModeManuel.Checked = true;
+                }
+                else if (gData.TYPE_ACQUI == -3)
+                {
+                    this.RadioModePaPas.Checked = true;
+                }
+                else if (gData.TYPE_ACQUI == -4)
+                {
+                    this.RadioModeTemporelLong.Checked = true;
+                }
+                else
+                {
+                    this.RadioModeTemporel.Checked = true;
+                }
+
+                // 3:  Verification des fenêtres encore présente...
+                bool FrmtableIsAlreadyShow = false;
+                foreach (Form frm in this.MdiChildren)
+                {
+                    if (frm is FrmTable)
+                    {
+                        FrmtableIsAlreadyShow = true;
+                        break;
+                    }
+                }
+                // Manual mode (-2) needs a table window; one is opened only if no FrmTable child
+                // already exists.
+                if (!FrmtableIsAlreadyShow && gData.TYPE_ACQUI == -2)
+                {
+                    FrmTable FenTableM = new FrmTable();
+                    FenTableM.MdiParent = this;
+                    FenTableM.Show();
+                }
+
+                // 4: Initialisation de la variable SVT a 5, une avec le track et l'autre avec le txtSVT
+                float Tension = 5;
+                this.txtSVT.Text = Math.Round(Tension, 0).ToString();
+                this.sK_TRACK_SVT.Value = (float)Math.Round(Tension, 0);
+
+                // 5a: Connexion selon le mode normal ou spectro
+                if (!gData._Config_Logiciel.SPECTRO)
+                {
+                    if (gData.m_ComReseau.RESEAU_SERVEUR)
+                    {
+                        toolStripButton4_Click(null, null);
+                        // If the connection attempt stopped the application, loading ends here and
+                        // the timers are never started.
+                        if (gData.m_APPLICATION_RUN == 0) return;
+                    }
+                }
+                else
+                {
+                    this.toolStripButtonInterface.Enabled = false;
+                    gData.AjouteCapteurDansListe(253, 0, 0, 255);
+                    MiseAjourListeSignal(true);
+                    this.radioSpectroS.Checked = true;
+                    radioSpectroALL_Click(null, null);
+                    cmdSpectroREGLAGE1_Click(null, null);
+                }
+
+                // V1.0.0.18 Toujours metre your main Top Topmost
+                // Correction BUG Focus FrmTable ne se fait ps
+                this.TopMost = true;
+                this.TopMost = false;
+
+                // 5:   Lancement du Timer...
+                Timer1_Tick(null, null);
+
+                // 5b : Affiche la fenetre des feuilles d'acquisition
+                RadioModeTemporelClick(null, null);
+                // ACQUI_FINI is set before the timer is enabled so the first tick sees the
+                // acquisition as ready.
+                ACQUI_FINI = true;   // A la fin du timer1 pour etre pret pendant l'acquisition
+                this.Timer1.Enabled = true;
+                // 6:   Recalcul seuil déclanchement
+                this.RefreshGenerateur = false;
+                CalculSeuil();
+                this.FirstLoad = false;  // FirstLoad est true si le fichier TP est lu donc Set to False
+                ACQUI_FINI = true;
+                this.RefreshGenerateur = true;
+
+                // Guarantees at least one acquisition sheet exists.
+                if (this.NombrFeuilles() == 0) CreerfeuilleALL();
+                this.timer3.Enabled = true;
+                this.ConfigReseau();
+            } // END IF
+
+        } //Méthode MDIGTI_Load
+
+        private void GrpXPResize(object sender, System.EventArgs e)
+        {
+            this.ResizeForms();
+        }
+
+        private void ResizeForms()
+        {
+            // The form counts as a tablet when its height is below LimitSizeTablette (768), so the
+            // layout is recomputed on every resize and a window crossing that height switches
+            // between the two layouts.
+            SetPositionControles(this.Height < LimitSizeTablette);
+            this.AfficheGroupes(gData._Config_Logiciel.SPECTRO);
+
+        }
+
+        // Affiche les groupes selon setup memoir ou spectro / Normal ou tablette.
+        private void AfficheGroupes(bool Spectro)
+        {
+            // Avant de faire quoi que se soit, on regarde si mode teblette ou pas.
+            bool Tablette = this.Height < LimitSizeTablette;
+
+            // btAddVirtuel en mode memoir et pas en mode spectro
+            if (this.btADDVirtuel.Visible == Spectro) this.btADDVirtuel.Visible = !Spectro;
+
+            //-------------------------------------------------
+            if (this.GrpTemporel.Visible == Spectro)
+                this.GrpTemporel.Visible = !Spectro;
+            if (this.GrpPasPas.Visible == Spectro)
+                this.GrpPasPas.Visible = !Spectro;
+            if (this.GrpManuel.Visible == Spectro)
+                this.GrpManuel.Visible = !Spectro;
+            if (this.GrpGene.Visible == Spectro)
+                this.GrpGene.Visible = !Spectro;
+            if (this.GrpGeneSA0.Visible == Spectro)
+                this.GrpGeneSA0.Visible = !Spectro;
+            if (this.GrpGeneSA1.Visible == Spectro)
+                this.GrpGeneSA1.Visible = !Spectro;
+
+            if (this.grpTemporelLong.Visible == Spectro) this.grpTemporelLong.Visible = !Spectro;
+
+            if (!Spectro)
+            {
+                if (gData._Config_Logiciel._config_Stats > 0)
+                {
+                    if (!this.statusStrip3.Visible) this.statusStrip3.Visible = true;
+                    this.grpStats.Left = this.statusStrip3.Left + 5;
+                    this.grpStats.Top = this.statusStrip3.Top + 5;
+                    this.grpStats.Width = this.statusStrip3.Width - 15;
+                    if (!this.grpStats.Visible) this.grpStats.Visible = true;
+                }
+                else
+                {
+                    if (this.statusStrip3.Visible) this.statusStrip3.Visible = false;
+                    if (this.grpStats.Visible) this.grpStats.Visible = false;
+                }
+            }
+
+            // Spectro groups use the inverse test of the normal groups: each one is shown only in
+            // spectro mode, and Visible is written only when it differs, so repeated resizes do
+            // not raise extra visibility events.
+            if (this.GrpSpectroC.Visible == !Spectro)
+                this.GrpSpectroC.Visible = Spectro;
+            if (this.GrpSpectroS.Visible == !Spectro)
+                this.GrpSpectroS.Visible = Spectro;
+            if (this.GrpSpectroM.Visible == !Spectro)
+                this.GrpSpectroM.Visible = Spectro;
+            if (this.GrpSpectroR.Visible == !Spectro)
+                this.GrpSpectroR.Visible = Spectro;
+
+            // Normal --> Grp en haut lorsque replier ( Fait ) Cf en setproperty des grpbox
+            // Spectro--> Le groupe contrôle affichage dois etre en bas...
+            this.grpOutils1.Width = 233;  //315 en Windows   //233 en Tablette ou Linux
+            this.tabCONFIG.Width = 237;     // 02/01/2007
+            this.tabCONFIG.Left = -1;
+            this.tabCONFIG.Height = this.StatusStrip1.Height;
+            this.tabCONFIG.Top = this.StatusStrip1.Top;
+            this.GrpSignal.Left = 2;
+            this.GrpTemporel.Left = 2;
+            this.GrpPasPas.Left = 2;
+            this.GrpManuel.Left = 2;
+            this.GrpGene.Left = 2;      // 14/10/2103
+            this.GrpGeneSA0.Left = 2;
+            this.GrpGeneSA1.Left = 2;
+            this.GrpSignal.Left = 2;
+            this.grpTemporelLong.Left = 2;   // ici GrpMemoir au lieux de Grpxp. 26/01/2018
+            // Modif Spectro
+            this.GrpSpectroC.Left = 2;
+            this.GrpSpectroS.Left = 2;
+            this.GrpSpectroM.Left = 2;
+            this.GrpSpectroR.Left = 2;
+
+            if (Spectro)
+            {
+                // MODE SPECTRO
+
+                SetPositionSpectro(Tablette);
+
+            }
+            else
+            {
+                // MODE NORMAL
+
+                // V1.0.0.2 - Correction bug toolbox 2**********
+                // ** Réinitialisation de LA hauteur des GrpTempo avant d'appliquer le SetPosition
+                if (this.ConfigSynch.Text == "Sans")
+                {
+                    // With synchro "Sans" the temporal panel is shorter (115) than with a synchro
+                    // (197); the stored height is updated first so a later expand restores the
+                    // right size, and a panel of 100 or less counts as collapsed and keeps its
+                    // height.
+                    this.SaveGroupes.HeightGrpTemporel = 115;
+                    if (this.GrpTemporel.Height > 100) GrpTemporel.Height = 115;
+                }
+                else
+                {
+                    this.SaveGroupes.HeightGrpTemporel = 197;
+                    if (this.GrpTemporel.Height > 100 && this.GrpTemporel.Height != this.SaveGroupes.HeightGrpTemporel)
+                        this.GrpTemporel.Height = 197;
+                }
+
+                SetPositionNormal(Tablette);
+            }
+        } //Méthode AfficheGroupes
+
+        // Set la position des controles en mode normal
+        private void SetPositionNormal(bool Tablette)
+        {
+            if (gData._Config_Logiciel.VOLET1 == 1)
+            {
+                if (this.grpOutils1.Visible == Tablette) this.grpOutils1.Visible = !Tablette;
+            }
+            if (!Tablette)
+            {
+
+                // TABLEAU COMPRIS ENTRE 200 ET 660 DE HAUTEUR  -> Adaptation utilisée pour la Tablette WIKO...
+                int Y = this.Height; // Position actuelle sur l'Axe Y
+                // Desktop layout stacks panels upward from the bottom of grpOutils1 with a 3-pixel
+                // gap: grpTemporelLong last, then GrpTemporel, GrpPasPas, GrpManuel, then the
+                // optional generator panels, and Y always holds the top of the highest placed
+                // panel.
+                this.grpOutils1.Height = this.StatusStrip1.Height - 10;
+                this.grpTemporelLong.Top = this.grpOutils1.Height - this.grpTemporelLong.Height - 3;
+                this.GrpTemporel.Top = this.grpTemporelLong.Top - this.GrpTemporel.Height - 3;
+                Y = this.GrpTemporel.Top;
+                this.GrpPasPas.Top = Y - this.GrpPasPas.Height - 3;
+                this.GrpManuel.Top = this.GrpPasPas.Top - this.GrpManuel.Height - 3;
+                Y = this.GrpManuel.Top;
+                if (gData._Config_Logiciel._Config_G0 > 0)
+                {
+                    this.GrpGene.Visible = true;
+                    this.GrpGene.Top = Y - this.GrpGene.Height - 3;
+                    Y = this.GrpGene.Top;
+                }
+                else
+                {
+                    this.GrpGene.Visible = false;
+                }
+                // This override runs after the _Config_G0 branch: on these interfaces the
+                // generator panel is hidden even if configured, and Y is reset to GrpManuel.Top so
+                // the next panels fill its place.
+                if (Orphys.IsECAPTOO() || Orphys.IsMORPHY())
+                {
+                    this.GrpGene.Visible = false;
+                    Y = this.GrpManuel.Top;
+                }
+
+                // V1.0.0.8 - 08/02/2013 - Ajout du SA0
+                if (gData._Config_Logiciel._Config_SA1 > 0 && Orphys.IsNotOrphyLAB())
+                {
+                    this.GrpGeneSA1.Visible = true;
+                    this.GrpGeneSA1.Top = Y - this.GrpGeneSA1.Height - 3;
+                    Y = this.GrpGeneSA1.Top;
+                }
+                else
+                {
+                    this.GrpGeneSA1.Visible = false;
+                }
+                if (gData._Config_Logiciel._Config_SA0 > 0 && Orphys.IsNotOrphyLAB())
+                {
+                    this.GrpGeneSA0.Visible = true;
+                    this.GrpGeneSA0.Top = Y - this.GrpGeneSA0.Height - 3;
+                    Y = this.GrpGeneSA0.Top;
+                }
+                else
+                {
+                    this.GrpGeneSA0.Visible = false;
+                }
+
+
+
+                // V1.0.0.5 - Ajout des boutons stats... Valeurs en dure considérer a lavenir comme fixe...
+                int Temp = Y - this.GrpSignal.Top - 3;
+                if (this.GrpSignal.Height != Temp)
+                    this.GrpSignal.Height = Temp;
+
+                Temp = this.GrpSignal.Height - 77;
+                if (this.ListBoxPlus1.Height != Temp)
+                    this.ListBoxPlus1.Height = Temp;
+
+
+            }
+            else
+            {
+
+                // TABLEAU COMPRIS ENTRE 0 ET 200 DE HAUTEUR  -> Adaptation utilisée pour la Tablette WIKO...
+                int Y = this.StatusStrip1.Height;
+                // V1.0.0.5 - Ajout des boutons stats... Valeurs en dure considérer a lavenir comme fixe...
+                int Temp = Y - this.GrpSignal.Top - 3;
+                if (this.GrpSignal.Height != Temp)
+                    this.GrpSignal.Height = Temp;
+                Temp = this.GrpSignal.Height - 95;
+                if (this.ListBoxPlus1.Height != Temp)
+                    this.ListBoxPlus1.Height = Temp;
+
+                this.GrpManuel.Top = 3;
+                this.GrpPasPas.Top = this.GrpManuel.Top + this.GrpManuel.Height + 3;
+                this.GrpTemporel.Top = this.GrpPasPas.Top + this.GrpPasPas.Height + 3;
+                this.grpTemporelLong.Top = this.GrpTemporel.Top + this.GrpTemporel.Height + 3;  // 26/01/2018 GrpXP au lieux de GrpMemoir
+                // Y restarts at 3 because generator panels are stacked from the top again,
+                // independently of the mode panels above; the order here is SA0, SA1 then GrpGene,
+                // the reverse of the desktop stacking.
+                Y = 3;
+
+                if (gData._Config_Logiciel._Config_SA0 > 0 && Orphys.IsNotOrphyLAB())
+                {
+                    this.GrpGeneSA0.Visible = true;
+                    this.GrpGeneSA0.Top = Y + 3;
+                    Y = this.GrpGeneSA0.Top + this.GrpGeneSA0.Height + 3;
+                }
+                else
+                {
+                    this.GrpGeneSA0.Visible = false;
+                }
+                // V1.0.0.8 - 08/02/2013 - Ajout du SA0
+                if (gData._Config_Logiciel._Config_SA1 > 0 && Orphys.IsNotOrphyLAB())
+                {
+                    this.GrpGeneSA1.Visible = true;
+                    this.GrpGeneSA1.Top = Y + 3;
+                    Y = this.GrpGeneSA1.Top + this.GrpGeneSA1.Height + 3;
+                }
+                else
+                {
+                    this.GrpGeneSA1.Visible = false;
+                }
+                // V1.0.0.8 - 08/02/2013 - Ajout du SA0
+                if (gData._Config_Logiciel._Config_G0 > 0)
+                {
+                    if (!(Orphys.IsECAPTOO() || Orphys.IsMORPHY()))
+                    {
+                        this.GrpGene.Visible = true;
+                        this.GrpGene.Top = Y + 3;
+                        Y = this.GrpGene.Top + this.GrpGene.Height + 3;
+                    }
+                    else
+                    {
+                        this.GrpGene.Visible = false;
+                    }
+                }
+                else
+                {
+                    this.GrpGene.Visible = false;
+                }
+            }
+        }
+
+        // Set la position des controles en mode spectro
+        private void SetPositionSpectro(bool Tablette)
+        {
+            int Y;
+            if (!Tablette)
+            {
+
+                // TABLEAU COMPRIS ENTRE 200 ET 660 DE HAUTEUR  -> Adaptation utilisée pour la Tablette WIKO...
+
+                Y = this.Height; // Position actuelle sur l'Axe Y
+                this.grpOutils1.Height = this.StatusStrip1.Height - 10;
+                // Desktop spectro order from the bottom up is M, C, S, R, each 3 pixels above the
+                // previous, and GrpSignal then fills the space above GrpSpectroR.
+                this.GrpSpectroM.Top = this.grpOutils1.Height - this.GrpSpectroM.Height - 3;       // 1 Dernier en bas  . NORMALEMENT OK
+                this.GrpSpectroC.Top = this.GrpSpectroM.Top - this.GrpSpectroC.Height - 3;        // 2 Remonte de 1
+                this.GrpSpectroS.Top = this.GrpSpectroC.Top - this.GrpSpectroS.Height - 3;        // 3 Remonte de 2
+                this.GrpSpectroR.Top = this.GrpSpectroS.Top - this.GrpSpectroR.Height - 3;        // 4 Remonte de 3
+                Y = this.GrpSpectroR.Top;
+
+                // V1.0.0.5 - Ajout des boutons stats... Valeurs en dure considérer a lavenir comme fixe...
+                this.GrpSignal.Height = Y - this.GrpSignal.Top - 3;
+                this.ListBoxPlus1.Height = this.GrpSignal.Height - 77;
+
+            }
+            else
+            {
+
+                // TABLEAU COMPRIS ENTRE 0 ET 200 DE HAUTEUR  -> Adaptation utilisée pour la Tablette WIKO...
+
+                int T1;
+
+                // On a tablet only GrpSpectroR sits at the bottom of the signals tab page;
+                // GrpSignal ends 6 pixels above it, and S, C, M are stacked downward from the top.
+                T1 = this.tabPageSIGNAUX.Height;
+                this.GrpSpectroR.Top = T1 - this.GrpSpectroR.Height - 3;       // 1 Dernier en bas  . NORMALEMENT OK
+                this.GrpSignal.Height = this.GrpSpectroR.Top - 6;
+                this.ListBoxPlus1.Height = this.GrpSignal.Height - 77;
+                this.GrpSpectroS.Top = 3;                                       // 4 En haut
+                this.GrpSpectroC.Top = this.GrpSpectroS.Top + this.GrpSpectroS.Height + 3;        // 3 Descend de 4
+                this.GrpSpectroM.Top = this.GrpSpectroC.Top + this.GrpSpectroC.Height + 3;        // 2 Descend de 3
+            }
+        }
+
+    } //Classe MDIGTI
+}//namespace
