@@ -78,6 +78,21 @@ namespace VisuControls
             GTS2_SA1 = 11
         }
 
+        /// <summary>
+        /// Codes des formes d'onde (_TYPE_SIGNAL), les mêmes que les case 0..8 de CtrlGenerateur.
+        /// </summary>
+        public enum eGene : byte
+        {
+            ZERO = 0,       // signal nul
+            COU = 1,        // continu
+            SIN = 2,        // sinus
+            ARC = 3,        // rampe / triangle à rapport cyclique
+            REQ = 4,        // carré à rapport cyclique
+            TRIANGLE = 5,
+            FORMULE = 6,
+            S8 = 8          // carré avec alternance variable
+        }
+
         eTypeInterfaceGenerateur _TYPE_INTERFACE;
         public byte _TYPE_SIGNAL = 0;
         private float _TensionMax = 10;

@@ -1,10 +1,8 @@
-using GARDETOR;
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
-using VisuControls_2;
 
 namespace AlvaVio
 {

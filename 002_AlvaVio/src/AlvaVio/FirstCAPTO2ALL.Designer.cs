@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using AlvaVio.My;
+using AlvaVio.Properties;
 using VuMetre;
 
 namespace AlvaVio

@@ -6,12 +6,11 @@ using System.Windows.Forms;
 using System.Xml.XPath;
 using System.Drawing.Drawing2D;
 
-using Orphys;
-using ClBD;
+using static AlvaVio.Orphys;
+using static AlvaVio.ClBD;
 using VisuOutils;
 using ICSharpCode.SharpZipLib.Zip;
 
-using Util;
 
 namespace AlvaVio
 {

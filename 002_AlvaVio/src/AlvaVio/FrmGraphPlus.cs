@@ -8,7 +8,7 @@ using System.Drawing.Printing;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using ClBD;
+using static AlvaVio.ClBD;
 using VisuControls;
 using VisuOutils;
 using AlvaVio.Properties;

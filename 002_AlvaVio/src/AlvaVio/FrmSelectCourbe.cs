@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using VisuOutils;
 using ICSharpCode.SharpZipLib.Zip.Compression;
-using VisuOutils.TP;
 using VisuControls;
 
 namespace AlvaVio

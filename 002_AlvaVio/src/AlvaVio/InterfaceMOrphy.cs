@@ -1,5 +1,5 @@
 using System;
-using ClBD;
+using static AlvaVio.ClBD;
 using FuncMaths;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -23,6 +23,12 @@ namespace AlvaVio
         #endregion
 
         #region Variables Locales
+        /// <summary>
+        /// Hauteurs des groupes du panneau de gauche, mémorisées avant repliement.
+        /// </summary>
+        private struct _SAVEGROUPES
+        {
+        }
         private _SAVEGROUPES SaveGroupes;              // Valeur mémorisée
         private ToolStripButton ToolStripSTOP;
         internal RadioButton RadioModeManuel;

@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 
 using System.Resources;
 using System.Windows.Forms;
-using VisuGTI_cp2.Audio;
 
 using System.Threading;
 

@@ -11,13 +11,10 @@ using InTheHand.Net.Sockets;
 using Microsoft.Win32;
 using NDde;
 using NDde.Client;
-using VisuClass;
 using VisuControls;
 using AlvaVio.Properties;
 using VisuOutils;
-using XPGroupBox;
-using static VisuControls.ClsMenuBar;
-using static VisuControls.frmGenerateur;
+using VisuControls.XPGroupBox;
 using static AlvaVio.MDIGTI2;
 
 namespace AlvaVio

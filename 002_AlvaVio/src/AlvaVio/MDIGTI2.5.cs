@@ -5,14 +5,12 @@ using System.Resources;
 using System.Timers;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using ClBD;
-using ClsNetwork;
-using GTI.InOut;
-using GTI.Modeles;
+using static AlvaVio.ClBD;
+using static AlvaVio.ClsNetwork;
 using NDde.Server;
-using VIDEO;
+using XVideo;
 using VisuControls;
-using AlvaVio.My.Resources;
+using AlvaVio.Properties;
 using VisuOutils;
 
 namespace AlvaVio

@@ -5,7 +5,7 @@ using InTheHand.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.IO;
 using System.Drawing;
-using DirectShow;
+using DirectShowLib;
 using System.Xml.Serialization;
 using System.Drawing.Imaging;
 

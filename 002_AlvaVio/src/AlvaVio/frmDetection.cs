@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using InTheHand.Net.Sockets;
 using VisuOutils;
-using VisuOutils.COMPUTER;
 
 namespace AlvaVio
 {

@@ -1,0 +1,4 @@
+namespace AlvaVio.Properties {
+    internal partial class Resources {
+    }
+}
