@@ -1754,7 +1754,11 @@ namespace VisuControls
             GTI2_SA0 = 10,
             GTI2_SA1 = 11,
             GTS2_SA0 = 10,
-            GTS2_SA1 = 11
+            GTS2_SA1 = 11,
+            // noms du concepteur de MDIGTI2 (ctrlGenerateur1..3 reçoivent ensuite GTI2_G0, GTI2_SA0, GTI2_SA1)
+            U_TENSION = 0,
+            INTERFACE4 = 10,
+            INTERFACE5 = 11
         }
 
     }

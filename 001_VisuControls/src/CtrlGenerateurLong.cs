@@ -75,7 +75,10 @@ namespace VisuControls
             GTI2_SA0 = 10,
             GTI2_SA1 = 11,
             GTS2_SA0 = 10,
-            GTS2_SA1 = 11
+            GTS2_SA1 = 11,
+            // sortie analogique G0 du GTI2 (FirstPageGTI2 : Oscillo dans le concepteur, Analogique ensuite)
+            Analogique = 00,
+            Oscillo = 00
         }
 
         /// <summary>

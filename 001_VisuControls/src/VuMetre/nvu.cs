@@ -66,7 +66,14 @@ namespace VuMetre
 			Free180=0,
 			free360=1,
 			Numeric=2,
-			vierge=3
+			vierge=3,
+			// noms employés par les pages d'AlvaVio pour les mêmes affichages :
+			// aiguille (Mode Graphique, FirstPageTypeVues faux) ou numérique (Mode Numérique, vrai)
+			Nouveau3D=Free180,
+			barre=Free180,
+			horizontal=Free180,
+			graphique=Numeric,
+			verticalbinaire=Numeric
 		}
 		
 

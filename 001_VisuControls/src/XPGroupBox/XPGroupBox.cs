@@ -448,7 +448,8 @@ namespace VisuControls.XPGroupBox
         public enum GroupBoxState
         {
             Expanded,
-            Collapsed
+            Collapsed,
+            Normal = Expanded       // nom employé par les concepteurs d'AlvaVio pour l'état ouvert
         }
 
         #endregion

@@ -246,7 +246,7 @@ namespace AlvaVio
         private bool PrendSpectre(_TYPE e, int temps, int numPose, out float[] _buffer, bool Trans)
         {
             _buffer = new float[1];
-            Calvedor.GetSpectroSpectre(temps, numPose, out _buffer, ClsVariables.m_Spectro.Variables.VersionNoire);
+            Orphys.GetSpectroSpectre(temps, numPose, out _buffer, ClsVariables.m_Spectro.Variables.VersionNoire);
 
             // enregistre le spectre en cours
             if (e == _TYPE.NOIR)
@@ -390,7 +390,7 @@ namespace AlvaVio
         public bool GetSpectreBrut(out float[] spectre)
         {
             spectre = new float[1];
-            Calvedor.GetSpectroSpectre(_TempPose, _NbPoses, out spectre, ClsVariables.m_Spectro.Variables.VersionNoire);
+            Orphys.GetSpectroSpectre(_TempPose, _NbPoses, out spectre, ClsVariables.m_Spectro.Variables.VersionNoire);
             return true;
         }
 
@@ -402,7 +402,7 @@ namespace AlvaVio
             spectre = new List<System.Drawing.PointF>();
             spectre.Clear();
             float[] _sp = new float[1];
-            Calvedor.GetSpectroSpectre(_TempPose, _NbPoses, out _sp, ClsVariables.m_Spectro.Variables.VersionNoire);
+            Orphys.GetSpectroSpectre(_TempPose, _NbPoses, out _sp, ClsVariables.m_Spectro.Variables.VersionNoire);
             for (int i = 0; i < _sp.Length; i++)
                 spectre.Add(new System.Drawing.PointF((i + 400), _sp[i]));
             return true;

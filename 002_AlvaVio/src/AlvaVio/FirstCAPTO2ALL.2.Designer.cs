@@ -1591,7 +1591,7 @@ namespace AlvaVio
             this.VuMulti4._free_txtmax = "25";
             this.VuMulti4._Nom_Signal = "EA0";
             this.VuMulti4._position = 36;
-            this.VuMulti4._type_VU = VuMetre.nvu.typeVU.Standard;
+            this.VuMulti4._type_VU = VuMetre.nvu.typeVU.Free180;
             this.VuMulti4.BackColor = System.Drawing.Color.Transparent;
             this.VuMulti4.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.VuMulti4.Location = new System.Drawing.Point(212, 111);
@@ -1616,7 +1616,7 @@ namespace AlvaVio
             this.VuMulti3._free_txtmax = "25";
             this.VuMulti3._Nom_Signal = "EA0";
             this.VuMulti3._position = 36;
-            this.VuMulti3._type_VU = VuMetre.nvu.typeVU.Standard;
+            this.VuMulti3._type_VU = VuMetre.nvu.typeVU.Free180;
             this.VuMulti3.BackColor = System.Drawing.Color.Transparent;
             this.VuMulti3.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.VuMulti3.Location = new System.Drawing.Point(84, 111);
@@ -1641,7 +1641,7 @@ namespace AlvaVio
             this.VuMulti2._free_txtmax = "25";
             this.VuMulti2._Nom_Signal = "EA0";
             this.VuMulti2._position = 36;
-            this.VuMulti2._type_VU = VuMetre.nvu.typeVU.Standard;
+            this.VuMulti2._type_VU = VuMetre.nvu.typeVU.Free180;
             this.VuMulti2.BackColor = System.Drawing.Color.Transparent;
             this.VuMulti2.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.VuMulti2.Location = new System.Drawing.Point(212, 46);
@@ -1666,7 +1666,7 @@ namespace AlvaVio
             this.VuMulti1._free_txtmax = "25";
             this.VuMulti1._Nom_Signal = "EA0";
             this.VuMulti1._position = 36;
-            this.VuMulti1._type_VU = VuMetre.nvu.typeVU.Standard;
+            this.VuMulti1._type_VU = VuMetre.nvu.typeVU.Free180;
             this.VuMulti1.BackColor = System.Drawing.Color.Transparent;
             this.VuMulti1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.VuMulti1.Location = new System.Drawing.Point(86, 46);
@@ -1728,7 +1728,7 @@ namespace AlvaVio
             this.Vu1._free_txtmax = "25";
             this.Vu1._Nom_Signal = "EA0";
             this.Vu1._position = 36;
-            this.Vu1._type_VU = VuMetre.nvu.typeVU.Standard;
+            this.Vu1._type_VU = VuMetre.nvu.typeVU.Free180;
             this.Vu1.BackColor = System.Drawing.Color.Transparent;
             this.Vu1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Vu1.Location = new System.Drawing.Point(4, 187);
@@ -1754,7 +1754,7 @@ namespace AlvaVio
             this.Vu2._free_txtmax = "25";
             this.Vu2._Nom_Signal = "EA0";
             this.Vu2._position = 36;
-            this.Vu2._type_VU = VuMetre.nvu.typeVU.Standard;
+            this.Vu2._type_VU = VuMetre.nvu.typeVU.Free180;
             this.Vu2.BackColor = System.Drawing.Color.Transparent;
             this.Vu2.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Vu2.Location = new System.Drawing.Point(128, 187);
@@ -1780,7 +1780,7 @@ namespace AlvaVio
             this.Vu12._free_txtmax = "25";
             this.Vu12._Nom_Signal = "EA0";
             this.Vu12._position = 36;
-            this.Vu12._type_VU = VuMetre.nvu.typeVU.Standard;
+            this.Vu12._type_VU = VuMetre.nvu.typeVU.Free180;
             this.Vu12.BackColor = System.Drawing.Color.Transparent;
             this.Vu12.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Vu12.Location = new System.Drawing.Point(128, 495);
@@ -1806,7 +1806,7 @@ namespace AlvaVio
             this.Vu11._free_txtmax = "25";
             this.Vu11._Nom_Signal = "EA0";
             this.Vu11._position = 36;
-            this.Vu11._type_VU = VuMetre.nvu.typeVU.Standard;
+            this.Vu11._type_VU = VuMetre.nvu.typeVU.Free180;
             this.Vu11.BackColor = System.Drawing.Color.Transparent;
             this.Vu11.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Vu11.Location = new System.Drawing.Point(3, 495);
@@ -1832,7 +1832,7 @@ namespace AlvaVio
             this.Vu10._free_txtmax = "25";
             this.Vu10._Nom_Signal = "EA0";
             this.Vu10._position = 36;
-            this.Vu10._type_VU = VuMetre.nvu.typeVU.Standard;
+            this.Vu10._type_VU = VuMetre.nvu.typeVU.Free180;
             this.Vu10.BackColor = System.Drawing.Color.Transparent;
             this.Vu10.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Vu10.Location = new System.Drawing.Point(128, 433);
@@ -1858,7 +1858,7 @@ namespace AlvaVio
             this.Vu8._free_txtmax = "25";
             this.Vu8._Nom_Signal = "EA0";
             this.Vu8._position = 36;
-            this.Vu8._type_VU = VuMetre.nvu.typeVU.Standard;
+            this.Vu8._type_VU = VuMetre.nvu.typeVU.Free180;
             this.Vu8.BackColor = System.Drawing.Color.Transparent;
             this.Vu8.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Vu8.Location = new System.Drawing.Point(128, 371);
@@ -1884,7 +1884,7 @@ namespace AlvaVio
             this.Vu6._free_txtmax = "25";
             this.Vu6._Nom_Signal = "EA0";
             this.Vu6._position = 36;
-            this.Vu6._type_VU = VuMetre.nvu.typeVU.Standard;
+            this.Vu6._type_VU = VuMetre.nvu.typeVU.Free180;
             this.Vu6.BackColor = System.Drawing.Color.Transparent;
             this.Vu6.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Vu6.Location = new System.Drawing.Point(128, 309);
@@ -1910,7 +1910,7 @@ namespace AlvaVio
             this.Vu4._free_txtmax = "25";
             this.Vu4._Nom_Signal = "EA0";
             this.Vu4._position = 36;
-            this.Vu4._type_VU = VuMetre.nvu.typeVU.Standard;
+            this.Vu4._type_VU = VuMetre.nvu.typeVU.Free180;
             this.Vu4.BackColor = System.Drawing.Color.Transparent;
             this.Vu4.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Vu4.Location = new System.Drawing.Point(128, 247);
@@ -1936,7 +1936,7 @@ namespace AlvaVio
             this.Vu9._free_txtmax = "25";
             this.Vu9._Nom_Signal = "EA0";
             this.Vu9._position = 36;
-            this.Vu9._type_VU = VuMetre.nvu.typeVU.Standard;
+            this.Vu9._type_VU = VuMetre.nvu.typeVU.Free180;
             this.Vu9.BackColor = System.Drawing.Color.Transparent;
             this.Vu9.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Vu9.Location = new System.Drawing.Point(4, 433);
@@ -1962,7 +1962,7 @@ namespace AlvaVio
             this.Vu7._free_txtmax = "25";
             this.Vu7._Nom_Signal = "EA0";
             this.Vu7._position = 36;
-            this.Vu7._type_VU = VuMetre.nvu.typeVU.Standard;
+            this.Vu7._type_VU = VuMetre.nvu.typeVU.Free180;
             this.Vu7.BackColor = System.Drawing.Color.Transparent;
             this.Vu7.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Vu7.Location = new System.Drawing.Point(4, 371);
@@ -1988,7 +1988,7 @@ namespace AlvaVio
             this.Vu5._free_txtmax = "25";
             this.Vu5._Nom_Signal = "EA0";
             this.Vu5._position = 36;
-            this.Vu5._type_VU = VuMetre.nvu.typeVU.Standard;
+            this.Vu5._type_VU = VuMetre.nvu.typeVU.Free180;
             this.Vu5.BackColor = System.Drawing.Color.Transparent;
             this.Vu5.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Vu5.Location = new System.Drawing.Point(4, 309);
@@ -2014,7 +2014,7 @@ namespace AlvaVio
             this.Vu3._free_txtmax = "25";
             this.Vu3._Nom_Signal = "EA0";
             this.Vu3._position = 36;
-            this.Vu3._type_VU = VuMetre.nvu.typeVU.Standard;
+            this.Vu3._type_VU = VuMetre.nvu.typeVU.Free180;
             this.Vu3.BackColor = System.Drawing.Color.Transparent;
             this.Vu3.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Vu3.Location = new System.Drawing.Point(4, 247);

@@ -389,7 +389,7 @@ namespace AlvaVio
                     BT_CONNECTION.Visible = false;
                     Label1.Visible = false;
                     Label1.Text = "ORPHY" + "\r\nCONNECTE\r\n" + NomCO;
-                    Orphys.ProtModeBinaire(ActiveBin: true);
+                    Orphys.ProtModeBinaire(true);
                     GTIThread = new Thread(ThreadFirstGTI2);
                     BT_CONNECTION.Enabled = false;
                     BtTerrain.Visible = true;
@@ -583,7 +583,7 @@ namespace AlvaVio
                                 PictAxeX.Text = "";
                             }
 
-                            ClsVariables.Courbes.RemoveAt(num3);
+                            ClsVariables.Courbes.RemoveAt((short)num3);
                         }
                         else if (num4 >= 0)
                         {
@@ -597,7 +597,7 @@ namespace AlvaVio
                                 PictAxeX.Text = "";
                             }
 
-                            ClsVariables.Courbes.RemoveAt(num4);
+                            ClsVariables.Courbes.RemoveAt((short)num4);
                         }
                         else if (num5 >= 0)
                         {
@@ -611,7 +611,7 @@ namespace AlvaVio
                                 PictAxeX.Text = "";
                             }
 
-                            ClsVariables.Courbes.RemoveAt(num5);
+                            ClsVariables.Courbes.RemoveAt((short)num5);
                         }
 
                         // Updating Old inside the loop still lets the remaining passes run,

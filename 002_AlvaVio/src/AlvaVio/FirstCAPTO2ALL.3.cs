@@ -114,13 +114,13 @@ namespace AlvaVio
 				if (Reco == 0x448 && ClsVariables.Courbes.Signal[Index].Info.GAMME == 1)
 				{
 					var Frm = new FrmMETTLER();
-					Frm.ShowD(Index, -1);
+					Frm.ShowD(Index, -1, false);
 				}
 			}
 			else
 			{
 				var Frm = new FrmCalibrage1();
-				Frm.ShowD(Index, -1);
+				Frm.ShowD(Index, -1, false);
 			}
 
 			// A brief TopMost pulse brings this window back in front after the dialog, before

@@ -443,14 +443,14 @@ namespace AlvaVio
 			PictAxeY7.Image = ImageList1.Images[2];
 			PictAxeY8.ForeColor = TabColor[7];
 			PictAxeY8.Image = ImageList1.Images[2];
-			Vu1._type_VU = (gData.FirstPageTypeVues[0] ? nvu.typeVU.type_courbe : nvu.typeVU.type_aiguille);
-			Vu2._type_VU = (gData.FirstPageTypeVues[1] ? nvu.typeVU.type_courbe : nvu.typeVU.type_aiguille);
-			Vu3._type_VU = (gData.FirstPageTypeVues[2] ? nvu.typeVU.type_courbe : nvu.typeVU.type_aiguille);
-			Vu4._type_VU = (gData.FirstPageTypeVues[3] ? nvu.typeVU.type_courbe : nvu.typeVU.type_aiguille);
-			Vu5._type_VU = (gData.FirstPageTypeVues[4] ? nvu.typeVU.type_courbe : nvu.typeVU.type_aiguille);
-			Vu6._type_VU = (gData.FirstPageTypeVues[5] ? nvu.typeVU.type_courbe : nvu.typeVU.type_aiguille);
-			Vu7._type_VU = (gData.FirstPageTypeVues[6] ? nvu.typeVU.type_courbe : nvu.typeVU.type_aiguille);
-			Vu8._type_VU = (gData.FirstPageTypeVues[7] ? nvu.typeVU.type_courbe : nvu.typeVU.type_aiguille);
+			Vu1._type_VU = (gData.FirstPageTypeVues[0] ? nvu.typeVU.Numeric : nvu.typeVU.Free180);
+			Vu2._type_VU = (gData.FirstPageTypeVues[1] ? nvu.typeVU.Numeric : nvu.typeVU.Free180);
+			Vu3._type_VU = (gData.FirstPageTypeVues[2] ? nvu.typeVU.Numeric : nvu.typeVU.Free180);
+			Vu4._type_VU = (gData.FirstPageTypeVues[3] ? nvu.typeVU.Numeric : nvu.typeVU.Free180);
+			Vu5._type_VU = (gData.FirstPageTypeVues[4] ? nvu.typeVU.Numeric : nvu.typeVU.Free180);
+			Vu6._type_VU = (gData.FirstPageTypeVues[5] ? nvu.typeVU.Numeric : nvu.typeVU.Free180);
+			Vu7._type_VU = (gData.FirstPageTypeVues[6] ? nvu.typeVU.Numeric : nvu.typeVU.Free180);
+			Vu8._type_VU = (gData.FirstPageTypeVues[7] ? nvu.typeVU.Numeric : nvu.typeVU.Free180);
 			SignalAxeX = (short)gData.AxeX_ALL;
 			type_acqui = (short)gData.TYPE_ACQUI;
 			// type_acqui -1, -2 and -3 show images 0, 3 and 5, the same pairs FirstPage_DragDrop
@@ -1478,35 +1478,35 @@ namespace AlvaVio
 			switch (mnuButton)
 			{
 			case 0:
-				Vu1._type_VU = nvu.typeVU.type_aiguille;
+				Vu1._type_VU = nvu.typeVU.Free180;
 				gData.FirstPageTypeVues[0] = false;
 				return;
 			case 1:
-				Vu2._type_VU = nvu.typeVU.type_aiguille;
+				Vu2._type_VU = nvu.typeVU.Free180;
 				gData.FirstPageTypeVues[1] = false;
 				return;
 			case 2:
-				Vu3._type_VU = nvu.typeVU.type_aiguille;
+				Vu3._type_VU = nvu.typeVU.Free180;
 				gData.FirstPageTypeVues[2] = false;
 				return;
 			case 3:
-				Vu4._type_VU = nvu.typeVU.type_aiguille;
+				Vu4._type_VU = nvu.typeVU.Free180;
 				gData.FirstPageTypeVues[3] = false;
 				return;
 			case 4:
-				Vu5._type_VU = nvu.typeVU.type_aiguille;
+				Vu5._type_VU = nvu.typeVU.Free180;
 				gData.FirstPageTypeVues[4] = false;
 				return;
 			case 5:
-				Vu6._type_VU = nvu.typeVU.type_aiguille;
+				Vu6._type_VU = nvu.typeVU.Free180;
 				gData.FirstPageTypeVues[5] = false;
 				return;
 			case 6:
-				Vu7._type_VU = nvu.typeVU.type_aiguille;
+				Vu7._type_VU = nvu.typeVU.Free180;
 				gData.FirstPageTypeVues[6] = false;
 				return;
 			case 7:
-				Vu8._type_VU = nvu.typeVU.type_aiguille;
+				Vu8._type_VU = nvu.typeVU.Free180;
 				gData.FirstPageTypeVues[7] = false;
 				return;
 			default:
@@ -1519,35 +1519,35 @@ namespace AlvaVio
 			switch (mnuButton)
 			{
 			case 0:
-				Vu1._type_VU = nvu.typeVU.type_courbe;
+				Vu1._type_VU = nvu.typeVU.Numeric;
 				gData.FirstPageTypeVues[0] = true;
 				return;
 			case 1:
-				Vu2._type_VU = nvu.typeVU.type_courbe;
+				Vu2._type_VU = nvu.typeVU.Numeric;
 				gData.FirstPageTypeVues[1] = true;
 				return;
 			case 2:
-				Vu3._type_VU = nvu.typeVU.type_courbe;
+				Vu3._type_VU = nvu.typeVU.Numeric;
 				gData.FirstPageTypeVues[2] = true;
 				return;
 			case 3:
-				Vu4._type_VU = nvu.typeVU.type_courbe;
+				Vu4._type_VU = nvu.typeVU.Numeric;
 				gData.FirstPageTypeVues[3] = true;
 				return;
 			case 4:
-				Vu5._type_VU = nvu.typeVU.type_courbe;
+				Vu5._type_VU = nvu.typeVU.Numeric;
 				gData.FirstPageTypeVues[4] = true;
 				return;
 			case 5:
-				Vu6._type_VU = nvu.typeVU.type_courbe;
+				Vu6._type_VU = nvu.typeVU.Numeric;
 				gData.FirstPageTypeVues[5] = true;
 				return;
 			case 6:
-				Vu7._type_VU = nvu.typeVU.type_courbe;
+				Vu7._type_VU = nvu.typeVU.Numeric;
 				gData.FirstPageTypeVues[6] = true;
 				return;
 			case 7:
-				Vu8._type_VU = nvu.typeVU.type_courbe;
+				Vu8._type_VU = nvu.typeVU.Numeric;
 				gData.FirstPageTypeVues[7] = true;
 				return;
 			default:

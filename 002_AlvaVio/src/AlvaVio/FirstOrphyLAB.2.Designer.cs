@@ -4,44 +4,8 @@ namespace AlvaVio {
     
     public partial class FirstOrphyLAB : System.Windows.Forms.Form {
         
-        private System.ComponentModel.IContainer components;
-        
         #region Windows Form Designer generated code
         
-        internal System.Windows.Forms.Label PictAxeY12;
-        
-        internal System.Windows.Forms.Label PictAxeY11;
-        
-        internal System.Windows.Forms.Label PictAxeY10;
-        
-        internal System.Windows.Forms.Label PictAxeY9;
-        
-        internal System.Windows.Forms.Label PictAxeY8;
-        
-        internal System.Windows.Forms.Label PictAxeY7;
-        
-        internal System.Windows.Forms.Label PictAxeY6;
-        
-        internal System.Windows.Forms.Label PictAxeY5;
-        
-        internal System.Windows.Forms.Label PictAxeY4;
-        
-        internal System.Windows.Forms.Label PictAxeY3;
-        
-        internal System.Windows.Forms.Label PictAxeY2;
-        
-        internal System.Windows.Forms.Label PictAxeY1;
-        
-        internal System.Windows.Forms.Label PictAxeY16;
-        
-        internal System.Windows.Forms.Label PictAxeY15;
-        
-        internal System.Windows.Forms.Label PictAxeY14;
-        
-        internal System.Windows.Forms.Label PictAxeY13;
-
-        private short mnuButton;
-
         private void PictAxeY1_DoubleClick(object sender, System.EventArgs e) {
 			int Index = 0;
 			if (sender == this.PictAxeY1) {

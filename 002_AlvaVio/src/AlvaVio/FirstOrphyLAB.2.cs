@@ -169,51 +169,51 @@ namespace AlvaVio
 				switch (mnuButton)
 				{
 					case 0 :
-						Vu1._type_VU = nvu.typeVU.Pointeur;
+						Vu1._type_VU = nvu.typeVU.Free180;
 						gData.FirstPageTypeVues[0] = false;
 						break;
 					case 1 :
-						Vu2._type_VU = nvu.typeVU.Pointeur;
+						Vu2._type_VU = nvu.typeVU.Free180;
 						gData.FirstPageTypeVues[1] = false;
 						break;
 					case 2 :
-						Vu3._type_VU = nvu.typeVU.Pointeur;
+						Vu3._type_VU = nvu.typeVU.Free180;
 						gData.FirstPageTypeVues[2] = false;
 						break;
 					case 3 :
-						Vu4._type_VU = nvu.typeVU.Pointeur;
+						Vu4._type_VU = nvu.typeVU.Free180;
 						gData.FirstPageTypeVues[3] = false;
 						break;
 					case 4 :
-						Vu5._type_VU = nvu.typeVU.Pointeur;
+						Vu5._type_VU = nvu.typeVU.Free180;
 						gData.FirstPageTypeVues[4] = false;
 						break;
 					case 5 :
-						Vu6._type_VU = nvu.typeVU.Pointeur;
+						Vu6._type_VU = nvu.typeVU.Free180;
 						gData.FirstPageTypeVues[5] = false;
 						break;
 					case 6 :
-						Vu7._type_VU = nvu.typeVU.Pointeur;
+						Vu7._type_VU = nvu.typeVU.Free180;
 						gData.FirstPageTypeVues[6] = false;
 						break;
 					case 7 :
-						Vu8._type_VU = nvu.typeVU.Pointeur;
+						Vu8._type_VU = nvu.typeVU.Free180;
 						gData.FirstPageTypeVues[7] = false;
 						break;
 					case 8 :
-						Vu9._type_VU = nvu.typeVU.Pointeur;
+						Vu9._type_VU = nvu.typeVU.Free180;
 						gData.FirstPageTypeVues[8] = false;
 						break;
 					case 9 :
-						Vu10._type_VU = nvu.typeVU.Pointeur;
+						Vu10._type_VU = nvu.typeVU.Free180;
 						gData.FirstPageTypeVues[9] = false;
 						break;
 					case 10 :
-						Vu11._type_VU = nvu.typeVU.Pointeur;
+						Vu11._type_VU = nvu.typeVU.Free180;
 						gData.FirstPageTypeVues[10] = false;
 						break;
 					case 11 :
-						Vu12._type_VU = nvu.typeVU.Pointeur;
+						Vu12._type_VU = nvu.typeVU.Free180;
 						gData.FirstPageTypeVues[11] = false;
 						break;
 				}
@@ -225,51 +225,51 @@ namespace AlvaVio
 				switch (mnuButton)
 				{
 					case 0 :
-						Vu1._type_VU = nvu.typeVU.Numerique;
+						Vu1._type_VU = nvu.typeVU.Numeric;
 						gData.FirstPageTypeVues[0] = true;
 						break;
 					case 1 :
-						Vu2._type_VU = nvu.typeVU.Numerique;
+						Vu2._type_VU = nvu.typeVU.Numeric;
 						gData.FirstPageTypeVues[1] = true;
 						break;
 					case 2 :
-						Vu3._type_VU = nvu.typeVU.Numerique;
+						Vu3._type_VU = nvu.typeVU.Numeric;
 						gData.FirstPageTypeVues[2] = true;
 						break;
 					case 3 :
-						Vu4._type_VU = nvu.typeVU.Numerique;
+						Vu4._type_VU = nvu.typeVU.Numeric;
 						gData.FirstPageTypeVues[3] = true;
 						break;
 					case 4 :
-						Vu5._type_VU = nvu.typeVU.Numerique;
+						Vu5._type_VU = nvu.typeVU.Numeric;
 						gData.FirstPageTypeVues[4] = true;
 						break;
 					case 5 :
-						Vu6._type_VU = nvu.typeVU.Numerique;
+						Vu6._type_VU = nvu.typeVU.Numeric;
 						gData.FirstPageTypeVues[5] = true;
 						break;
 					case 6 :
-						Vu7._type_VU = nvu.typeVU.Numerique;
+						Vu7._type_VU = nvu.typeVU.Numeric;
 						gData.FirstPageTypeVues[6] = true;
 						break;
 					case 7 :
-						Vu8._type_VU = nvu.typeVU.Numerique;
+						Vu8._type_VU = nvu.typeVU.Numeric;
 						gData.FirstPageTypeVues[7] = true;
 						break;
 					case 8 :
-						Vu9._type_VU = nvu.typeVU.Numerique;
+						Vu9._type_VU = nvu.typeVU.Numeric;
 						gData.FirstPageTypeVues[8] = true;
 						break;
 					case 9 :
-						Vu10._type_VU = nvu.typeVU.Numerique;
+						Vu10._type_VU = nvu.typeVU.Numeric;
 						gData.FirstPageTypeVues[9] = true;
 						break;
 					case 10 :
-						Vu11._type_VU = nvu.typeVU.Numerique;
+						Vu11._type_VU = nvu.typeVU.Numeric;
 						gData.FirstPageTypeVues[10] = true;
 						break;
 					case 11 :
-						Vu12._type_VU = nvu.typeVU.Numerique;
+						Vu12._type_VU = nvu.typeVU.Numeric;
 						gData.FirstPageTypeVues[11] = true;
 						break;
 				}

@@ -1075,7 +1075,7 @@ namespace AlvaVio
             this.ctrlGenerateur1.TabIndex = 0;
             this.ctrlGenerateur1.TensionMax = 10F;
             this.ctrlGenerateur1.TensionMin = -10F;
-            this.ctrlGenerateur1.TypeGenerateur = VisuControls.CtrlGenerateur.eTypeInterfaceGenerateur.M2;
+            this.ctrlGenerateur1.TypeGenerateur = VisuControls.CtrlGenerateur.eTypeInterfaceGenerateur.OrphyLAB;
             this.ctrlGenerateur1.TypeSignal = ((byte)(0));
             this.ctrlGenerateur1.AvantStatusEvent += new System.EventHandler<VisuControls.CustomEventArgs>(this.ctrlGenerateur1_AvantStatusEvent);
             this.ctrlGenerateur1.ApresStatusEvent += new System.EventHandler<VisuControls.CustomEventArgs>(this.ctrlGenerateur1_ApresStatusEvent);
@@ -1543,7 +1543,7 @@ namespace AlvaVio
             this.VuMulti4._free_txtmax = "25";
             this.VuMulti4._Nom_Signal = "EA0";
             this.VuMulti4._position = ((short)(36));
-            this.VuMulti4._type_VU = VuMetre.nvu.typeVU.Aiguille_Droite;
+            this.VuMulti4._type_VU = VuMetre.nvu.typeVU.Free180;
             this.VuMulti4.BackColor = System.Drawing.Color.Transparent;
             this.VuMulti4.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.VuMulti4.Location = new System.Drawing.Point(212, 111);
@@ -1568,7 +1568,7 @@ namespace AlvaVio
             this.VuMulti3._free_txtmax = "25";
             this.VuMulti3._Nom_Signal = "EA0";
             this.VuMulti3._position = ((short)(36));
-            this.VuMulti3._type_VU = VuMetre.nvu.typeVU.Aiguille_Droite;
+            this.VuMulti3._type_VU = VuMetre.nvu.typeVU.Free180;
             this.VuMulti3.BackColor = System.Drawing.Color.Transparent;
             this.VuMulti3.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.VuMulti3.Location = new System.Drawing.Point(84, 111);
@@ -1593,7 +1593,7 @@ namespace AlvaVio
             this.VuMulti2._free_txtmax = "25";
             this.VuMulti2._Nom_Signal = "EA0";
             this.VuMulti2._position = ((short)(36));
-            this.VuMulti2._type_VU = VuMetre.nvu.typeVU.Aiguille_Droite;
+            this.VuMulti2._type_VU = VuMetre.nvu.typeVU.Free180;
             this.VuMulti2.BackColor = System.Drawing.Color.Transparent;
             this.VuMulti2.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.VuMulti2.Location = new System.Drawing.Point(212, 46);
@@ -1618,7 +1618,7 @@ namespace AlvaVio
             this.VuMulti1._free_txtmax = "25";
             this.VuMulti1._Nom_Signal = "EA0";
             this.VuMulti1._position = ((short)(36));
-            this.VuMulti1._type_VU = VuMetre.nvu.typeVU.Aiguille_Droite;
+            this.VuMulti1._type_VU = VuMetre.nvu.typeVU.Free180;
             this.VuMulti1.BackColor = System.Drawing.Color.Transparent;
             this.VuMulti1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.VuMulti1.Location = new System.Drawing.Point(86, 46);
@@ -1643,7 +1643,7 @@ namespace AlvaVio
             this.Vu1._free_txtmax = "25";
             this.Vu1._Nom_Signal = "EA0";
             this.Vu1._position = ((short)(36));
-            this.Vu1._type_VU = VuMetre.nvu.typeVU.Aiguille_Droite;
+            this.Vu1._type_VU = VuMetre.nvu.typeVU.Free180;
             this.Vu1.BackColor = System.Drawing.Color.Transparent;
             this.Vu1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Vu1.Location = new System.Drawing.Point(4, 187);
@@ -1669,7 +1669,7 @@ namespace AlvaVio
             this.Vu2._free_txtmax = "25";
             this.Vu2._Nom_Signal = "EA0";
             this.Vu2._position = ((short)(36));
-            this.Vu2._type_VU = VuMetre.nvu.typeVU.Aiguille_Droite;
+            this.Vu2._type_VU = VuMetre.nvu.typeVU.Free180;
             this.Vu2.BackColor = System.Drawing.Color.Transparent;
             this.Vu2.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Vu2.Location = new System.Drawing.Point(128, 187);
@@ -1695,7 +1695,7 @@ namespace AlvaVio
             this.Vu12._free_txtmax = "25";
             this.Vu12._Nom_Signal = "EA0";
             this.Vu12._position = ((short)(36));
-            this.Vu12._type_VU = VuMetre.nvu.typeVU.Aiguille_Droite;
+            this.Vu12._type_VU = VuMetre.nvu.typeVU.Free180;
             this.Vu12.BackColor = System.Drawing.Color.Transparent;
             this.Vu12.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Vu12.Location = new System.Drawing.Point(128, 495);
@@ -1721,7 +1721,7 @@ namespace AlvaVio
             this.Vu11._free_txtmax = "25";
             this.Vu11._Nom_Signal = "EA0";
             this.Vu11._position = ((short)(36));
-            this.Vu11._type_VU = VuMetre.nvu.typeVU.Aiguille_Droite;
+            this.Vu11._type_VU = VuMetre.nvu.typeVU.Free180;
             this.Vu11.BackColor = System.Drawing.Color.Transparent;
             this.Vu11.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Vu11.Location = new System.Drawing.Point(3, 495);
@@ -1747,7 +1747,7 @@ namespace AlvaVio
             this.Vu10._free_txtmax = "25";
             this.Vu10._Nom_Signal = "EA0";
             this.Vu10._position = ((short)(36));
-            this.Vu10._type_VU = VuMetre.nvu.typeVU.Aiguille_Droite;
+            this.Vu10._type_VU = VuMetre.nvu.typeVU.Free180;
             this.Vu10.BackColor = System.Drawing.Color.Transparent;
             this.Vu10.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Vu10.Location = new System.Drawing.Point(128, 433);
@@ -1773,7 +1773,7 @@ namespace AlvaVio
             this.Vu8._free_txtmax = "25";
             this.Vu8._Nom_Signal = "EA0";
             this.Vu8._position = ((short)(36));
-            this.Vu8._type_VU = VuMetre.nvu.typeVU.Aiguille_Droite;
+            this.Vu8._type_VU = VuMetre.nvu.typeVU.Free180;
             this.Vu8.BackColor = System.Drawing.Color.Transparent;
             this.Vu8.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Vu8.Location = new System.Drawing.Point(128, 371);
@@ -1799,7 +1799,7 @@ namespace AlvaVio
             this.Vu6._free_txtmax = "25";
             this.Vu6._Nom_Signal = "EA0";
             this.Vu6._position = ((short)(36));
-            this.Vu6._type_VU = VuMetre.nvu.typeVU.Aiguille_Droite;
+            this.Vu6._type_VU = VuMetre.nvu.typeVU.Free180;
             this.Vu6.BackColor = System.Drawing.Color.Transparent;
             this.Vu6.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Vu6.Location = new System.Drawing.Point(128, 309);
@@ -1825,7 +1825,7 @@ namespace AlvaVio
             this.Vu4._free_txtmax = "25";
             this.Vu4._Nom_Signal = "EA0";
             this.Vu4._position = ((short)(36));
-            this.Vu4._type_VU = VuMetre.nvu.typeVU.Aiguille_Droite;
+            this.Vu4._type_VU = VuMetre.nvu.typeVU.Free180;
             this.Vu4.BackColor = System.Drawing.Color.Transparent;
             this.Vu4.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Vu4.Location = new System.Drawing.Point(128, 247);
@@ -1851,7 +1851,7 @@ namespace AlvaVio
             this.Vu9._free_txtmax = "25";
             this.Vu9._Nom_Signal = "EA0";
             this.Vu9._position = ((short)(36));
-            this.Vu9._type_VU = VuMetre.nvu.typeVU.Aiguille_Droite;
+            this.Vu9._type_VU = VuMetre.nvu.typeVU.Free180;
             this.Vu9.BackColor = System.Drawing.Color.Transparent;
             this.Vu9.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Vu9.Location = new System.Drawing.Point(4, 433);
@@ -1877,7 +1877,7 @@ namespace AlvaVio
             this.Vu7._free_txtmax = "25";
             this.Vu7._Nom_Signal = "EA0";
             this.Vu7._position = ((short)(36));
-            this.Vu7._type_VU = VuMetre.nvu.typeVU.Aiguille_Droite;
+            this.Vu7._type_VU = VuMetre.nvu.typeVU.Free180;
             this.Vu7.BackColor = System.Drawing.Color.Transparent;
             this.Vu7.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Vu7.Location = new System.Drawing.Point(4, 371);
@@ -1903,7 +1903,7 @@ namespace AlvaVio
             this.Vu5._free_txtmax = "25";
             this.Vu5._Nom_Signal = "EA0";
             this.Vu5._position = ((short)(36));
-            this.Vu5._type_VU = VuMetre.nvu.typeVU.Aiguille_Droite;
+            this.Vu5._type_VU = VuMetre.nvu.typeVU.Free180;
             this.Vu5.BackColor = System.Drawing.Color.Transparent;
             this.Vu5.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Vu5.Location = new System.Drawing.Point(4, 309);
@@ -1929,7 +1929,7 @@ namespace AlvaVio
             this.Vu3._free_txtmax = "25";
             this.Vu3._Nom_Signal = "EA0";
             this.Vu3._position = ((short)(36));
-            this.Vu3._type_VU = VuMetre.nvu.typeVU.Aiguille_Droite;
+            this.Vu3._type_VU = VuMetre.nvu.typeVU.Free180;
             this.Vu3.BackColor = System.Drawing.Color.Transparent;
             this.Vu3.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.Vu3.Location = new System.Drawing.Point(4, 247);

@@ -756,7 +756,7 @@ namespace AlvaVio
 			    // match, the folder is cleared and the form stays open.
 			    if (gData.FICHIER_TP.Substring(gData.FICHIER_TP.Length - 4, 4).Contains(gData.g_TypeFichiers))
 			    {
-			   	    gData.m_APPLICATION_RUN = (int)ClsVariables.APP_STATUS.APPLI_IS_TP;
+			   	    gData.m_APPLICATION_RUN = 3; // execution d'un TP
                 }
                 else
                 {
@@ -784,7 +784,7 @@ namespace AlvaVio
 			CLOSE_FOR_ACQUI = true;
 			gData.FirstPageIsFormGENE = false;
             SaveEtatGenerateur();
-            gData.m_APPLICATION_RUN = (int)ClsVariables.APP_STATUS.APPLI_IS_CONNECTED;
+            gData.m_APPLICATION_RUN = 1; // acquisition connectee
             StopConnexion();
             this.grafx.Dispose();
 			this.Dispose();

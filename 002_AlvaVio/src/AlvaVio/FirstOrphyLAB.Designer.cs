@@ -51,119 +51,6 @@ namespace AlvaVio
 		#endregion
 
 		#region Controles du designer
-		private System.ComponentModel.IContainer components;
-		private VuMetre.nvu Vu4;
-		private VuMetre.nvu Vu6;
-		private VuMetre.nvu Vu8;
-		private VuMetre.nvu Vu10;
-		private VuMetre.nvu Vu9;
-		private VuMetre.nvu Vu7;
-		private VuMetre.nvu Vu5;
-		private VuMetre.nvu Vu3;
-		private VuMetre.nvu Vu2;
-		private VuMetre.nvu Vu1;
-		private System.Windows.Forms.GroupBox grpGenerateur;
-		private System.Windows.Forms.Timer timer2;
-		private System.Windows.Forms.Timer timer1;
-		internal System.Windows.Forms.PictureBox PicturePoub;
-		internal System.Windows.Forms.Label PictAxeX;
-		internal System.Windows.Forms.Label PictAxeY12;
-		internal System.Windows.Forms.Label PictAxeY11;
-		internal System.Windows.Forms.Label PictAxeY10;
-		internal System.Windows.Forms.Label PictAxeY9;
-		internal System.Windows.Forms.Label PictAxeY8;
-		internal System.Windows.Forms.Label PictAxeY7;
-		internal System.Windows.Forms.Label PictAxeY6;
-		internal System.Windows.Forms.Label PictAxeY5;
-		internal System.Windows.Forms.Label PictAxeY4;
-		internal System.Windows.Forms.Label PictAxeY3;
-		internal System.Windows.Forms.Label PictAxeY2;
-		internal System.Windows.Forms.Label PictAxeY1;
-		internal System.Windows.Forms.PictureBox PictAxeY;
-		internal System.Windows.Forms.PictureBox PictWrite;
-		internal System.Windows.Forms.PictureBox PictTime;
-		internal System.Windows.Forms.PictureBox PictGraphe;
-		internal System.Windows.Forms.Button Bt_QUITTER;
-		internal System.Windows.Forms.Button Bt_ACQUISITION;
-		internal System.Windows.Forms.Button Bt_TP;
-		internal System.Windows.Forms.Button BT_CONNECTION;
-		internal System.Windows.Forms.Label Label1;
-		private VuMetre.nvu Vu12;
-		private VuMetre.nvu Vu11;
-		internal System.Windows.Forms.CheckBox CheckVue12;
-		internal System.Windows.Forms.CheckBox CheckVue11;
-		internal System.Windows.Forms.CheckBox CheckVue10;
-		internal System.Windows.Forms.CheckBox CheckVue9;
-		internal System.Windows.Forms.CheckBox CheckVue8;
-		internal System.Windows.Forms.CheckBox CheckVue7;
-		internal System.Windows.Forms.CheckBox CheckVue6;
-		internal System.Windows.Forms.CheckBox CheckVue5;
-		internal System.Windows.Forms.CheckBox CheckVue4;
-		internal System.Windows.Forms.CheckBox CheckVue3;
-		internal System.Windows.Forms.CheckBox CheckVue2;
-		internal System.Windows.Forms.CheckBox CheckVue1;
-		internal System.Windows.Forms.PictureBox BTVue12;
-		internal System.Windows.Forms.PictureBox BTVue11;
-		internal System.Windows.Forms.PictureBox BTVue10;
-		internal System.Windows.Forms.PictureBox BTVue9;
-		internal System.Windows.Forms.PictureBox BTVue8;
-		internal System.Windows.Forms.PictureBox BTVue7;
-		internal System.Windows.Forms.PictureBox BTVue6;
-		internal System.Windows.Forms.PictureBox BTVue5;
-		internal System.Windows.Forms.PictureBox BTVue4;
-		internal System.Windows.Forms.PictureBox BTVue3;
-		internal System.Windows.Forms.PictureBox BTVue2;
-		internal System.Windows.Forms.PictureBox BTVue1;
-		internal System.Windows.Forms.ContextMenuStrip ContextMenu1;
-		internal System.Windows.Forms.ToolStripMenuItem ToolStripMenuItem1;
-		internal System.Windows.Forms.ToolStripMenuItem ToolStripMenuItem2;
-		internal System.Windows.Forms.ToolStripSeparator ToolStripMenuItemBarre1;
-		internal System.Windows.Forms.ToolStripMenuItem ToolStripMenuItemGES;
-		internal System.Windows.Forms.ToolStripSeparator ToolStripMenuItemBarre2;
-		protected System.Windows.Forms.ImageList ImageList1;
-		internal System.Windows.Forms.GroupBox GroupBox1;
-		internal System.Windows.Forms.PictureBox ZoneI2;
-		internal System.Windows.Forms.PictureBox ZoneI3;
-		internal System.Windows.Forms.PictureBox ZoneI1;
-		internal System.Windows.Forms.PictureBox ZoneU1;
-		internal System.Windows.Forms.PictureBox ZoneU2;
-		internal System.Windows.Forms.PictureBox ZoneU3;
-		private System.Windows.Forms.Button button2;
-		internal System.Windows.Forms.PictureBox PictPas;
-		internal System.Windows.Forms.Label Zone_EA1;
-		internal System.Windows.Forms.Label Zone_EA2;
-		internal System.Windows.Forms.Label Zone_EA0;
-		internal System.Windows.Forms.Label Zone_EA3;
-		internal System.Windows.Forms.ListBox ListBox1;
-		private System.Windows.Forms.Button btCalibre1;
-		private System.Windows.Forms.Button btCalibre2;
-		private System.Windows.Forms.Button btCalibre4;
-		private System.Windows.Forms.Button btCalibre3;
-		private System.Windows.Forms.Button btCalibre5;
-		private System.Windows.Forms.Button btCalibre6;
-		private System.Windows.Forms.Button btCalibre7;
-		private System.Windows.Forms.Button btCalibre8;
-		private System.Windows.Forms.Button btCalibre9;
-		private System.Windows.Forms.Button btCalibre10;
-		private System.Windows.Forms.Button btCalibre12;
-		private System.Windows.Forms.Button btCalibre11;
-		private System.Windows.Forms.ToolTip toolTip1;
-		internal System.Windows.Forms.Button btRAZAll;
-		internal System.Windows.Forms.Label PictAxeType;
-		internal System.Windows.Forms.Label PictAxeY16;
-		internal System.Windows.Forms.Label PictAxeY15;
-		internal System.Windows.Forms.Label PictAxeY14;
-		internal System.Windows.Forms.Label PictAxeY13;
-		internal System.Windows.Forms.Button BtInfo;
-		private System.Windows.Forms.Timer timer3;
-		private CtrlGenerateur ctrlGenerateur1;
-		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem3;
-		internal System.Windows.Forms.Panel Panel1;
-		internal System.Windows.Forms.Button Button1;
-		private VuMetre.nvu VuMulti4;
-		private VuMetre.nvu VuMulti3;
-		private VuMetre.nvu VuMulti2;
-		private VuMetre.nvu VuMulti1;
 		#endregion
 
 		public FirstOrphyLAB()
@@ -304,7 +191,7 @@ namespace AlvaVio
 			}
 
 			// en fonction de interface MULTI ou UNIV il faut changer les limites
-			ctrlGenerateur1.TypeGenerateur = CtrlGenerateur.eTypeInterfaceGenerateur.GTI_GENERATEUR;
+			ctrlGenerateur1.TypeGenerateur = CtrlGenerateur.eTypeInterfaceGenerateur.OrphyLAB;
 			ctrlGenerateur1.FrequenceMax = (float)Orphys.FREQ_MAX_GENE;
 
 			// si il n'y a pas deja un chargeGEner (precedente sauvegarde)
@@ -389,18 +276,18 @@ namespace AlvaVio
 
 			#region VU Mode charger les params du fichier temporaire
 			//Definition du Type de la VueA
-			Vu1._type_VU = gData.FirstPageTypeVues[0] ? VuMetre.nvu.typeVU.VUGRAPHE : VuMetre.nvu.typeVU.VU;
-			Vu2._type_VU = gData.FirstPageTypeVues[1] ? VuMetre.nvu.typeVU.VUGRAPHE : VuMetre.nvu.typeVU.VU;
-			Vu3._type_VU = gData.FirstPageTypeVues[2] ? VuMetre.nvu.typeVU.VUGRAPHE : VuMetre.nvu.typeVU.VU;
-			Vu4._type_VU = gData.FirstPageTypeVues[3] ? VuMetre.nvu.typeVU.VUGRAPHE : VuMetre.nvu.typeVU.VU;
-			Vu5._type_VU = gData.FirstPageTypeVues[4] ? VuMetre.nvu.typeVU.VUGRAPHE : VuMetre.nvu.typeVU.VU;
-			Vu6._type_VU = gData.FirstPageTypeVues[5] ? VuMetre.nvu.typeVU.VUGRAPHE : VuMetre.nvu.typeVU.VU;
-			Vu7._type_VU = gData.FirstPageTypeVues[6] ? VuMetre.nvu.typeVU.VUGRAPHE : VuMetre.nvu.typeVU.VU;
-			Vu8._type_VU = gData.FirstPageTypeVues[7] ? VuMetre.nvu.typeVU.VUGRAPHE : VuMetre.nvu.typeVU.VU;
-			Vu9._type_VU = gData.FirstPageTypeVues[8] ? VuMetre.nvu.typeVU.VUGRAPHE : VuMetre.nvu.typeVU.VU;
-			Vu10._type_VU = gData.FirstPageTypeVues[9] ? VuMetre.nvu.typeVU.VUGRAPHE : VuMetre.nvu.typeVU.VU;
-			Vu11._type_VU = gData.FirstPageTypeVues[10] ? VuMetre.nvu.typeVU.VUGRAPHE : VuMetre.nvu.typeVU.VU;
-			Vu12._type_VU = gData.FirstPageTypeVues[11] ? VuMetre.nvu.typeVU.VUGRAPHE : VuMetre.nvu.typeVU.VU;
+			Vu1._type_VU = gData.FirstPageTypeVues[0] ? VuMetre.nvu.typeVU.Numeric : VuMetre.nvu.typeVU.Free180;
+			Vu2._type_VU = gData.FirstPageTypeVues[1] ? VuMetre.nvu.typeVU.Numeric : VuMetre.nvu.typeVU.Free180;
+			Vu3._type_VU = gData.FirstPageTypeVues[2] ? VuMetre.nvu.typeVU.Numeric : VuMetre.nvu.typeVU.Free180;
+			Vu4._type_VU = gData.FirstPageTypeVues[3] ? VuMetre.nvu.typeVU.Numeric : VuMetre.nvu.typeVU.Free180;
+			Vu5._type_VU = gData.FirstPageTypeVues[4] ? VuMetre.nvu.typeVU.Numeric : VuMetre.nvu.typeVU.Free180;
+			Vu6._type_VU = gData.FirstPageTypeVues[5] ? VuMetre.nvu.typeVU.Numeric : VuMetre.nvu.typeVU.Free180;
+			Vu7._type_VU = gData.FirstPageTypeVues[6] ? VuMetre.nvu.typeVU.Numeric : VuMetre.nvu.typeVU.Free180;
+			Vu8._type_VU = gData.FirstPageTypeVues[7] ? VuMetre.nvu.typeVU.Numeric : VuMetre.nvu.typeVU.Free180;
+			Vu9._type_VU = gData.FirstPageTypeVues[8] ? VuMetre.nvu.typeVU.Numeric : VuMetre.nvu.typeVU.Free180;
+			Vu10._type_VU = gData.FirstPageTypeVues[9] ? VuMetre.nvu.typeVU.Numeric : VuMetre.nvu.typeVU.Free180;
+			Vu11._type_VU = gData.FirstPageTypeVues[10] ? VuMetre.nvu.typeVU.Numeric : VuMetre.nvu.typeVU.Free180;
+			Vu12._type_VU = gData.FirstPageTypeVues[11] ? VuMetre.nvu.typeVU.Numeric : VuMetre.nvu.typeVU.Free180;
 			#endregion
 
 			//Recuperation des données des axes

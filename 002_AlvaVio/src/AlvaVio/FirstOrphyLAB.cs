@@ -35,7 +35,7 @@ namespace AlvaVio
                 FObjetMove--;
 
                 //si ancien type  = XY alors efface image   
-                if (type_acqui == Acqui.TYPE_ACqui.ORPHY_LAB)
+                if (type_acqui == (short)gData.eTypeAcqui.MAN)
                 {
                     // Leaving the XY type restores the plain X-axis image before the new type is
                     // chosen.
@@ -46,25 +46,25 @@ namespace AlvaVio
                 {
                     case 254:
                         PictAxeType.Image = ImageList1.Images[0];
-                        type_acqui = Acqui.TYPE_ACqui.MEMOLOG;
+                        type_acqui = (short)gData.eTypeAcqui.TMP;
                         break;
                     case 253:
                         PictAxeType.Image = ImageList1.Images[3];
-                        type_acqui = Acqui.TYPE_ACqui.ORPHY_LAB;
+                        type_acqui = (short)gData.eTypeAcqui.MAN;
                         break;
                     case 251:
                         PictAxeType.Image = ImageList1.Images[5];
-                        type_acqui = Acqui.TYPE_ACqui.FICHIER;
+                        type_acqui = (short)gData.eTypeAcqui.PAP;
                         break;
                     default:
                         PictAxeType.Image = ImageList1.Images[2];
-                        type_acqui = Acqui.TYPE_ACqui.MEMOLOG;
+                        type_acqui = (short)gData.eTypeAcqui.TMP;
                         break;
                 }
                 // gData must receive the type before the XY branch below resets the X axis, so
                 // both stay in step.
                 gData.TYPE_ACQUI = type_acqui;
-                if (type_acqui == Acqui.TYPE_ACqui.ORPHY_LAB)
+                if (type_acqui == (short)gData.eTypeAcqui.MAN)
                 {
                     // In XY mode no signal owns the X axis: -1 marks it free both here and in
                     // gData.
@@ -79,7 +79,7 @@ namespace AlvaVio
                 if (gData.EstDansLaZone(PictAxeY) || gData.EstDansLaZone(PictAxeX))
                 {
                     //sauf pour type acqu = XY dans ce cas on editera que l'axe des X
-                    if (gData.EstDansLaZone(PictAxeX) && (type_acqui == Acqui.TYPE_ACqui.ORPHY_LAB))
+                    if (gData.EstDansLaZone(PictAxeX) && (type_acqui == (short)gData.eTypeAcqui.MAN))
                     {
                         // In XY mode the X axis is not a drop target for sensors. The drag state
                         // is cleared here because the return skips the common reset at the end.
@@ -108,73 +108,73 @@ namespace AlvaVio
                             if (FObjetMove == 0)
                             {
                                 FObjetMoveName = "EA0";
-                                gData.AjouteCapteurDansListe((Int16)CDefine.MEM_Capteur_Inter.CAPTEUR_EA0, 0, (byte)FObjetMove, 255);
+                                gData.AjouteCapteurDansListe((Int16)eVoiesLAB.EA0, 0, (byte)FObjetMove, 255);
                             }
                             else
                             {
                                 FObjetMoveName = "EA4";
-                                gData.AjouteCapteurDansListe((Int16)CDefine.MEM_Capteur_Inter.CAPTEUR_EA4, 0, (byte)FObjetMove, 255);
+                                gData.AjouteCapteurDansListe((Int16)eVoiesLAB.EA4, 0, (byte)FObjetMove, 255);
                             }
                             break;
                         case 3:
                             if (FObjetMove == 0)
                             {
                                 FObjetMoveName = "EA1";
-                                gData.AjouteCapteurDansListe((Int16)CDefine.MEM_Capteur_Inter.CAPTEUR_EA1, 0, (byte)FObjetMove, 255);
+                                gData.AjouteCapteurDansListe((Int16)eVoiesLAB.EA1, 0, (byte)FObjetMove, 255);
                             }
                             else
                             {
                                 FObjetMoveName = "EA5";
-                                gData.AjouteCapteurDansListe((Int16)CDefine.MEM_Capteur_Inter.CAPTEUR_EA5, 0, (byte)FObjetMove, 255);
+                                gData.AjouteCapteurDansListe((Int16)eVoiesLAB.EA5, 0, (byte)FObjetMove, 255);
                             }
                             break;
                         case 4:
                             if (FObjetMove == 0)
                             {
                                 FObjetMoveName = "EA2";
-                                gData.AjouteCapteurDansListe((Int16)CDefine.MEM_Capteur_Inter.CAPTEUR_EA2, 0, (byte)FObjetMove, 255);
+                                gData.AjouteCapteurDansListe((Int16)eVoiesLAB.EA2, 0, (byte)FObjetMove, 255);
                             }
                             else
                             {
                                 FObjetMoveName = "EA6";
-                                gData.AjouteCapteurDansListe((Int16)CDefine.MEM_Capteur_Inter.CAPTEUR_EA6, 0, (byte)FObjetMove, 255);
+                                gData.AjouteCapteurDansListe((Int16)eVoiesLAB.EA6, 0, (byte)FObjetMove, 255);
                             }
                             break;
                         case 5:
                             if (FObjetMove == 0)
                             {
                                 FObjetMoveName = "EA3";
-                                gData.AjouteCapteurDansListe((Int16)CDefine.MEM_Capteur_Inter.CAPTEUR_EA3, 0, (byte)FObjetMove, 255);
+                                gData.AjouteCapteurDansListe((Int16)eVoiesLAB.EA3, 0, (byte)FObjetMove, 255);
                             }
                             else
                             {
                                 FObjetMoveName = "EA7";
-                                gData.AjouteCapteurDansListe((Int16)CDefine.MEM_Capteur_Inter.CAPTEUR_EA7, 0, (byte)FObjetMove, 255);
+                                gData.AjouteCapteurDansListe((Int16)eVoiesLAB.EA7, 0, (byte)FObjetMove, 255);
                             }
                             break;
                         case 6:
                             FObjetMoveName = "UAD1";
-                            gData.AjouteCapteurDansListe((Int16)CDefine.MEM_Capteur_Inter.CAPTEUR_U1, 0, (byte)FObjetMove, 255);
+                            gData.AjouteCapteurDansListe((Int16)eVoiesLAB.UAD1, 0, (byte)FObjetMove, 255);
                             break;
                         case 7:
                             FObjetMoveName = "UAD2";
-                            gData.AjouteCapteurDansListe((Int16)CDefine.MEM_Capteur_Inter.CAPTEUR_U2, 0, (byte)FObjetMove, 255);
+                            gData.AjouteCapteurDansListe((Int16)eVoiesLAB.UAD2, 0, (byte)FObjetMove, 255);
                             break;
                         case 8:
                             FObjetMoveName = "UAD3";
-                            gData.AjouteCapteurDansListe((Int16)CDefine.MEM_Capteur_Inter.CAPTEUR_U3, 0, (byte)FObjetMove, 255);
+                            gData.AjouteCapteurDansListe((Int16)eVoiesLAB.UAD3, 0, (byte)FObjetMove, 255);
                             break;
                         case 9:
                             FObjetMoveName = "IAD1";
-                            gData.AjouteCapteurDansListe((Int16)CDefine.MEM_Capteur_Inter.CAPTEUR_I1, 0, (byte)FObjetMove, 255);
+                            gData.AjouteCapteurDansListe((Int16)eVoiesLAB.IAD1, 0, (byte)FObjetMove, 255);
                             break;
                         case 10:
                             FObjetMoveName = "IAD2";
-                            gData.AjouteCapteurDansListe((Int16)CDefine.MEM_Capteur_Inter.CAPTEUR_I2, 0, (byte)FObjetMove, 255);
+                            gData.AjouteCapteurDansListe((Int16)eVoiesLAB.IAD2, 0, (byte)FObjetMove, 255);
                             break;
                         case 11:
                             FObjetMoveName = "IAD3";
-                            gData.AjouteCapteurDansListe((Int16)CDefine.MEM_Capteur_Inter.CAPTEUR_I3, 0, (byte)FObjetMove, 255);
+                            gData.AjouteCapteurDansListe((Int16)eVoiesLAB.IAD3, 0, (byte)FObjetMove, 255);
                             break;
                         #region DRAG&DROP_DB15
                         #region PRISE1
@@ -1315,16 +1315,16 @@ namespace AlvaVio
             CheckBox Check11 = (CheckBox)sender;
             if ((Check11.Checked) == true)
             {
-                NbreVUES = NbreVUES + 1;
+                NbreVUES += 1;
             }
             else
             {
-                NbreVUES = NbreVUES - 1;
+                NbreVUES -= 1;
             }
             if (NbreVUES > 4)
             {
                 Check11.Checked = false;
-                NbreVUES = NbreVUES - 1;
+                NbreVUES -= 1;
             }
             if (NbreVUES < 0)
             {

@@ -13,7 +13,7 @@ namespace AlvaVio
         {
             // An empty FObjetMoveName marks a drag from the mode list. A sensor dragged onto the
             // mode picture falls through to the axis and bin tests instead.
-            if (VisuControls.gData.EstDansLaZone(PictAxeType) && FObjetMoveName == "")
+            if (gData.EstDansLaZone(PictAxeType) && FObjetMoveName == "")
             {
                 // FObjetMove holds the list index plus one, set in ListBox1_MouseDown. Subtracting
                 // one gives the index again, and the switch below compares it with 254, 253 and
@@ -49,12 +49,12 @@ namespace AlvaVio
                 }
                 // The mode is copied to the shared data before the -2 branch below, so that branch
                 // works on a value that is already stored.
-                VisuControls.gData.TYPE_ACQUI = type_acqui;
+                gData.TYPE_ACQUI = type_acqui;
                 // Mode -2 takes over the X axis. Any signal placed there is released: -1 means
                 // none, both here and in gData.AxeX_ALL.
                 if (type_acqui == -2)
                 {
-                    VisuControls.gData.AxeX_ALL = -1;
+                    gData.AxeX_ALL = -1;
                     SignalAxeX = -1;
                     PictAxeX.Text = "";
                     PictAxeX.Image = ImageList1.Images[3];
@@ -62,12 +62,12 @@ namespace AlvaVio
             }
             else
             {
-                if (VisuControls.gData.EstDansLaZone(PictAxeY) || VisuControls.gData.EstDansLaZone(PictAxeX))
+                if (gData.EstDansLaZone(PictAxeY) || gData.EstDansLaZone(PictAxeX))
                 {
                     // In mode -2 the X axis accepts no signal. The drop is cancelled and the drag
                     // state is reset here, because this return skips the reset at the end of the
                     // method.
-                    if (VisuControls.gData.EstDansLaZone(PictAxeX) && type_acqui == -2)
+                    if (gData.EstDansLaZone(PictAxeX) && type_acqui == -2)
                     {
                         FObjetMoveCalibre = -1;
                         FObjetMoveName = "";
@@ -92,56 +92,56 @@ namespace AlvaVio
                         case 2:
                             //Y0 a
                             FObjetMoveName = "Y0";
-                            VisuControls.gData.AjouteCapteurDansListe(244, (byte)0, (byte)FObjetMove, (byte)255);
+                            gData.AjouteCapteurDansListe(244, (byte)0, (byte)FObjetMove, (byte)255);
                             ZoneGTI2_YD0.BackgroundImage = Properties.Resources.GTI2_NB_Diff;
                             ZoneGTI2_Y0.BackgroundImage = Properties.Resources.GTI2_clr_Uni;
                             break;
                         case 3:
                             //Y1 a
                             FObjetMoveName = "Y1";
-                            VisuControls.gData.AjouteCapteurDansListe(245, (byte)0, (byte)FObjetMove, (byte)255);
+                            gData.AjouteCapteurDansListe(245, (byte)0, (byte)FObjetMove, (byte)255);
                             ZoneGTI2_YD1.BackgroundImage = Properties.Resources.GTI2_NB_Diff;
                             ZoneGTI2_Y1.BackgroundImage = Properties.Resources.GTI2_clr_Uni;
                             break;
                         case 4:
                             //Y2 a
                             FObjetMoveName = "Y2";
-                            VisuControls.gData.AjouteCapteurDansListe(246, (byte)0, (byte)FObjetMove, (byte)255);
+                            gData.AjouteCapteurDansListe(246, (byte)0, (byte)FObjetMove, (byte)255);
                             ZoneGTI2_YD2.BackgroundImage = Properties.Resources.GTI2_NB_Diff;
                             ZoneGTI2_Y2.BackgroundImage = Properties.Resources.GTI2_clr_Uni;
                             break;
                         case 5:
                             //Y3 a
                             FObjetMoveName = "Y3";
-                            VisuControls.gData.AjouteCapteurDansListe(247, (byte)0, (byte)FObjetMove, (byte)255);
+                            gData.AjouteCapteurDansListe(247, (byte)0, (byte)FObjetMove, (byte)255);
                             ZoneGTI2_YD3.BackgroundImage = Properties.Resources.GTI2_NB_Diff;
                             ZoneGTI2_Y3.BackgroundImage = Properties.Resources.GTI2_clr_Uni;
                             break;
                         case 6:
                             //YD0a
                             FObjetMoveName = "YD0";
-                            VisuControls.gData.AjouteCapteurDansListe(240, (byte)0, (byte)FObjetMove, (byte)255);
+                            gData.AjouteCapteurDansListe(240, (byte)0, (byte)FObjetMove, (byte)255);
                             ZoneGTI2_Y0.BackgroundImage = Properties.Resources.GTI2_NB_Uni;
                             ZoneGTI2_YD0.BackgroundImage = Properties.Resources.GTI2_clr_Diff;
                             break;
                         case 7:
                             //YD1a
                             FObjetMoveName = "YD1";
-                            VisuControls.gData.AjouteCapteurDansListe(241, (byte)0, (byte)FObjetMove, (byte)255);
+                            gData.AjouteCapteurDansListe(241, (byte)0, (byte)FObjetMove, (byte)255);
                             ZoneGTI2_Y1.BackgroundImage = Properties.Resources.GTI2_NB_Uni;
                             ZoneGTI2_YD1.BackgroundImage = Properties.Resources.GTI2_clr_Diff;
                             break;
                         case 8:
                             //YD2a
                             FObjetMoveName = "YD2";
-                            VisuControls.gData.AjouteCapteurDansListe(242, (byte)0, (byte)FObjetMove, (byte)255);
+                            gData.AjouteCapteurDansListe(242, (byte)0, (byte)FObjetMove, (byte)255);
                             ZoneGTI2_Y2.BackgroundImage = Properties.Resources.GTI2_NB_Uni;
                             ZoneGTI2_YD2.BackgroundImage = Properties.Resources.GTI2_clr_Diff;
                             break;
                         case 9:
                             //YD3
                             FObjetMoveName = "YD3";
-                            VisuControls.gData.AjouteCapteurDansListe(243, (byte)0, (byte)FObjetMove, (byte)255);
+                            gData.AjouteCapteurDansListe(243, (byte)0, (byte)FObjetMove, (byte)255);
                             ZoneGTI2_Y3.BackgroundImage = Properties.Resources.GTI2_NB_Uni;
                             ZoneGTI2_YD3.BackgroundImage = Properties.Resources.GTI2_clr_Diff;
                             break;
@@ -151,12 +151,12 @@ namespace AlvaVio
                             {
 
                                 FObjetMoveName = "EAD0";
-                                VisuControls.gData.AjouteCapteurDansListe(232, (byte)0, (byte)FObjetMove, (byte)255);
+                                gData.AjouteCapteurDansListe(232, (byte)0, (byte)FObjetMove, (byte)255);
                             }
                             else
                             {
                                 FObjetMoveName = "EA4";
-                                VisuControls.gData.AjouteCapteurDansListe(236, (byte)0, (byte)FObjetMove, (byte)255);
+                                gData.AjouteCapteurDansListe(236, (byte)0, (byte)FObjetMove, (byte)255);
                             }
                             break;
                         case 11:
@@ -164,13 +164,13 @@ namespace AlvaVio
                             if (FObjetMove == 0)
                             {
                                 FObjetMoveName = "EAD1";
-                                VisuControls.gData.AjouteCapteurDansListe(233, (byte)0, (byte)FObjetMove, (byte)255);
+                                gData.AjouteCapteurDansListe(233, (byte)0, (byte)FObjetMove, (byte)255);
                             }
                             else
                             {
 
                                 FObjetMoveName = "EA5";
-                                VisuControls.gData.AjouteCapteurDansListe(237, (byte)0, (byte)FObjetMove, (byte)255);
+                                gData.AjouteCapteurDansListe(237, (byte)0, (byte)FObjetMove, (byte)255);
                             }
                             break;
                         case 12:
@@ -178,12 +178,12 @@ namespace AlvaVio
                             if (FObjetMove == 0)
                             {
                                 FObjetMoveName = "EAD2";
-                                VisuControls.gData.AjouteCapteurDansListe(234, (byte)0, (byte)FObjetMove, (byte)255);
+                                gData.AjouteCapteurDansListe(234, (byte)0, (byte)FObjetMove, (byte)255);
                             }
                             else
                             {
                                 FObjetMoveName = "EA6";
-                                VisuControls.gData.AjouteCapteurDansListe(238, (byte)0, (byte)FObjetMove, (byte)255);
+                                gData.AjouteCapteurDansListe(238, (byte)0, (byte)FObjetMove, (byte)255);
                             }
                             break;
                         case 13:
@@ -191,66 +191,66 @@ namespace AlvaVio
                             if (FObjetMove == 0)
                             {
                                 FObjetMoveName = "EAD3";
-                                VisuControls.gData.AjouteCapteurDansListe(235, (byte)0, (byte)FObjetMove, (byte)255);
+                                gData.AjouteCapteurDansListe(235, (byte)0, (byte)FObjetMove, (byte)255);
                             }
                             else
                             {
                                 FObjetMoveName = "EA7";
-                                VisuControls.gData.AjouteCapteurDansListe(239, (byte)0, (byte)FObjetMove, (byte)255);
+                                gData.AjouteCapteurDansListe(239, (byte)0, (byte)FObjetMove, (byte)255);
                             }
                             break;
                         case 18:
                             FObjetMoveName = "EA0";
-                            VisuControls.gData.AjouteCapteurDansListe(228, (byte)0, (byte)FObjetMove, (byte)255);
+                            gData.AjouteCapteurDansListe(228, (byte)0, (byte)FObjetMove, (byte)255);
                             break;
                         case 19:
                             FObjetMoveName = "EA1";
-                            VisuControls.gData.AjouteCapteurDansListe(229, (byte)0, (byte)FObjetMove, (byte)255);
+                            gData.AjouteCapteurDansListe(229, (byte)0, (byte)FObjetMove, (byte)255);
                             break;
                         case 20:
                             FObjetMoveName = "EA2";
-                            VisuControls.gData.AjouteCapteurDansListe(230, (byte)0, (byte)FObjetMove, (byte)255);
+                            gData.AjouteCapteurDansListe(230, (byte)0, (byte)FObjetMove, (byte)255);
                             break;
                         case 21:
                             FObjetMoveName = "EA3";
-                            VisuControls.gData.AjouteCapteurDansListe(231, (byte)0, (byte)FObjetMove, (byte)255);
+                            gData.AjouteCapteurDansListe(231, (byte)0, (byte)FObjetMove, (byte)255);
                             break;
                         case 22:
                             FObjetMoveName = "EA4";
-                            VisuControls.gData.AjouteCapteurDansListe(236, (byte)0, (byte)FObjetMove, (byte)255);
+                            gData.AjouteCapteurDansListe(236, (byte)0, (byte)FObjetMove, (byte)255);
                             break;
                         case 23:
                             FObjetMoveName = "EA5";
-                            VisuControls.gData.AjouteCapteurDansListe(237, (byte)0, (byte)FObjetMove, (byte)255);
+                            gData.AjouteCapteurDansListe(237, (byte)0, (byte)FObjetMove, (byte)255);
                             break;
                         case 24:
                             FObjetMoveName = "EA6";
-                            VisuControls.gData.AjouteCapteurDansListe(238, (byte)0, (byte)FObjetMove, (byte)255);
+                            gData.AjouteCapteurDansListe(238, (byte)0, (byte)FObjetMove, (byte)255);
                             break;
                         case 25:
                             FObjetMoveName = "EA7";
-                            VisuControls.gData.AjouteCapteurDansListe(239, (byte)0, (byte)FObjetMove, (byte)255);
+                            gData.AjouteCapteurDansListe(239, (byte)0, (byte)FObjetMove, (byte)255);
                             break;
                         // For G to J, the first argument comes from each zone's Tag and must parse
                         // as a short. A missing or non-numeric Tag throws here. The last argument
                         // is 0 to 3, instead of 255 as in the other cases.
                         case 30:
-                            VisuControls.gData.AjouteCapteurDansListe(short.Parse(ZoneGTI2_G.Tag.ToString()), (byte)0, (byte)FObjetMove, (byte)0);
+                            gData.AjouteCapteurDansListe(short.Parse(ZoneGTI2_G.Tag.ToString()), (byte)0, (byte)FObjetMove, (byte)0);
                             FObjetMoveName = "G";
                             break;
                         case 31:
                             //H
-                            VisuControls.gData.AjouteCapteurDansListe(short.Parse(ZoneGTI2_H.Tag.ToString()), (byte)0, (byte)FObjetMove, (byte)1);
+                            gData.AjouteCapteurDansListe(short.Parse(ZoneGTI2_H.Tag.ToString()), (byte)0, (byte)FObjetMove, (byte)1);
                             FObjetMoveName = "H";
                             break;
                         case 32:
                             //I
-                            VisuControls.gData.AjouteCapteurDansListe(short.Parse(ZoneGTI2_I.Tag.ToString()), (byte)0, (byte)FObjetMove, (byte)2);
+                            gData.AjouteCapteurDansListe(short.Parse(ZoneGTI2_I.Tag.ToString()), (byte)0, (byte)FObjetMove, (byte)2);
                             FObjetMoveName = "I";
                             break;
                         case 33:
                             //J
-                            VisuControls.gData.AjouteCapteurDansListe(short.Parse(ZoneGTI2_J.Tag.ToString()), (byte)0, (byte)FObjetMove, (byte)3);
+                            gData.AjouteCapteurDansListe(short.Parse(ZoneGTI2_J.Tag.ToString()), (byte)0, (byte)FObjetMove, (byte)3);
                             FObjetMoveName = "J";
                             break;
                     }
@@ -268,10 +268,10 @@ namespace AlvaVio
                     FObjetMoveName = "";
                     // On an X-axis drop the same sensor is also placed on the X axis. SignalAxeX
                     // becomes its index in Courbes, or the not-found value from IsPresent.
-                    if (VisuControls.gData.EstDansLaZone(PictAxeX) && FObjetMoveName == "")
+                    if (gData.EstDansLaZone(PictAxeX) && FObjetMoveName == "")
                     {
                         SignalAxeX = -1;
-                        VisuControls.gData.AxeX_ALL = SignalAxeX;
+                        gData.AxeX_ALL = SignalAxeX;
                         PictAxeX.Text = "";
 
                         // This mapping from calibre to name must match the first switch above. A
@@ -419,7 +419,7 @@ namespace AlvaVio
                                 SignalAxeX = ClsVariables.Courbes.IsPresent("J");
                                 break;
                         }
-                        VisuControls.gData.AxeX_ALL = SignalAxeX;
+                        gData.AxeX_ALL = SignalAxeX;
                     }
                     RefreshEcran();
                 }
@@ -427,7 +427,7 @@ namespace AlvaVio
                 {
                     // A bin drop needs a sensor name. Drags from the mode list, which have no
                     // name, are ignored.
-                    if (VisuControls.gData.EstDansLaZone(PicturePoub) && FObjetMoveName.Length > 0)
+                    if (gData.EstDansLaZone(PicturePoub) && FObjetMoveName.Length > 0)
                     {
                         short val12;
                         val12 = ClsVariables.Courbes.IsPresent(FObjetMoveName);
@@ -866,7 +866,7 @@ namespace AlvaVio
 
                     float tensiMax = 0;
                     float tensiMin = 0;
-                    VisuControls.gData.CalculCalibreMaxMin(Index, ref tensiMax, ref tensiMin);
+                    gData.CalculCalibreMaxMin(Index, ref tensiMax, ref tensiMin);
 
                     penAxe.Color = ClsVariables.Courbes.Signal[Index].Graph.Couleur;
 

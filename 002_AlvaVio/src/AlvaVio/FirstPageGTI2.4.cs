@@ -28,11 +28,11 @@ namespace AlvaVio
 			// The values at slots 13 to 16 are looked up for inputs G to J. A negative index means
 			// no match, and the input falls back to its plain label. The index is kept in ActuDB15
 			// for the change check below.
-			short indexG = this.gData.ChercheIndexCapteur((short)Orphys.MultiGTI2[13], checked((byte)0));
+			short indexG = gData.ChercheIndexCapteur((short)Orphys.MultiGTI2[13], checked((byte)0));
 			this.ActuDB15[0] = indexG;
 			// When _Config_Reco is 0 or less, recognised sensors are ignored and every input shows
 			// only its letter.
-			if (indexG >= 0 && this.gData._Config_Logiciel._Config_Reco > 0)
+			if (indexG >= 0 && gData._Config_Logiciel._Config_Reco > 0)
 			{
 				this.ZoneGTI2_G.Text = ClsVariables.Courbes.CapteurDB15[(int)indexG].Nom;
 				this.ZoneGTI2_G.Tag = ClsVariables.Courbes.CapteurDB15[(int)indexG].RECO;
@@ -66,9 +66,9 @@ namespace AlvaVio
 				// above marks a recognised sensor with no matching signal.
 				this.ZoneGTI2_G.BackColor = ((ClsVariables.Courbes.IsPresent("EAD0") >= 0) ? Color.YellowGreen : Color.Silver);
 			}
-			short indexH = this.gData.ChercheIndexCapteur((short)Orphys.MultiGTI2[14], checked((byte)0));
+			short indexH = gData.ChercheIndexCapteur((short)Orphys.MultiGTI2[14], checked((byte)0));
 			this.ActuDB15[1] = indexH;
-			if (indexH >= 0 && this.gData._Config_Logiciel._Config_Reco > 0)
+			if (indexH >= 0 && gData._Config_Logiciel._Config_Reco > 0)
 			{
 				this.ZoneGTI2_H.Text = ClsVariables.Courbes.CapteurDB15[(int)indexH].Nom;
 				this.ZoneGTI2_H.Tag = ClsVariables.Courbes.CapteurDB15[(int)indexH].RECO;
@@ -97,9 +97,9 @@ namespace AlvaVio
 				this.ZoneGTI2_H.Tag = 0;
 				this.ZoneGTI2_H.BackColor = ((ClsVariables.Courbes.IsPresent("EAD1") >= 0) ? Color.YellowGreen : Color.Silver);
 			}
-			short indexI = this.gData.ChercheIndexCapteur((short)Orphys.MultiGTI2[15], checked((byte)0));
+			short indexI = gData.ChercheIndexCapteur((short)Orphys.MultiGTI2[15], checked((byte)0));
 			this.ActuDB15[2] = indexI;
-			if (indexI >= 0 && this.gData._Config_Logiciel._Config_Reco > 0)
+			if (indexI >= 0 && gData._Config_Logiciel._Config_Reco > 0)
 			{
 				this.ZoneGTI2_I.Text = ClsVariables.Courbes.CapteurDB15[(int)indexI].Nom;
 				this.ZoneGTI2_I.Tag = ClsVariables.Courbes.CapteurDB15[(int)indexI].RECO;
@@ -132,9 +132,9 @@ namespace AlvaVio
 				this.ZoneGTI2_I.Tag = 0;
 				this.ZoneGTI2_I.BackColor = ((ClsVariables.Courbes.IsPresent("EAD2") >= 0) ? Color.YellowGreen : Color.Silver);
 			}
-			short indexJ = this.gData.ChercheIndexCapteur((short)Orphys.MultiGTI2[16], checked((byte)0));
+			short indexJ = gData.ChercheIndexCapteur((short)Orphys.MultiGTI2[16], checked((byte)0));
 			this.ActuDB15[3] = indexJ;
-			if (indexJ >= 0 && this.gData._Config_Logiciel._Config_Reco > 0)
+			if (indexJ >= 0 && gData._Config_Logiciel._Config_Reco > 0)
 			{
 				this.ZoneGTI2_J.Text = ClsVariables.Courbes.CapteurDB15[(int)indexJ].Nom;
 				this.ZoneGTI2_J.Tag = ClsVariables.Courbes.CapteurDB15[(int)indexJ].RECO;
@@ -177,7 +177,7 @@ namespace AlvaVio
 			this.ZoneGTI2_EA7.BackColor = ((ClsVariables.Courbes.IsPresent("EA7") >= 0) ? Color.YellowGreen : Color.Silver);
 			// The title is rewritten on every refresh with the current time and DEBUG_STR.
 			this.Text = DateTime.Now.ToString() + " : " + Orphys.DEBUG_STR;
-			if (this.gData._Config_Logiciel._Config_Reco > 0)
+			if (gData._Config_Logiciel._Config_Reco > 0)
 			{
 				for (byte b = 0; b <= 3; b += 1)
 				{
@@ -195,16 +195,16 @@ namespace AlvaVio
 						switch (b)
 						{
 						case 0:
-							this.gData.FirstMulti.I2C1 = 20;
+							gData.FirstMulti.I2C1 = 20;
 							break;
 						case 1:
-							this.gData.FirstMulti.I2C2 = 20;
+							gData.FirstMulti.I2C2 = 20;
 							break;
 						case 2:
-							this.gData.FirstMulti.I2C3 = 20;
+							gData.FirstMulti.I2C3 = 20;
 							break;
 						case 3:
-							this.gData.FirstMulti.I2C4 = 20;
+							gData.FirstMulti.I2C4 = 20;
 							break;
 						}
 						int indexEAD = ClsVariables.Courbes.IsPresent(nomEAD);
@@ -225,7 +225,7 @@ namespace AlvaVio
 								this.SignalAxeX = -1;
 								this.PictAxeX.Text = "";
 							}
-							ClsVariables.Courbes.RemoveAt(indexEAD);
+							ClsVariables.Courbes.RemoveAt((short)indexEAD);
 						}
 						else if (indexEA >= 0)
 						{
@@ -238,7 +238,7 @@ namespace AlvaVio
 								this.SignalAxeX = -1;
 								this.PictAxeX.Text = "";
 							}
-							ClsVariables.Courbes.RemoveAt(indexEA);
+							ClsVariables.Courbes.RemoveAt((short)indexEA);
 						}
 						else if (indexLettre >= 0)
 						{
@@ -251,7 +251,7 @@ namespace AlvaVio
 								this.SignalAxeX = -1;
 								this.PictAxeX.Text = "";
 							}
-							ClsVariables.Courbes.RemoveAt(indexLettre);
+							ClsVariables.Courbes.RemoveAt((short)indexLettre);
 						}
 						this.OldDB15[(int)b] = this.ActuDB15[(int)b];
 					}
@@ -351,7 +351,7 @@ namespace AlvaVio
 					PictureBox pictureBox = new PictureBox();
 					float maxCalibre = 0f;
 					float minCalibre = 0f;
-					this.gData.CalculCalibreMaxMin((int)b2, ref minCalibre, ref maxCalibre);
+					gData.CalculCalibreMaxMin((int)b2, ref minCalibre, ref maxCalibre);
 					int index = 0;
 					// Maps the signal's physical address to a slot of MultiGTI2. 232 to 235 read
 					// slots 21 to 24 when Front > 0, otherwise slots 8 to 11. 240 to 243 and 244
@@ -427,7 +427,7 @@ namespace AlvaVio
 					// value is divided by Front; a raw 500 with Front 10 gives 50.
 					if (ClsVariables.Courbes.Signal[(int)b2].Info.Front <= 0)
 					{
-						valeur = this.gData.TensionCalcul2((int)Orphys.MultiGTI2[index], ClsVariables.Courbes.Signal[(int)b2], false, true);
+						valeur = gData.TensionCalcul2((int)Orphys.MultiGTI2[index], ClsVariables.Courbes.Signal[(int)b2], false, true);
 					}
 					else
 					{
@@ -556,7 +556,7 @@ namespace AlvaVio
 					{
 						vuMetre._free_unite = ClsVariables.Courbes.Signal[(int)b2].Info.Unite;
 					}
-					vuMetre._free_valString = this.gData.MiseEnForme((double)valeur, ClsVariables.Courbes.Signal[(int)b2]);
+					vuMetre._free_valString = gData.MiseEnForme(valeur, ClsVariables.Courbes.Signal[(int)b2]);
 					switch (b2)
 					{
 					case 0:
@@ -697,7 +697,7 @@ namespace AlvaVio
 		private void Bt_QUITTER_Click(object sender, EventArgs e)
 		{
 			this.StopConnexion();
-			this.Fichiers.SaveConfigGenerateur();
+			Fichiers.SaveConfigGenerateur();
 			this.grafx.Dispose();
 			Application.Exit();
 		}
@@ -707,28 +707,28 @@ namespace AlvaVio
 			OpenFileDialog openFileDialog = new OpenFileDialog();
 			openFileDialog.Title = "Importer un fichier ...";
 			openFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\AlvaVio\\MESURES";
-			openFileDialog.Filter = this.gData.g_TypeFichiers + " (*." + this.gData.g_TypeFichiers + ")|*." + this.gData.g_TypeFichiers;
+			openFileDialog.Filter = gData.g_TypeFichiers + " (*." + gData.g_TypeFichiers + ")|*." + gData.g_TypeFichiers;
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				// Keeps the folder with its trailing backslash: "C:\a\b.ext" gives "C:\a\".
-				this.gData.PATH_TP = openFileDialog.FileName.Substring(0, openFileDialog.FileName.LastIndexOf("\\") + 1);
-				this.gData.FICHIER_TP = openFileDialog.FileName;
+				gData.PATH_TP = openFileDialog.FileName.Substring(0, openFileDialog.FileName.LastIndexOf("\\") + 1);
+				gData.FICHIER_TP = openFileDialog.FileName;
 				// The last four characters must contain the expected extension. Otherwise PATH_TP
 				// is cleared and the window stays open.
-				if (this.gData.FICHIER_TP.Substring(checked(this.gData.FICHIER_TP.Length - 4), 4).Contains(this.gData.g_TypeFichiers))
+				if (gData.FICHIER_TP.Substring(checked(gData.FICHIER_TP.Length - 4), 4).Contains(gData.g_TypeFichiers))
 				{
-					this.gData.m_APPLICATION_RUN = 3;
+					gData.m_APPLICATION_RUN = 3;
 				}
 				else
 				{
-					this.gData.PATH_TP = "";
+					gData.PATH_TP = "";
 					return;
 				}
 				// CLOSE_FOR_ACQUI is set before disposing, so the FormClosed handler skips its
 				// shutdown path and the application keeps running.
 				this.CLOSE_FOR_ACQUI = true;
-				this.gData.FirstPageIsFormGENE = false;
-				this.Fichiers.SaveConfigGenerateur();
+				gData.FirstPageIsFormGENE = false;
+				Fichiers.SaveConfigGenerateur();
 				this.StopConnexion();
 				this.grafx.Dispose();
 				base.Dispose();
@@ -737,12 +737,12 @@ namespace AlvaVio
 
 		private void Bt_ACQUISITION_Click(object sender, EventArgs e)
 		{
-			this.Fichiers.SaveConfigGenerateur();
+			Fichiers.SaveConfigGenerateur();
 			this.StopConnexion();
 			// Same exit as opening a file, except that m_APPLICATION_RUN is 1 here and 3 there.
 			this.CLOSE_FOR_ACQUI = true;
-			this.gData.FirstPageIsFormGENE = false;
-			this.gData.m_APPLICATION_RUN = 1;
+			gData.FirstPageIsFormGENE = false;
+			gData.m_APPLICATION_RUN = 1;
 			this.grafx.Dispose();
 			base.Dispose();
 		}
@@ -772,7 +772,7 @@ namespace AlvaVio
 			if (!this.CLOSE_FOR_ACQUI)
 			{
 				this.StopConnexion();
-				this.Fichiers.SaveConfigGenerateur();
+				Fichiers.SaveConfigGenerateur();
 				this.grafx.Dispose();
 				foreach (Form form in MDIGTI2.Default.MdiChildren)
 				{

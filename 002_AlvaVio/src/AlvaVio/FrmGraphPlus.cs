@@ -3868,6 +3868,14 @@ public class FrmGraphPlus : Form
         return listeObjetsLines.Count;
     }
 
+    /// <summary>
+    /// Bascule l'affichage du tableau, comme l'entrée "Tableau" du menu contextuel (bouton Mode Tableau de MDIGTI2).
+    /// </summary>
+    public void BasculeTableau()
+    {
+        ContextMenuClick(new ToolStripMenuItem { Tag = MNU_TABLEAU }, EventArgs.Empty);
+    }
+
     private void xpGroupBox1_Enter(object sender, EventArgs e)
     {
     }
@@ -4114,7 +4122,7 @@ public class FrmGraphPlus : Form
                 }
                 else
                 {
-                    IEnumerator enumerator2 = dgv.Rows.GetEnumerator();
+                    IEnumerator enumerator2 = ((IEnumerable)dgv.Rows).GetEnumerator();
                     while (enumerator2.MoveNext())
                     {
                         ((DataGridViewRow)enumerator2.Current).Cells[i].Value = "";

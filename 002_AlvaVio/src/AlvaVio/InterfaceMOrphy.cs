@@ -1067,28 +1067,28 @@ namespace AlvaVio
 			float valCalcule = 0;
 			switch (source.Numserie)
 			{
-				case (int)ClBD.eEcaptoo.EORPHYBANANEJ0:
+				case (int)ClBD.eVoiesLAB.EA0:
 					incrementsADC = Orphys.OrphyLABDetect.ADC[0];
 					break;
-				case (int)ClBD.eEcaptoo.EORPHYBANANEJ1:
+				case (int)ClBD.eVoiesLAB.EA1:
 					incrementsADC = Orphys.OrphyLABDetect.ADC[1];
 					break;
-				case (int)ClBD.eEcaptoo.EORPHYBANANEJ2:
+				case (int)ClBD.eVoiesLAB.EA2:
 					incrementsADC = Orphys.OrphyLABDetect.ADC[2];
 					break;
-				case (int)ClBD.eEcaptoo.EORPHYBANANEJ3:
+				case (int)ClBD.eVoiesLAB.EA3:
 					incrementsADC = Orphys.OrphyLABDetect.ADC[3];
 					break;
-				case (int)ClBD.eEcaptoo.EORPHYBANANEJ4:
+				case (int)ClBD.eVoiesLAB.EA4:
 					incrementsADC = Orphys.OrphyLABDetect.ADC[4];
 					break;
-				case (int)ClBD.eEcaptoo.EORPHYBANANEJ5:
+				case (int)ClBD.eVoiesLAB.EA5:
 					incrementsADC = Orphys.OrphyLABDetect.ADC[5];
 					break;
-				case (int)ClBD.eEcaptoo.EORPHYBANANEJ6:
+				case (int)ClBD.eVoiesLAB.EA6:
 					incrementsADC = Orphys.OrphyLABDetect.ADC[6];
 					break;
-				case (int)ClBD.eEcaptoo.EORPHYBANANEJ7:
+				case (int)ClBD.eVoiesLAB.EA7:
 					incrementsADC = Orphys.OrphyLABDetect.ADC[7];
 					break;
 				default:
@@ -1211,7 +1211,7 @@ namespace AlvaVio
 				for (int ibcl = 0; ibcl < ClsVariables.Courbes.Signal.Count; ibcl++)
 				{
 					int id = ClsVariables.Courbes.Signal[ibcl].Numserie;
-					if ((id >= (int)ClBD.eEcaptoo.EORPHYBANANEJ0 && id < 254))
+					if ((id >= (int)ClBD.eVoiesLAB.EA0 && id < 254))
 					{
 						var Localsignal = new _AFFICHE_SIGNAL_N();
 						Localsignal = ClsVariables.Courbes.Signal[ibcl];
@@ -1575,57 +1575,57 @@ namespace AlvaVio
 				TabAddr[intIter] = (short)posIE;
 				switch (ClsVariables.Courbes.Signal[(int)posIE].Numserie)
 				{
-					case (int)ClBD.eEcaptoo.EORPHYBANANEJ0:
+					case (int)ClBD.eVoiesLAB.EA0:
 						TabAddrF[intIter] = 0;
 						_SYS_NBVoiesL += 1;
 						break;
-					case (int)ClBD.eEcaptoo.EORPHYBANANEJ1:
+					case (int)ClBD.eVoiesLAB.EA1:
 						TabAddrF[intIter] = 1;
 						_SYS_NBVoiesL += 1;
 						break;
-					case (int)ClBD.eEcaptoo.EORPHYBANANEJ2:
+					case (int)ClBD.eVoiesLAB.EA2:
 						TabAddrF[intIter] = 2;
 						_SYS_NBVoiesL += 1;
 						break;
-					case (int)ClBD.eEcaptoo.EORPHYBANANEJ3:
+					case (int)ClBD.eVoiesLAB.EA3:
 						TabAddrF[intIter] = 3;
 						_SYS_NBVoiesL += 1;
 						break;
-					case (int)ClBD.eEcaptoo.EORPHYBANANEJ4:
+					case (int)ClBD.eVoiesLAB.EA4:
 						TabAddrF[intIter] = 4;
 						_SYS_NBVoiesL += 1;
 						// Channels 4..7 each send their own ZRBIT selection while they are
 						// counted.
 						xFuncEnvoiCommande("ZRBIT 0\r");
 						break;
-					case (int)ClBD.eEcaptoo.EORPHYBANANEJ5:
+					case (int)ClBD.eVoiesLAB.EA5:
 						TabAddrF[intIter] = 5;
 						_SYS_NBVoiesL += 1;
 						xFuncEnvoiCommande("ZRBIT 1\r");
 						break;
-					case (int)ClBD.eEcaptoo.EORPHYBANANEJ6:
+					case (int)ClBD.eVoiesLAB.EA6:
 						TabAddrF[intIter] = 6;
 						_SYS_NBVoiesL += 1;
 						xFuncEnvoiCommande("ZRBIT 2\r");
 						break;
-					case (int)ClBD.eEcaptoo.EORPHYBANANEJ7:
+					case (int)ClBD.eVoiesLAB.EA7:
 						TabAddrF[intIter] = 7;
 						_SYS_NBVoiesL += 1;
 						xFuncEnvoiCommande("ZRBIT 3\r");
 						break;
-					case (int)ClBD.eEcaptoo.CORPHYBANANEJ0:
+					case (int)ClBD.eVoiesLAB.EF0:
 						TabAddrF[intIter] = 20;
 						_SYS_NBVoiesF += 1;
 						break;
-					case (int)ClBD.eEcaptoo.CORPHYBANANEJ1:
+					case (int)ClBD.eVoiesLAB.EF1:
 						TabAddrF[intIter] = 21;
 						_SYS_NBVoiesF += 1;
 						break;
-					case (int)ClBD.eEcaptoo.CORPHYBANANEJ2:
+					case (int)ClBD.eVoiesLAB.EF2:
 						TabAddrF[intIter] = 22;
 						_SYS_NBVoiesF += 1;
 						break;
-					case (int)ClBD.eEcaptoo.CORPHYBANANEJ3:
+					case (int)ClBD.eVoiesLAB.EF3:
 						TabAddrF[intIter] = 23;
 						_SYS_NBVoiesF += 1;
 						break;
@@ -2183,7 +2183,7 @@ namespace AlvaVio
 					for (PosBcl = 0; PosBcl < ClsVariables.Courbes.Signal.Count; PosBcl++)
 					{
 						num = ClsVariables.Courbes.Signal[PosBcl].Numserie;
-						if ((num >= (int)ClBD.eEcaptoo.EORPHYBANANEJ0 && num <= (int)ClBD.eEcaptoo.EORPHYBANANEJ7))
+						if ((num >= (int)ClBD.eVoiesLAB.EA0 && num <= (int)ClBD.eVoiesLAB.EA7))
 						{
 							break;
 						}
@@ -2381,7 +2381,7 @@ namespace AlvaVio
 						for (PosBcl = 0; PosBcl < _SYS_NBVoiesL; PosBcl++)
 						{
 							num = ClsVariables.Courbes.Signal[TabAddr[PosBcl]].Numserie;
-							if ((num >= (int)ClBD.eEcaptoo.EORPHYBANANEJ0 && num <= (int)ClBD.eEcaptoo.EORPHYBANANEJ7) || (num >= (int)ClBD.eEcaptoo.CORPHYBANANEJ0 && num <= (int)ClBD.eEcaptoo.CORPHYBANANEJ3))
+							if ((num >= (int)ClBD.eVoiesLAB.EA0 && num <= (int)ClBD.eVoiesLAB.EA7) || (num >= (int)ClBD.eVoiesLAB.EF0 && num <= (int)ClBD.eVoiesLAB.EF3))
 							{
 								var signal = ClsVariables.Courbes.Signal[TabAddr[PosBcl]];
 

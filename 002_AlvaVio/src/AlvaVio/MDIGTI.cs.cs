@@ -20,6 +20,62 @@ namespace AlvaVio
         #region Variables
         // Variables ...
         public bool FILE_LOADING = false;
+
+        // Instance unique de la fenêtre principale
+        private static MDIGTI2 m_Default;
+
+        /// <summary>
+        /// La fenêtre principale de l'application (unique), créée au premier appel.
+        /// </summary>
+        public static MDIGTI2 Default
+        {
+            get
+            {
+                if (m_Default == null || m_Default.IsDisposed)
+                {
+                    m_Default = new MDIGTI2();
+                }
+                return m_Default;
+            }
+        }
+        #endregion
+
+        // Acquisition
+        public bool ACQUI_PP_RUN = false;              // Acquisition pas à pas, manuelle ou spectre manuel en cours
+        public bool ACQUI_PP_VALIDE = false;           // Point validé par l'utilisateur (consommé par la boucle pas à pas)
+        public float ACQUI_PP_VALUE = 0;               // Valeur saisie au clavier (mode manuel)
+        private int _NB_DATA_ACQUI = 0;                // Nb de données lues, toutes voies
+        private int _NB_DATA_ACQUI1 = 0;               // Nb de données lues sur la première carte
+        private int _NB_DATA_ACQUI2 = 0;               // Nb de données lues sur la deuxième carte
+        private System.Threading.Thread thAcqui;       // Thread de lecture du mode temporel
+        private int m_TRIG = 0;                        // Index de la voie de synchro (0 = Sans)
+        private bool m_RUN_CLIENT = false;             // Acquisition demandée par un poste client
+        private bool _PermetPoursuiteAcqui = true;     // Le bouton prolonger peut apparaitre
+        public float _SEUIL_TRIG = 0;                  // Seuil de déclenchement (valeur physique)
+        public string _VOIE_TRIG = "";                 // Nom de la voie de déclenchement
+        public bool MODE_MULTI = false;                // Lecture multimètre des feuilles
+        private int m_LONG_NB_DATA = 0;                // Nb de points acquis en mode temporel long
+        private int m_LONG_TECH = 0;                   // Période d'échantillonnage du mode long (ms)
+        public bool WaitTimer3 = false;                // Bloque le timer3 (multimètre) pendant un traitement
+        public bool FLAG_GENERATEUR = false;           // Réglages générateur à renvoyer au matériel par le timer3
+        private bool _SPECTRE_CHOIX1 = false;          // Choix de la longueur d'onde 1 demandé
+        private bool _SPECTRE_CHOIX2 = false;          // Choix de la longueur d'onde 2 demandé
+        // Réseau : sockets du serveur ou du client (dimensionnées par ClsNetwork.Config)
+        private TCPSockets[] m_ServeurUDP = new TCPSockets[0];
+        // DDE
+        private ServeurDDE m_ServeurDDE;
+        // Durées (s) des 18 premiers calibres de ConfigUnitCmb, de 10 µs à 5 s
+        private readonly float[] TableEch = { 10e-6f, 20e-6f, 50e-6f, 100e-6f, 200e-6f, 500e-6f,
+                                              1e-3f, 2e-3f, 5e-3f, 10e-3f, 20e-3f, 50e-3f,
+                                              0.1f, 0.2f, 0.5f, 1f, 2f, 5f };
+
+        #region Constructeur
+        public MDIGTI2()
+        {
+            // Mémorisée avant InitializeComponent : les contrôles peuvent déjà appeler MDIGTI2.Default
+            m_Default = this;
+            InitializeComponent();
+        }
         #endregion
 
         #region Variables Locales
@@ -28,6 +84,14 @@ namespace AlvaVio
         /// </summary>
         private struct _SAVEGROUPES
         {
+            public int HeightGrpTemporel;
+            public int HeightGrpTemporelLong;
+            public int HeightGrpPasPas;
+            public int HeightGrpManuel;
+            public int HeightGrpSpectroC;
+            public int HeightGrpSpectroS;
+            public int HeightGrpSpectroM;
+            public int HeightGrpSpectroR;
         }
         private _SAVEGROUPES SaveGroupes;              // Valeur mémorisée
         private ToolStripButton ToolStripSTOP;
@@ -93,6 +157,8 @@ namespace AlvaVio
         #region Variables Publics
         private bool RefreshGenerateur = false;  // Variable pour ne pas déclencher plusieur fois le générateur lors des modifs
         public bool ACQUI_FINI;                  // Terminé à true, quand le visu et le Timer1 sont fini de s'éxecute...
+        public int MDIFocus = -1;                // NumFiche de la feuille graphique active (-1 : aucune), mis à jour par FrmGraphPlus
+        public int ACTIF_FOCUS = 1;              // 0 : les curseurs ne sont pas tracés sur la feuille active
         #endregion
 
 
@@ -300,15 +366,15 @@ namespace AlvaVio
             // Test si le générateur standard
             if (Orphys.IsGTI2())
             {
-                this.ctrlGenerateur1.TypeGenerateur = VisuControls.CtrlGenerateur.eTypeInterfaceGenerateur.GTI2_DAC0;
-                this.ctrlGenerateur2.TypeGenerateur = VisuControls.CtrlGenerateur.eTypeInterfaceGenerateur.GTI2_DAC1;     // V1.0.0.8 - 08/02/2013
-                this.ctrlGenerateur3.TypeGenerateur = VisuControls.CtrlGenerateur.eTypeInterfaceGenerateur.GTI2_DAC2;     // V1.0.0.8 - 08/02/2013
+                this.ctrlGenerateur1.TypeGenerateur = VisuControls.CtrlGenerateur.eTypeInterfaceGenerateur.GTI2_G0;
+                this.ctrlGenerateur2.TypeGenerateur = VisuControls.CtrlGenerateur.eTypeInterfaceGenerateur.GTI2_SA0;     // V1.0.0.8 - 08/02/2013
+                this.ctrlGenerateur3.TypeGenerateur = VisuControls.CtrlGenerateur.eTypeInterfaceGenerateur.GTI2_SA1;     // V1.0.0.8 - 08/02/2013
             }
             else
             {
                 // Non-GTI2 interfaces drive one generic generator limited to -5..+5 V, and the
                 // SA0/SA1 options are cleared so the extra generator panels stay hidden.
-                this.ctrlGenerateur1.TypeGenerateur = VisuControls.CtrlGenerateur.eTypeInterfaceGenerateur.GENERIC;
+                this.ctrlGenerateur1.TypeGenerateur = VisuControls.CtrlGenerateur.eTypeInterfaceGenerateur.OrphyLAB;
                 this.ctrlGenerateur1.TensionMax = 5;
                 this.ctrlGenerateur1.TensionMin = -5;
                 gData._Config_Logiciel._Config_SA0 = 0;     // 14/10/2013 - Multimex et OrphyLAB, +Controle Generic
@@ -777,6 +843,239 @@ namespace AlvaVio
                 this.GrpSpectroM.Top = this.GrpSpectroC.Top + this.GrpSpectroC.Height + 3;        // 2 Descend de 3
             }
         }
+
+        #region " INTERFACE, DDE, RESEAU, FEUILLES "
+
+        // ** DETECTION DE L'INTERFACE ** //
+        /// <summary>
+        /// Recherche de l'interface branchée par la fenêtre de détection, puis initialisation des
+        /// variables du système pour ce type. La fenêtre laisse Orphys.TYPE_INTERFACE à 254 quand
+        /// l'utilisateur quitte ; le bouton Spectre (retour 1) démarre en mode spectro.
+        /// </summary>
+        private void DETECT_INTERFACE()
+        {
+            frmDetection FrmDetect = new frmDetection();
+            // Un fichier choisi dans la fenêtre a déjà fixé SPECTRO : il n'est forcé qu'à true.
+            if (FrmDetect.ShowD() == 1) gData._Config_Logiciel.SPECTRO = true;
+            FrmDetect.Dispose();
+
+            if (Orphys.TYPE_INTERFACE != 254) Orphys.InitVariables(Orphys.TYPE_INTERFACE);
+        }
+
+        // ** SERVEUR DDE ** //
+        /// <summary>
+        /// Publie le service DDE "ALVAVIO" : un autre programme peut lancer (RUN) ou arrêter (STOP)
+        /// une acquisition. Si le service est déjà publié, le programme continue sans serveur.
+        /// </summary>
+        private void InitServeurDDE()
+        {
+            try
+            {
+                m_ServeurDDE = new ServeurDDE("ALVAVIO", this);
+                m_ServeurDDE.Register();
+            }
+            catch (Exception)
+            {
+                m_ServeurDDE = null;
+            }
+        }
+
+        /// <summary>
+        /// Serveur DDE de la fenêtre principale : les commandes sont passées au fil de l'IHM.
+        /// </summary>
+        private class ServeurDDE : NDde.Server.DdeServer
+        {
+            private readonly MDIGTI2 m_Fenetre;
+
+            public ServeurDDE(string service, MDIGTI2 fenetre) : base(service)
+            {
+                m_Fenetre = fenetre;
+            }
+
+            protected override NDde.Server.ExecuteResult OnExecute(NDde.Server.DdeConversation conversation, string command)
+            {
+                switch (command.Trim().ToUpper())
+                {
+                    case "RUN":
+                        // Une acquisition est déjà en cours quand le bouton RUN est caché
+                        if (!m_Fenetre.ToolStripRun.Visible) return NDde.Server.ExecuteResult.TooBusy;
+                        m_Fenetre.BeginInvoke(new Action(() => m_Fenetre.ToolStripRUN_Click(m_Fenetre.ToolStripRun, EventArgs.Empty)));
+                        return NDde.Server.ExecuteResult.Processed;
+                    case "STOP":
+                        m_Fenetre.BeginInvoke(new Action(() => m_Fenetre.ToolStripSTOPClick(m_Fenetre.ToolStripSTOP, EventArgs.Empty)));
+                        return NDde.Server.ExecuteResult.Processed;
+                }
+                return NDde.Server.ExecuteResult.NotProcessed;
+            }
+        }
+
+        // ** RESEAU ** //
+        /// <summary>
+        /// (Re)crée les connexions réseau selon la configuration : le poste professeur écoute sur
+        /// le port configuré et répond aux requêtes des élèves ; le poste élève se connecte au
+        /// serveur configuré et cumule les trames reçues dans gData.m_ComReseau.
+        /// </summary>
+        public void ConfigReseau()
+        {
+            if (m_ServeurUDP == null) m_ServeurUDP = new TCPSockets[0];
+            // Config coupe les anciennes connexions et dimensionne le tableau ; false = réseau coupé
+            if (!gData.m_ComReseau.Config(ref m_ServeurUDP)) return;
+
+            for (int i = 0; i < m_ServeurUDP.Length; i++)
+            {
+                m_ServeurUDP[i] = new TCPSockets();
+            }
+            if (m_ServeurUDP.Length == 0) return;
+
+            if (gData.m_ComReseau.RESEAU_SERVEUR)
+            {
+                // Un seul écouteur accepte tous les postes élèves sur le port configuré
+                m_ServeurUDP[0].OnReceiveData += (sender, IP, Message) => gData.m_ComReseau.ServeurOnReceiveData((TCPSockets)sender, IP, Message);
+                m_ServeurUDP[0].StartServer(gData._Config_Logiciel._Network_NumPort);
+            }
+            else
+            {
+                if (string.IsNullOrEmpty(gData._Config_Logiciel._Network_IPserver)) return;
+                m_ServeurUDP[0].OnReceiveData += (sender, IP, Message) => gData.m_ComReseau.Add(Message);
+                m_ServeurUDP[0].StartClient(gData._Config_Logiciel._Network_IPserver, gData._Config_Logiciel._Network_NumPort);
+            }
+        }
+
+        // ** GENERATEUR ** //
+        /// <summary>
+        /// Renvoi au matériel des réglages générateur modifiés pendant le mode multimètre (timer3) :
+        /// seules les sorties dont la forme a changé sont reprogrammées.
+        /// </summary>
+        private void EnvoiMaterielUSB_Bis()
+        {
+            if (Orphys.GBFsys.ChangeForme) Orphys.GenereSignal();
+            if (Orphys.GeneSA0.ChangeForme) Orphys.GenereSignalSA0();
+            if (Orphys.GeneSA1.ChangeForme) Orphys.GenereSignalSA1();
+        }
+
+        // ** LISTE DES SIGNAUX ** //
+        /// <summary>
+        /// Reconstruit la liste des signaux (nom préfixé de sa prise, icône du type de signal,
+        /// icônes des filtres, couleur de la courbe), la liste des voies de synchro et celle des
+        /// statistiques. use_now : les feuilles graphiques sont rafraîchies tout de suite.
+        /// </summary>
+        public void MiseAjourListeSignal(bool use_now)
+        {
+            int selection = ListBoxPlus1.SelectedIndex;
+            int selectionStats = cmbStatsSignaux.SelectedIndex;
+
+            ListBoxPlus1.ItemsClear();
+            cmbStatsSignaux.Items.Clear();
+            for (int i = 0; i < ClsVariables.Courbes.Signal.Count; i++)
+            {
+                ClBD._AFFICHE_SIGNAL_N signal = ClsVariables.Courbes.Signal[i];
+                // Icônes de ImageList1 : 0 capteur, 1 grandeur calculée, 5 saisie clavier, 7 sauvegarde
+                int image = 0;
+                if (signal.Numserie >= 5000) image = 7;
+                else if (signal.Numserie == 254) image = 5;
+                else if (signal.Numserie >= 100 && signal.Numserie <= 200) image = 1;
+                // Icônes des filtres, comme gData.ChangeFontFiche
+                int image1 = signal.Filtre.FiltreAdaptatif ? 6 : -1;
+                int image2 = (signal.Filtre.Filtre50Hz || signal.Filtre.Filtre100Hz) ? 3 : -1;
+                int image3 = signal.Filtre.FiltreLineaire ? 4 : -1;
+
+                ListBoxPlus1.ItemAdd(signal.Info.NomSignalComplet, image, Color.Black, image1, image2, image3, signal.Graph.Couleur);
+                // Ajoute le préfixe de la prise (EA0 : , C1 : , SV : ...)
+                gData.EditeFiche(signal, (byte)i);
+                cmbStatsSignaux.Items.Add(signal.Info.NomSignalComplet);
+            }
+            if (selection >= 0 && selection < ListBoxPlus1.Items.Count) ListBoxPlus1.SelectedIndex = selection;
+            if (cmbStatsSignaux.Items.Count > 0)
+                cmbStatsSignaux.SelectedIndex = (selectionStats >= 0 && selectionStats < cmbStatsSignaux.Items.Count) ? selectionStats : 0;
+
+            // Voies de synchro
+            AjusteDonneeTRIG();
+
+            if (use_now) RafraichiZoom();
+        }
+
+        // ** FEUILLES ** //
+        /// <summary>
+        /// Nombre de feuilles graphiques ouvertes, sans la feuille des données manuelles (50000).
+        /// </summary>
+        public int NombrFeuilles()
+        {
+            int nb = 0;
+            foreach (Form Frm in MdiChildren)
+            {
+                if (Frm is FrmGraphPlus && (Frm as FrmGraphPlus).NumFiche != 50000) nb++;
+            }
+            return nb;
+        }
+
+        /// <summary>
+        /// Crée la feuille principale "ALL" (numéro 0) quand aucune feuille n'est ouverte, avec
+        /// tous les signaux en ordonnée (un signal déjà placé sur la feuille 0 garde son axe).
+        /// Sans effet si une feuille est déjà ouverte.
+        /// </summary>
+        public void CreerfeuilleALL()
+        {
+            if (NombrFeuilles() > 0) return;
+
+            for (int i = 0; i < ClsVariables.Courbes.Signal.Count; i++)
+            {
+                bool AxeY = false;
+                if (gData.IsFicheDansGraph(i, 0, ref AxeY)) continue;
+                ClBD._AFFICHE_SIGNAL_N signal = ClsVariables.Courbes.Signal[i];
+                gData.AjouteFicheDansGraph(ref signal, 0, "S", "y");
+                ClsVariables.Courbes.Signal[i] = signal;
+            }
+
+            FrmGraphPlus frmGra = new FrmGraphPlus();
+            frmGra.NumFiche = 0;
+            frmGra.Name = "ALL";
+            frmGra.Text = "Fenêtre 0";
+            frmGra.MdiParent = this;
+            frmGra.ShowPlus(ref ClsVariables.Courbes.Signal, false);
+            frmGra.WindowState = FormWindowState.Maximized;
+            frmGra.InitZOOM(1);
+            frmGra.RefreshLISTE();
+        }
+
+        /// <summary>
+        /// Place en ordonnée de la première feuille ouverte (plus petit numéro) les signaux qui ne
+        /// sont encore sur aucune feuille (capteurs ajoutés), puis rafraîchit les feuilles.
+        /// </summary>
+        public void AjouteFeuilleALL()
+        {
+            FrmGraphPlus premiere = null;
+            foreach (Form Frm in MdiChildren)
+            {
+                if (Frm is FrmGraphPlus && (Frm as FrmGraphPlus).NumFiche != 50000)
+                {
+                    if (premiere == null || (Frm as FrmGraphPlus).NumFiche < premiere.NumFiche) premiere = Frm as FrmGraphPlus;
+                }
+            }
+            if (premiere == null)
+            {
+                CreerfeuilleALL();
+                return;
+            }
+
+            for (int i = 0; i < ClsVariables.Courbes.Signal.Count; i++)
+            {
+                ClBD._AFFICHE_SIGNAL_N signal = ClsVariables.Courbes.Signal[i];
+                if (!string.IsNullOrEmpty(signal.GraphsAssocies)) continue;
+                gData.AjouteFicheDansGraph(ref signal, premiere.NumFiche, "S", "y");
+                ClsVariables.Courbes.Signal[i] = signal;
+            }
+
+            foreach (Form Frm in MdiChildren)
+            {
+                if (Frm is FrmGraphPlus && (Frm as FrmGraphPlus).NumFiche != 50000)
+                {
+                    (Frm as FrmGraphPlus).RefreshListeData(ref ClsVariables.Courbes.Signal);
+                }
+            }
+            RafraichiZoom();
+        }
+
+        #endregion
 
     } //Classe MDIGTI
 }//namespace

@@ -63,45 +63,45 @@ namespace AlvaVio
 				}
 			}
 			// Saved heights are restored before the collapse states are set. The mode that is
-			// checked is the only group left at Min.
+			// checked is the only group left expanded.
 			GrpTemporel.Height = SaveGroupes.HeightGrpTemporel;
 			GrpPasPas.Height = SaveGroupes.HeightGrpPasPas;
 			GrpManuel.Height = SaveGroupes.HeightGrpManuel;
 			grpTemporelLong.Height = SaveGroupes.HeightGrpTemporelLong;
-			GrpTemporel.IsCollapse = GroupBoxState.Max;
-			GrpPasPas.IsCollapse = GroupBoxState.Max;
-			GrpManuel.IsCollapse = GroupBoxState.Max;
-			grpTemporelLong.IsCollapse = GroupBoxState.Max;
+			GrpTemporel.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+			GrpPasPas.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+			GrpManuel.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+			grpTemporelLong.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
 			if (RadioModeTemporel.Checked)
 			{
-				grpTemporelLong.IsCollapse = GroupBoxState.Max;
-				GrpPasPas.IsCollapse = GroupBoxState.Max;
-				GrpManuel.IsCollapse = GroupBoxState.Max;
-				GrpTemporel.IsCollapse = GroupBoxState.Min;
+				grpTemporelLong.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+				GrpPasPas.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+				GrpManuel.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+				GrpTemporel.IsCollapse = XPGroupBox.GroupBoxState.Expanded;
 				toolStripRELAXE.Visible = true;
 			}
 			else if (RadioModePaPas.Checked)
 			{
-				grpTemporelLong.IsCollapse = GroupBoxState.Max;
-				GrpTemporel.IsCollapse = GroupBoxState.Max;
-				GrpManuel.IsCollapse = GroupBoxState.Max;
-				GrpPasPas.IsCollapse = GroupBoxState.Min;
+				grpTemporelLong.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+				GrpTemporel.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+				GrpManuel.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+				GrpPasPas.IsCollapse = XPGroupBox.GroupBoxState.Expanded;
 				toolStripRELAXE.Visible = false;
 			}
 			else if (RadioModeManuel.Checked)
 			{
-				grpTemporelLong.IsCollapse = GroupBoxState.Max;
-				GrpTemporel.IsCollapse = GroupBoxState.Max;
-				GrpPasPas.IsCollapse = GroupBoxState.Max;
-				GrpManuel.IsCollapse = GroupBoxState.Min;
+				grpTemporelLong.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+				GrpTemporel.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+				GrpPasPas.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+				GrpManuel.IsCollapse = XPGroupBox.GroupBoxState.Expanded;
 				toolStripRELAXE.Visible = false;
 			}
 			else if (RadioModeTemporelLong.Checked)
 			{
-				GrpTemporel.IsCollapse = GroupBoxState.Max;
-				GrpPasPas.IsCollapse = GroupBoxState.Max;
-				GrpManuel.IsCollapse = GroupBoxState.Max;
-				grpTemporelLong.IsCollapse = GroupBoxState.Min;
+				GrpTemporel.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+				GrpPasPas.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+				GrpManuel.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+				grpTemporelLong.IsCollapse = XPGroupBox.GroupBoxState.Expanded;
 				toolStripRELAXE.Visible = false;
 			}
 			GrpTemporel.Visible = true;
@@ -121,35 +121,35 @@ namespace AlvaVio
 			GrpSpectroC.Height = SaveGroupes.HeightGrpSpectroC;
 			GrpSpectroM.Height = SaveGroupes.HeightGrpSpectroM;
 			GrpSpectroS.Height = SaveGroupes.HeightGrpSpectroS;
-			GrpSpectroC.IsCollapse = GroupBoxState.Max;
-			GrpSpectroM.IsCollapse = GroupBoxState.Max;
-			GrpSpectroS.IsCollapse = GroupBoxState.Max;
+			GrpSpectroC.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+			GrpSpectroM.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
+			GrpSpectroS.IsCollapse = XPGroupBox.GroupBoxState.Collapsed;
 			if (sender != null)
 			{
 				if (sender == radioSpectroC)
 				{
 					radioSpectroM.Checked = false;
 					radioSpectroS.Checked = false;
-					GrpSpectroC.IsCollapse = GroupBoxState.Min;
+					GrpSpectroC.IsCollapse = XPGroupBox.GroupBoxState.Expanded;
 				}
 				else if (sender == radioSpectroM)
 				{
 					radioSpectroC.Checked = false;
 					radioSpectroS.Checked = false;
-					GrpSpectroM.IsCollapse = GroupBoxState.Min;
+					GrpSpectroM.IsCollapse = XPGroupBox.GroupBoxState.Expanded;
 				}
 				else if (sender == radioSpectroS)
 				{
 					radioSpectroM.Checked = false;
 					radioSpectroC.Checked = false;
-					GrpSpectroS.IsCollapse = GroupBoxState.Min;
+					GrpSpectroS.IsCollapse = XPGroupBox.GroupBoxState.Expanded;
 				}
 			}
 			if (radioSpectroC.Checked)
 			{
 				radioSpectroM.Checked = false;
 				radioSpectroS.Checked = false;
-				GrpSpectroC.IsCollapse = GroupBoxState.Min;
+				GrpSpectroC.IsCollapse = XPGroupBox.GroupBoxState.Expanded;
 				toolStripRELAXE.Visible = false;
 				// Spectro C and M force the multimeter on and the overlay option off. Spectro S
 				// does the opposite.
@@ -162,7 +162,7 @@ namespace AlvaVio
 			{
 				radioSpectroC.Checked = false;
 				radioSpectroS.Checked = false;
-				GrpSpectroM.IsCollapse = GroupBoxState.Min;
+				GrpSpectroM.IsCollapse = XPGroupBox.GroupBoxState.Expanded;
 				toolStripRELAXE.Visible = false;
 				chkMultimetre.Checked = true;
 				chkMultimetre.Enabled = true;
@@ -173,7 +173,7 @@ namespace AlvaVio
 			{
 				radioSpectroM.Checked = false;
 				radioSpectroC.Checked = false;
-				GrpSpectroS.IsCollapse = GroupBoxState.Min;
+				GrpSpectroS.IsCollapse = XPGroupBox.GroupBoxState.Expanded;
 				toolStripRELAXE.Visible = true;
 				chkMultimetre.Checked = false;
 				chkMultimetre.Enabled = false;
@@ -666,15 +666,15 @@ namespace AlvaVio
 						}
 						else if (InterfaceORPHYLAB.m_Secteur)
 						{
-							if (ctrlGenerateur1._TYPE_SIGNAL == TYPE_SIGNAL.SIN && frequence > 500000f)
+							if (ctrlGenerateur1._TYPE_SIGNAL == (byte)CtrlGenerateurLong.eGene.SIN && frequence > 500000f)
 							{
 								erreur = true;
 							}
-							else if (ClsVariables.Courbes.LenNormal <= 2 && frequence <= 500001f && !chkPRETRIG.Checked && ctrlGenerateur1._TYPE_SIGNAL != TYPE_SIGNAL.SIN)
+							else if (ClsVariables.Courbes.LenNormal <= 2 && frequence <= 500001f && !chkPRETRIG.Checked && ctrlGenerateur1._TYPE_SIGNAL != (byte)CtrlGenerateurLong.eGene.SIN)
 							{
 								erreur = false;
 							}
-							else if (ClsVariables.Courbes.LenNormal <= 4 && frequence <= 500001f && ctrlGenerateur1._TYPE_SIGNAL == TYPE_SIGNAL.SIN)
+							else if (ClsVariables.Courbes.LenNormal <= 4 && frequence <= 500001f && ctrlGenerateur1._TYPE_SIGNAL == (byte)CtrlGenerateurLong.eGene.SIN)
 							{
 								erreur = false;
 							}
@@ -683,7 +683,7 @@ namespace AlvaVio
 								erreur = true;
 							}
 						}
-						else if (ctrlGenerateur1._TYPE_SIGNAL > TYPE_SIGNAL.SIN && frequence > 100000f)
+						else if (ctrlGenerateur1._TYPE_SIGNAL > (byte)CtrlGenerateurLong.eGene.SIN && frequence > 100000f)
 						{
 							erreur = true;
 						}

@@ -446,7 +446,7 @@ namespace AlvaVio
 				// as an MDI child; the button toggles it.
 				foreach (Form mdiChildren in System.Windows.Forms.Application.OpenForms)
 				{
-					if (mdiChildren is FrmVIDEO)
+					if (mdiChildren is FrmView)
 					{
 						FicheAffichage = mdiChildren;
 						sortie = true;
@@ -455,7 +455,7 @@ namespace AlvaVio
 				}
 				if (!sortie)
 				{
-					FrmVIDEO m_frmImage = new FrmVIDEO();
+					FrmView m_frmImage = new FrmView();
 					m_frmImage.TopMost = true;
 					m_frmImage.ShowD(base.Width - m_frmImage.Width - 50, 50);
 				}

@@ -3419,5 +3419,611 @@ namespace AlvaVio
             this.PerformLayout();
 
         }
+
+        private System.ComponentModel.IContainer components;
+        internal System.Windows.Forms.MenuStrip MenuStrip;
+        internal System.Windows.Forms.ToolStripMenuItem FileMenu;
+        internal System.Windows.Forms.ToolStripMenuItem OpenAlltoolStripMenu;
+        internal System.Windows.Forms.ToolStripMenuItem SaveAlltoolStripMenu;
+        internal System.Windows.Forms.ToolStripSeparator ToolStripSeparator3;
+        internal System.Windows.Forms.ToolStripMenuItem OpenTPToolStripMenuItem;
+        internal System.Windows.Forms.ToolStripMenuItem SaveTPToolStripMenuItem;
+        internal System.Windows.Forms.ToolStripSeparator ToolStripSeparator4;
+        internal System.Windows.Forms.ToolStripMenuItem PrintToolStripMenuItem;
+        internal System.Windows.Forms.ToolStripSeparator ToolStripSeparator5;
+        internal System.Windows.Forms.ToolStripMenuItem ExitToolStripMenuItem;
+        internal System.Windows.Forms.ToolStripMenuItem EditMenu;
+        internal System.Windows.Forms.ToolStripMenuItem UndoToolStripMenuItem;
+        internal System.Windows.Forms.ToolStripMenuItem RedoToolStripMenuItem;
+        internal System.Windows.Forms.ToolStripSeparator ToolStripSeparator6;
+        internal System.Windows.Forms.ToolStripMenuItem CutToolStripMenuItem;
+        internal System.Windows.Forms.ToolStripMenuItem CopyToolStripMenuItem;
+        internal System.Windows.Forms.ToolStripMenuItem PasteToolStripMenuItem;
+        internal System.Windows.Forms.ToolStripSeparator ToolStripSeparator7;
+        internal System.Windows.Forms.ToolStripMenuItem SelectAllToolStripMenuItem;
+        internal System.Windows.Forms.ToolStripMenuItem ViewMenu;
+        internal System.Windows.Forms.ToolStripMenuItem StatusBarToolStripMenuItem;
+        internal System.Windows.Forms.ToolStripMenuItem ToolsMenu;
+        internal System.Windows.Forms.ToolStripMenuItem systemeToolStripMenuItem;
+        internal System.Windows.Forms.ToolStripMenuItem WindowsMenu;
+        internal System.Windows.Forms.ToolStripMenuItem CascadeToolStripMenuItem;
+        internal System.Windows.Forms.ToolStripMenuItem TileVerticalToolStripMenuItem;
+        internal System.Windows.Forms.ToolStripMenuItem TileHorizontalToolStripMenuItem;
+        internal System.Windows.Forms.ToolStripMenuItem CloseAllToolStripMenuItem;
+        internal System.Windows.Forms.ToolStripMenuItem ArrangeIconsToolStripMenuItem;
+        internal System.Windows.Forms.ToolStripMenuItem HelpMenu;
+        internal System.Windows.Forms.ToolStripMenuItem ContentsToolStripMenuItem;
+        internal System.Windows.Forms.ToolStripMenuItem IndexToolStripMenuItem;
+        internal System.Windows.Forms.ToolStripSeparator ToolStripSeparator8;
+        internal System.Windows.Forms.ToolStripMenuItem AboutToolStripMenuItem;
+        internal System.Windows.Forms.ToolStripTextBox lblEtatReseau;
+        internal System.Windows.Forms.ToolStrip ToolStrip;
+        internal System.Windows.Forms.ToolStripSeparator ToolStripSeparator2;
+        internal System.Windows.Forms.ToolStripButton ToolStripButton2;
+        internal System.Windows.Forms.ToolStripButton toolStripButton3;
+        internal System.Windows.Forms.ToolStripButton cmdTEST;
+        internal System.Windows.Forms.ToolStripSeparator toolStripSeparator10;
+        internal System.Windows.Forms.ToolStripLabel ToolStripLabel1;
+        internal System.Windows.Forms.ToolStripButton BtMiseAZero;
+        internal System.Windows.Forms.ToolStripButton toolProlonger;
+        internal System.Windows.Forms.ToolStripButton toolStripPPValide;
+        internal System.Windows.Forms.ToolStripButton toolStripButton4;
+        internal System.Windows.Forms.ToolStripButton toolStripButton5;
+        internal System.Windows.Forms.ToolTip ToolTip;
+        internal System.Windows.Forms.PictureBox NewGraphZone;
+        internal System.Windows.Forms.Button btDeleteSignal;
+        internal System.Windows.Forms.Button BtEdit;
+        internal System.Windows.Forms.Button BtTableau;
+        internal System.Windows.Forms.Button button8;
+        internal System.Windows.Forms.TextBox txtStatsMin;
+        internal System.Windows.Forms.TextBox txtStatsMax;
+        internal System.Windows.Forms.TextBox txtStatsMoy;
+        internal System.Windows.Forms.TextBox txtStatsEff;
+        internal System.Windows.Forms.TextBox txtStatFreq;
+        internal System.Windows.Forms.TextBox txtStatOffset;
+        internal System.Windows.Forms.TextBox ConfigTEchTxt;
+        internal VisuControls.SK_TRACK sK_TRACK1;
+        internal System.Windows.Forms.CheckBox chkMultimetre;
+        internal System.Windows.Forms.CheckBox chkSUPER;
+        internal System.Windows.Forms.ColorDialog ColorDialog1;
+        internal System.Windows.Forms.ImageList ImageList2;
+        internal System.Windows.Forms.SaveFileDialog CommonSave;
+        internal System.Windows.Forms.StatusStrip statusStrip2;
+        internal System.Windows.Forms.ToolStripStatusLabel BarretxtNbpts;
+        internal System.Windows.Forms.ToolStripStatusLabel toolStripDEBUG;
+        internal System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel2;
+        internal System.Windows.Forms.ToolStripStatusLabel toolErreurBarre;
+        internal System.Windows.Forms.ToolStripStatusLabel toolFile;
+        internal System.Windows.Forms.ToolStripStatusLabel infoOutils;
+        internal System.Windows.Forms.ToolStripSplitButton toolStripSplitButton1;
+        internal System.Windows.Forms.ToolStripSplitButton toolStripSplitButton2;
+        internal System.Windows.Forms.TabControl tabControl2;
+        internal System.Windows.Forms.TabPage tabPage3;
+        internal System.Windows.Forms.TabPage tabPage4;
+        internal System.Windows.Forms.Label label17;
+        internal System.Windows.Forms.CheckBox chkSA1_GENEACQUI;
+        internal System.Windows.Forms.TextBox txtSA1_n3;
+        internal System.Windows.Forms.Label label18;
+        internal System.Windows.Forms.Label label19;
+        internal System.Windows.Forms.Label label20;
+        internal System.Windows.Forms.TextBox txtSA1_V;
+        internal System.Windows.Forms.TextBox txtSA1_n2;
+        internal System.Windows.Forms.TextBox txtSA1_n1;
+        internal System.Windows.Forms.TextBox txtSA1_n0;
+        internal System.Windows.Forms.Label label21;
+        internal System.Windows.Forms.Label label22;
+        internal System.Windows.Forms.Button cmdSpectroREGLAGE2;
+        internal System.Windows.Forms.Button cmdSpectroREGLAGE1;
+        internal System.Windows.Forms.TabControl tabControl1;
+        internal System.Windows.Forms.TabPage tabPage1;
+        internal System.Windows.Forms.TabPage tabPage2;
+        internal System.Windows.Forms.Label label16;
+        internal System.Windows.Forms.CheckBox chkSA0_GENEACQUI;
+        internal System.Windows.Forms.TextBox txtSA0_n3;
+        internal System.Windows.Forms.Label label15;
+        internal System.Windows.Forms.Label label14;
+        internal System.Windows.Forms.Label label13;
+        internal System.Windows.Forms.TextBox txtSA0_V;
+        internal System.Windows.Forms.TextBox txtSA0_n2;
+        internal System.Windows.Forms.TextBox txtSA0_n1;
+        internal System.Windows.Forms.TextBox txtSA0_n0;
+        internal System.Windows.Forms.Label label12;
+        internal System.Windows.Forms.Label label5;
+        internal System.Windows.Forms.NumericUpDown numSpectroLO2;
+        internal System.Windows.Forms.Label lblSpectroA2;
+        internal System.Windows.Forms.Button cmdSpectroLO2;
+        internal System.Windows.Forms.Label label34;
+        internal System.Windows.Forms.Label label28;
+        internal System.Windows.Forms.TextBox txtSpectroNomCapteur;
+        internal System.Windows.Forms.Label label29;
+        internal System.Windows.Forms.TextBox txtSaisieSpectroUnite;
+        internal System.Windows.Forms.Label label30;
+        internal System.Windows.Forms.Label label31;
+        internal System.Windows.Forms.Label label32;
+        internal System.Windows.Forms.TextBox txtSaisieSpectroMin;
+        internal System.Windows.Forms.TextBox txtSaisieSpectroMax;
+        internal System.Windows.Forms.GroupBox groupBox1;
+        internal System.Windows.Forms.TextBox txtLongPointValue2;
+        internal System.Windows.Forms.Label label33;
+        internal System.Windows.Forms.Label label35;
+        internal System.Windows.Forms.TextBox txtLongDureeVal2;
+        internal System.Windows.Forms.NumericUpDown numSpectroLO1;
+        internal System.Windows.Forms.Label lblSpectroA1;
+        internal System.Windows.Forms.Button cmdSpectroLO1;
+        internal System.Windows.Forms.Label label27;
+        internal VisuControls.OrientedLabel MnuLabel1;
+        internal System.Windows.Forms.Label label26;
+        internal System.Windows.Forms.GroupBox groupBox3;
+        internal System.Windows.Forms.TextBox txtLongPointValue;
+        internal System.Windows.Forms.Label label25;
+        internal System.Windows.Forms.Label label24;
+        internal System.Windows.Forms.TextBox txtLongDureeVal;
+        internal System.Windows.Forms.Label label23;
+        internal System.Windows.Forms.GroupBox GrpSynch;
+        internal System.Windows.Forms.Label label11;
+        internal System.Windows.Forms.Button button7;
+        internal System.Windows.Forms.TextBox ConfigTxtInfoSeuil;
+        internal System.Windows.Forms.HScrollBar ConfigScrollSeuil;
+        internal System.Windows.Forms.Label Label4;
+        internal System.Windows.Forms.PictureBox PictureBox3;
+        internal System.Windows.Forms.PictureBox PictureBox4;
+        internal System.Windows.Forms.RadioButton optTrigB;
+        internal System.Windows.Forms.RadioButton optTrigH;
+        internal System.Windows.Forms.TextBox ConfigNbPointsTxt;
+        internal System.Windows.Forms.Label Label3;
+        internal System.Windows.Forms.Label Label1;
+        internal System.Windows.Forms.Label Label2;
+        internal System.Windows.Forms.Label label6;
+        internal System.Windows.Forms.TextBox txtSaisieClavierNom;
+        internal System.Windows.Forms.Label label10;
+        internal System.Windows.Forms.TextBox txtSaisieClavierUnite;
+        internal System.Windows.Forms.Label label9;
+        internal System.Windows.Forms.Label label8;
+        internal System.Windows.Forms.Label label7;
+        internal System.Windows.Forms.TextBox txtSaisieClavierMin;
+        internal System.Windows.Forms.TextBox txtSaisieClavierMx;
+        internal System.Windows.Forms.Label lblTaux;
+        internal System.Windows.Forms.Panel panel1;
+        internal System.Windows.Forms.RadioButton radioButton2;
+        internal System.Windows.Forms.RadioButton radioButton1;
+        internal System.Windows.Forms.ErrorProvider errorProvider1;
+        internal System.Windows.Forms.ToolStripButton toolOutils0;
+        internal System.Windows.Forms.ToolStripButton toolStripButton1;
+        internal VisuControls.MyToolStripSeparator myToolStripSeparator2;
+        internal System.Windows.Forms.ToolStripButton toolOutils1;
+        internal System.Windows.Forms.ToolStripButton toolOutils4;
+        internal System.Windows.Forms.ToolStripButton toolOutils2;
+        internal VisuControls.MyToolStripSeparator myToolStripSeparator4;
+        internal System.Windows.Forms.ToolStripButton toolOutils3;
+        internal System.Windows.Forms.ToolStripButton toolOutils5;
+        internal System.Windows.Forms.ToolStripButton toolOutils6;
+        internal System.Windows.Forms.ToolStripButton toolOutils13;
+        internal System.Windows.Forms.ToolStripButton toolOutils10;
+        internal System.Windows.Forms.ToolStripDropDownButton toolStripDropDownButton1;
+        internal System.Windows.Forms.ToolStripMenuItem toolOutilsM15;
+        internal System.Windows.Forms.ToolStripMenuItem toolOutilsM13;
+        internal System.Windows.Forms.ToolStripMenuItem toolOutilsM14;
+        internal VisuControls.MyToolStripSeparator myToolStripSeparator3;
+        internal System.Windows.Forms.ToolStripButton toolOutils7;
+        internal System.Windows.Forms.ToolStripButton toolOutils8;
+        internal System.Windows.Forms.ToolStripButton toolOutils9;
+        internal System.Windows.Forms.ToolStripButton toolOutils11;
+        internal System.Windows.Forms.ToolStripButton toolOutils12;
+        internal System.Windows.Forms.Timer timer2;
+        internal System.Windows.Forms.Timer TimerNetwork;
+        internal System.Windows.Forms.Label label41;
+        internal System.Windows.Forms.Label label40;
+        internal System.Windows.Forms.Label label39;
+        internal System.Windows.Forms.Label label38;
+        internal System.Windows.Forms.Label label37;
+        internal System.Windows.Forms.Label label36;
+        internal System.Windows.Forms.ComboBox cmbStatsSignaux;
+        internal System.Windows.Forms.TabPage tabPagePARAMETRES;
+        internal System.Windows.Forms.TabPage tabPageGENERATEUR;
+        internal System.Windows.Forms.Button btFOCUS;
+        internal VisuControls.MyToolStripSeparator myToolStripSeparator1;
+
+        #region " Evenements du concepteur "
+
+        // ** FICHIER ** //
+        private void OpenAlltoolStripMenu_Click(object sender, EventArgs e)
+        {
+            OuvrirFichier(gData.g_TypeFichiers, true);
+        }
+
+        private void OpenToolStripMenuItemClick(object sender, EventArgs e)
+        {
+            OuvrirFichier(gData.g_TypeTP, false);
+        }
+
+        /// <summary>
+        /// Ouvre un fichier TP (Donnees : avec les mesures) comme le fait la page d'accueil.
+        /// </summary>
+        private void OuvrirFichier(string Extension, bool Donnees)
+        {
+            OpenFileDialog dlgOPEN = new OpenFileDialog();
+            dlgOPEN.Title = "Ouvrir un fichier ...";
+            dlgOPEN.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\AlvaVio\\MESURES";
+            dlgOPEN.Filter = Extension + " (*." + Extension + ")|*." + Extension;
+            if (dlgOPEN.ShowDialog() != DialogResult.OK) return;
+            gData.PATH_TP = dlgOPEN.FileName.Substring(0, dlgOPEN.FileName.LastIndexOf("\\") + 1);
+            gData.FICHIER_TP = dlgOPEN.FileName;
+            try
+            {
+                ClsVariables.Courbes.Clear();
+                DeleteAllMDIChild(500);
+                ClsVariables.TabManuel.Initialise(10);
+                LoadFileTP(false, null);
+                if (Donnees)
+                {
+                    Fichiers.LectureFichierDonnees(gData.FICHIER_TP);
+                    Fichiers.Copy_TP_To_TabManuel();
+                    gData.TraitementDonnees(-1);
+                    FILE_LOADING = true;
+                }
+                RafraichiZoom();
+            }
+            catch (Exception err)
+            {
+                MessageBox.Show("Fichier non compatible\n\n" + err.Message, "Erreur...", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        private void SaveAlltoolStripMenu_Click(object sender, EventArgs e)
+        {
+            EnregistrerFichier(gData.g_TypeFichiers);
+        }
+
+        private void SaveToolStripMenuItemClick(object sender, EventArgs e)
+        {
+            EnregistrerFichier(gData.g_TypeTP);
+        }
+
+        /// <summary>
+        /// Enregistre le TP courant (feuilles, outils, signaux, données) sous le nom choisi.
+        /// </summary>
+        private void EnregistrerFichier(string Extension)
+        {
+            CommonSave.Title = "Enregistrer le fichier ...";
+            CommonSave.InitialDirectory = !string.IsNullOrEmpty(gData.PATH_TP) ? gData.PATH_TP : Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            CommonSave.Filter = Extension + " (*." + Extension + ")|*." + Extension;
+            if (CommonSave.ShowDialog() != DialogResult.OK) return;
+            gData.PATH_TP = CommonSave.FileName.Substring(0, CommonSave.FileName.LastIndexOf("\\") + 1);
+            gData.FICHIER_TP = CommonSave.FileName;
+            SaveFileTP(true);
+            toolErreurBarre.Text = "     Fichier : " + gData.FICHIER_TP;
+        }
+
+        private void PrintToolStripMenuItemClick(object sender, EventArgs e)
+        {
+            if (ActiveMdiChild is FrmGraphPlus) (ActiveMdiChild as FrmGraphPlus).DrawToBufferPrint();
+        }
+
+        private void ExitToolsStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        // ** EDITION ** //
+        private void CutToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (ActiveControl is TextBoxBase) (ActiveControl as TextBoxBase).Cut();
+        }
+
+        /// <summary>
+        /// Copie la zone de saisie active, sinon l'image de la feuille active dans le presse-papier.
+        /// </summary>
+        private void CopyToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (ActiveControl is TextBoxBase) (ActiveControl as TextBoxBase).Copy();
+            else if (ActiveMdiChild != null)
+            {
+                Bitmap Image = new Bitmap(ActiveMdiChild.Width, ActiveMdiChild.Height);
+                ActiveMdiChild.DrawToBitmap(Image, new Rectangle(0, 0, Image.Width, Image.Height));
+                Clipboard.SetImage(Image);
+            }
+        }
+
+        private void PasteToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (ActiveControl is TextBoxBase) (ActiveControl as TextBoxBase).Paste();
+        }
+
+        // ** AFFICHAGE ** //
+        private void StatusBarToolStripMenuItemClick(object sender, EventArgs e)
+        {
+            statusStrip2.Visible = StatusBarToolStripMenuItem.Checked;
+        }
+
+        private void barreDoutilsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            toolStripOutils.Visible = barreDoutilsToolStripMenuItem.Checked;
+            gData._Config_Logiciel._Config_Outils = (byte)(barreDoutilsToolStripMenuItem.Checked ? 1 : 0);
+            Fichiers.SaveConfigLogiciel();
+            ResizeForms();
+        }
+
+        // ** FENETRES ** //
+        private void CascadeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            LayoutMdi(MdiLayout.Cascade);
+        }
+
+        private void TileVerticleToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            LayoutMdi(MdiLayout.TileVertical);
+        }
+
+        private void TileHorizontalToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            LayoutMdi(MdiLayout.TileHorizontal);
+        }
+
+        private void ArrangeIconsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            LayoutMdi(MdiLayout.ArrangeIcons);
+        }
+
+        /// <summary>
+        /// Ferme les feuilles filles ; la feuille principale (0) refuse elle-même la fermeture.
+        /// </summary>
+        private void CloseAllToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            foreach (Form Frm in MdiChildren)
+            {
+                Frm.Close();
+            }
+        }
+
+        // ** AIDE ** //
+        private void IndexToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new FrmGeneAide().Show();
+        }
+
+        private void AboutToolStripMenuItemClick(object sender, EventArgs e)
+        {
+            string strContent;
+            if (!Fichiers.LireReadMeTxt(out strContent)) strContent = Application.ProductName + " " + Application.ProductVersion;
+            MessageBox.Show(strContent, "A propos de ...", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        // ** SIGNAUX ** //
+        /// <summary>
+        /// Supprime le signal sélectionné de la liste des signaux.
+        /// </summary>
+        private void Button2Click(object sender, EventArgs e)
+        {
+            int i = ListBoxPlus1.SelectedIndex;
+            if (i < 0) return;
+            ClsVariables.Courbes.RemoveAt((short)i);
+            MiseAjourListeSignal(true);
+        }
+
+        /// <summary>
+        /// Ajoute un capteur virtuel (formule sur les autres signaux).
+        /// </summary>
+        private void Button1_Click(object sender, EventArgs e)
+        {
+            FrmModifCapteurVIRT Frm = new FrmModifCapteurVIRT();
+            Frm.Lance(-1);
+            if (Frm.DialogResult == DialogResult.OK) MiseAjourListeSignal(true);
+        }
+
+        /// <summary>
+        /// Edite le signal sélectionné : capteur virtuel ou capteur standard.
+        /// </summary>
+        private void BtEditClick(object sender, EventArgs e)
+        {
+            int i = ListBoxPlus1.SelectedIndex;
+            if (i < 0) return;
+            if (i >= ClsVariables.Courbes.LenNormal && i < ClsVariables.Courbes.LenNormal + ClsVariables.Courbes.LenVirtuel)
+                new FrmModifCapteurVIRT().Lance(i);
+            else
+                FrmModifCapteurSTD.Default.Lance(i, true);
+        }
+
+        private void BtTableau_Click(object sender, EventArgs e)
+        {
+            if (ActiveMdiChild is FrmGraphPlus) (ActiveMdiChild as FrmGraphPlus).BasculeTableau();
+        }
+
+        // ** GLISSER-DEPOSER D'UN SIGNAL ** //
+        private Rectangle dragBoxFromMouseDown = Rectangle.Empty;
+
+        private void ListBoxPlus1_floatClick(object sender, EventArgs e)
+        {
+            BtEditClick(sender, e);
+        }
+
+        /// <summary>
+        /// gData.ObjetMove reçoit l'index du signal + 1 (0 : hors d'un élément), comme l'attendent
+        /// les feuilles graphiques au dépôt.
+        /// </summary>
+        private void ListBoxPlus1_MouseDown(object sender, MouseEventArgs e)
+        {
+            gData.ObjetMove = ListBoxPlus1.IndexFromPoint(e.X, e.Y) + 1;
+            if (e.Button == MouseButtons.Left && gData.ObjetMove > 0)
+            {
+                Size dragSize = SystemInformation.DragSize;
+                dragBoxFromMouseDown = new Rectangle(new Point(e.X - (dragSize.Width / 2), e.Y - (dragSize.Height / 2)), dragSize);
+            }
+            else
+            {
+                dragBoxFromMouseDown = Rectangle.Empty;
+            }
+        }
+
+        private void ListBoxPlus1_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left && dragBoxFromMouseDown != Rectangle.Empty && !dragBoxFromMouseDown.Contains(e.X, e.Y))
+            {
+                dragBoxFromMouseDown = Rectangle.Empty;
+                ListBoxPlus1.DoDragDrop(ListBoxPlus1.Items[gData.ObjetMove - 1].ToString(), DragDropEffects.Copy | DragDropEffects.Move);
+            }
+        }
+
+        private void ListBoxPlus1_MouseUp(object sender, MouseEventArgs e)
+        {
+            dragBoxFromMouseDown = Rectangle.Empty;
+        }
+
+        private void ListBoxPlus1_GiveFeedback(object sender, GiveFeedbackEventArgs e)
+        {
+            e.UseDefaultCursors = true;
+        }
+
+        private void ListBoxPlus1_QueryContinueDrag(object sender, QueryContinueDragEventArgs e)
+        {
+            // Echap annule le déplacement du signal
+            if (e.EscapePressed) e.Action = DragAction.Cancel;
+        }
+
+        private void MDIGTI2_DragOver(object sender, DragEventArgs e)
+        {
+            // Seule la zone "nouvelle feuille" accepte un signal sur la fenêtre principale
+            if (gData.ObjetMove > 0 && e.Data.GetDataPresent(typeof(string)) && gData.EstDansLaZone(NewGraphZone))
+                e.Effect = DragDropEffects.Copy;
+            else
+                e.Effect = DragDropEffects.None;
+        }
+
+        /// <summary>
+        /// Un signal déposé sur NewGraphZone ouvre une nouvelle feuille qui l'affiche en ordonnée.
+        /// </summary>
+        private void MDIGTI2_DragDrop(object sender, DragEventArgs e)
+        {
+            if (gData.ObjetMove <= 0 || !gData.EstDansLaZone(NewGraphZone)) return;
+            int NumFiche = 1;
+            foreach (Form Frm in MdiChildren)
+            {
+                if (Frm is FrmGraphPlus && (Frm as FrmGraphPlus).NumFiche != 50000 && (Frm as FrmGraphPlus).NumFiche >= NumFiche)
+                    NumFiche = (Frm as FrmGraphPlus).NumFiche + 1;
+            }
+            ClBD._AFFICHE_SIGNAL_N refSignal = ClsVariables.Courbes.Signal[gData.ObjetMove - 1];
+            gData.AjouteFicheDansGraph(ref refSignal, NumFiche, "S", "y");
+            ClsVariables.Courbes.Signal[gData.ObjetMove - 1] = refSignal;
+            gData.ObjetMove = -1;
+
+            FrmGraphPlus frmGra = new FrmGraphPlus();
+            frmGra.NumFiche = NumFiche;
+            frmGra.Text = "Fenêtre " + NumFiche.ToString();
+            frmGra.MdiParent = this;
+            frmGra.ShowPlus(ref ClsVariables.Courbes.Signal, false);
+            frmGra.InitZOOM(1);
+            LayoutMdi(MdiLayout.TileVertical);
+        }
+
+        // ** FENETRE PRINCIPALE ** //
+        /// <summary>
+        /// La mesure continue (multimètre) est suspendue quand la fenêtre perd la main, et reprend
+        /// à son retour si elle est cochée et qu'aucune acquisition n'est en cours.
+        /// </summary>
+        private void MDIGTI2_Activated(object sender, EventArgs e)
+        {
+            timer3.Enabled = chkMultimetre.Checked && ACQUI_FINI;
+        }
+
+        private void MDIGTI2_Deactivate(object sender, EventArgs e)
+        {
+            timer3.Enabled = false;
+        }
+
+        /// <summary>
+        /// Arrête l'acquisition et les timers, sauvegarde la configuration, arrête les feuilles
+        /// graphiques puis déconnecte l'interface.
+        /// </summary>
+        private void MDIGTI2_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            ToolStripSTOPClick(null, null);
+            Timer1.Enabled = false;
+            timer3.Enabled = false;
+            Fichiers.SaveConfigLogiciel();
+            Fichiers.SaveConfigGenerateur();
+            DeleteAllGraph();
+            Orphys.Deconnexion();
+        }
+
+        private void MDIGTI_Resize(object sender, EventArgs e)
+        {
+            ResizeForms();
+        }
+
+        // ** GENERATEURS ** //
+        /// <summary>
+        /// Générateur standard : ±10 V sur GTI2, ±5 V sinon ; nombre de points selon la fréquence.
+        /// </summary>
+        private void ctrlGenerateur1_AvantStatusEvent(object sender, VisuControls.CustomEventArgs e)
+        {
+            int v_resolution = 0, v_nb = 0;
+            ctrlGenerateur1.TensionMax = Orphys.IsGTI2() ? 10 : 5;
+            ctrlGenerateur1.TensionMin = -ctrlGenerateur1.TensionMax;
+            ctrlGenerateur1.NbPoints = Orphys.CalculNombrePoints(ctrlGenerateur1.ValFreq, ctrlGenerateur1.UnitFreq, ref v_resolution, ref v_nb);
+        }
+
+        /// <summary>
+        /// Les réglages et la table du générateur standard sont copiés ; le timer3 les envoie
+        /// (FLAG_GENERATEUR) sauf pendant un chargement (RefreshGenerateur à false).
+        /// </summary>
+        private void ctrlGenerateur1_ApresStatusEvent(object sender, VisuControls.CustomEventArgs e)
+        {
+            Orphys.GBFsys.Forme = ctrlGenerateur1._TYPE_SIGNAL;
+            Orphys.GBFsys.offset = ctrlGenerateur1.Offset;
+            Orphys.GBFsys.amplitude = ctrlGenerateur1.Amplitude;
+            Orphys.GBFsys.MONO = 1;
+            Orphys.GBFsys.ValFreq = ctrlGenerateur1.ValFreq;
+            Orphys.GBFsys.unitFreq = ctrlGenerateur1.UnitFreq;
+            Orphys.GBFsys.rapport = ctrlGenerateur1.Rapport;
+            if (Orphys.Generateur.BufferOut == null) Orphys.Generateur.Initialize();
+            ctrlGenerateur1.FuncRecupereTableau(ref Orphys.Generateur.BufferOut);
+            Orphys.GBFsys.ChangeForme = true;
+            if (RefreshGenerateur) FLAG_GENERATEUR = true;
+        }
+
+        // SA0
+        private void ctrlGenerateur2_AvantStatusEvent(object sender, VisuControls.CustomEventArgs e)
+        {
+            int v_reload = 0;
+            float v_horloge = 0;
+            ctrlGenerateur2.NbPoints = Orphys.CalculNombrePointsGTS(ctrlGenerateur2.ValFreq, ctrlGenerateur2.UnitFreq, ref v_reload, ref v_horloge);
+        }
+
+        private void ctrlGenerateur2_ApresStatusEvent(object sender, VisuControls.CustomEventArgs e)
+        {
+            Orphys.GeneSA0.Forme = ctrlGenerateur2._TYPE_SIGNAL;
+            Orphys.GeneSA0.offset = ctrlGenerateur2.Offset;
+            Orphys.GeneSA0.amplitude = ctrlGenerateur2.Amplitude;
+            Orphys.GeneSA0.MONO = 1;
+            Orphys.GeneSA0.ValFreq = ctrlGenerateur2.ValFreq;
+            Orphys.GeneSA0.unitFreq = ctrlGenerateur2.UnitFreq;
+            if (Orphys.GeneSA0.BufferOut == null) Orphys.GeneSA0.Initialize();
+            ctrlGenerateur2.FuncRecupereTableau(ref Orphys.GeneSA0.BufferOut);
+            Orphys.GeneSA0.ChangeForme = true;
+            if (RefreshGenerateur) FLAG_GENERATEUR = true;
+        }
+
+        // SA1
+        private void ctrlGenerateur3_AvantStatusEvent(object sender, VisuControls.CustomEventArgs e)
+        {
+            int v_reload = 0;
+            float v_horloge = 0;
+            ctrlGenerateur3.NbPoints = Orphys.CalculNombrePointsGTS(ctrlGenerateur3.ValFreq, ctrlGenerateur3.UnitFreq, ref v_reload, ref v_horloge);
+        }
+
+        private void ctrlGenerateur3_ApresStatusEvent(object sender, VisuControls.CustomEventArgs e)
+        {
+            Orphys.GeneSA1.Forme = ctrlGenerateur3._TYPE_SIGNAL;
+            Orphys.GeneSA1.offset = ctrlGenerateur3.Offset;
+            Orphys.GeneSA1.amplitude = ctrlGenerateur3.Amplitude;
+            Orphys.GeneSA1.MONO = 1;
+            Orphys.GeneSA1.ValFreq = ctrlGenerateur3.ValFreq;
+            Orphys.GeneSA1.unitFreq = ctrlGenerateur3.UnitFreq;
+            if (Orphys.GeneSA1.BufferOut == null) Orphys.GeneSA1.Initialize();
+            ctrlGenerateur3.FuncRecupereTableau(ref Orphys.GeneSA1.BufferOut);
+            Orphys.GeneSA1.ChangeForme = true;
+            if (RefreshGenerateur) FLAG_GENERATEUR = true;
+        }
+
+        #endregion
     }
 }

@@ -234,6 +234,38 @@ namespace AlvaVio
 
         // ** CHARGE CONFIG ACQUI ** /
 
+        /// <summary>
+        /// Ouvre une nouvelle feuille graphique, au numéro suivant le plus grand déjà ouvert
+        /// (hors tableau manuel 50000), qui montre le signal NumSignal en ordonnée. Mosaique :
+        /// les feuilles sont ensuite disposées côte à côte.
+        /// </summary>
+        public void AJOUTE_GRAPH(int NumSignal, bool Mosaique)
+        {
+            int NumFiche = 1;
+            foreach (Form Frm in MdiChildren)
+            {
+                if (Frm is FrmGraphPlus && !Frm.IsDisposed && (Frm as FrmGraphPlus).NumFiche != 50000 && (Frm as FrmGraphPlus).NumFiche >= NumFiche)
+                {
+                    NumFiche = (Frm as FrmGraphPlus).NumFiche + 1;
+                }
+            }
+            if (NumSignal >= 0 && NumSignal < ClsVariables.Courbes.Signal.Count)
+            {
+                ClBD._AFFICHE_SIGNAL_N signal = ClsVariables.Courbes.Signal[NumSignal];
+                gData.AjouteFicheDansGraph(ref signal, NumFiche, "S", "y");
+                ClsVariables.Courbes.Signal[NumSignal] = signal;
+            }
+            FrmGraphPlus frmGra = new FrmGraphPlus();
+            frmGra.NumFiche = NumFiche;
+            frmGra.MdiParent = this;
+            frmGra.ShowPlus(ref ClsVariables.Courbes.Signal, false);
+            frmGra.InitZOOM(1);
+            if (Mosaique && MdiChildren.Length > 1)
+            {
+                LayoutMdi(System.Windows.Forms.MdiLayout.TileVertical);
+            }
+        }
+
         public void DeleteAllGraph()
         {
             foreach (Form Frm in MdiChildren)
@@ -498,24 +530,24 @@ namespace AlvaVio
                 radioSpectroS.Checked = true;
                 // Types 6 and 7 both map to -4 in TYPE_ACQUI, and type 5 maps to -5.
                 gData.TYPE_ACQUI = -5;
-                GrpSpectroS.IsCollapse = XPGroupBox.GroupBoxState.Expand;
+                GrpSpectroS.IsCollapse = XPGroupBox.GroupBoxState.Expanded;
             }
             else if (Fichiers.TP.Acqui.TypeAcqui == 6)
             {
                 radioSpectroC.Checked = true;
                 gData.TYPE_ACQUI = -4;
-                GrpSpectroC.IsCollapse = XPGroupBox.GroupBoxState.Expand;
+                GrpSpectroC.IsCollapse = XPGroupBox.GroupBoxState.Expanded;
             }
             else if (Fichiers.TP.Acqui.TypeAcqui == 7)
             {
                 radioSpectroM.Checked = true;
                 gData.TYPE_ACQUI = -4;
-                GrpSpectroM.IsCollapse = XPGroupBox.GroupBoxState.Expand;
+                GrpSpectroM.IsCollapse = XPGroupBox.GroupBoxState.Expanded;
             }
             else if ((Fichiers.TP.Acqui.TypeAcqui > 0) && (Fichiers.TP.Acqui.TypeAcqui <= 2))
             {
                 toolStripRELAXE.Visible = false;
-                GrpPasPas.IsCollapse = XPGroupBox.GroupBoxState.Expand;
+                GrpPasPas.IsCollapse = XPGroupBox.GroupBoxState.Expanded;
                 RadioModePaPas.Checked = true;
                 radioButton1.Checked = false;
                 radioButton2.Checked = false;
@@ -533,7 +565,7 @@ namespace AlvaVio
             }
             else if (Fichiers.TP.Acqui.TypeAcqui == 3)
             {
-                GrpManuel.IsCollapse = XPGroupBox.GroupBoxState.Expand;
+                GrpManuel.IsCollapse = XPGroupBox.GroupBoxState.Expanded;
                 RadioModeManuel.Checked = true;
             }
             else if (Fichiers.TP.Acqui.TypeAcqui == 4)
@@ -543,12 +575,12 @@ namespace AlvaVio
                 // These indexes come straight from the file; an index outside the list throws.
                 cmbLongPointUnit.SelectedIndex = Fichiers.TP.Acqui.unitEchLong;
                 cmbLongDureeUnit.SelectedIndex = Fichiers.TP.Acqui.unitTimeLong;
-                grpTemporelLong.IsCollapse = XPGroupBox.GroupBoxState.Expand;
+                grpTemporelLong.IsCollapse = XPGroupBox.GroupBoxState.Expanded;
                 RadioModeTemporelLong.Checked = true;
             }
             else
             {
-                GrpTemporel.IsCollapse = XPGroupBox.GroupBoxState.Expand;
+                GrpTemporel.IsCollapse = XPGroupBox.GroupBoxState.Expanded;
                 ConfigScrollSeuil.Value = Fichiers.TP.Acqui.Seuil;
                 RadioModeTemporel.Checked = true;
                 // The trigger data is adjusted before the trigger channel index is set, and the

@@ -700,6 +700,13 @@ namespace AlvaVio
         }
         #endregion Func_Globales
 
+        // codes RECO des capteurs reconnus (OrphyLABDetect.RECO)
+        public const short DEFAULT_POSITION3 = 1000; // aucun capteur sur la prise
+        public const short CODEUR_RADAR = 1085;
+        public const short FREQUENCE = 1030;
+        public const short PP = 1102;
+        public const short FLEXIFORCE = 1127;
+        public const short VITESSE = 1220;
         /// <summary>
         /// The arrays are null until Initialize or Initialize2 runs.
         /// </summary>

@@ -62,6 +62,7 @@ namespace AlvaVio
         };
 
         public static short FirstAdresseVirtuelle;
+        public const short PART_SIMULATION = 6000; // Numserie : sauvegardes (SV) de 5000 à PART_SIMULATION, au-delà signaux de simulation
         public static string[] strFonctions = new string[4];
         public static short TrigLogiciel;
         public static string PATH_TP;  // il s agit du fichier de TP (avec le chemin ou il se trouve)

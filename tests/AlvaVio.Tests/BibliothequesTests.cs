@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using VisuControls;
+using VisuOutils;
+using Xunit;
+
+namespace AlvaVio.Tests
+{
+    /// <summary>
+    /// Tests des deux bibliothèques (VisuControls, VisuOutils) par leur propre code.
+    /// </summary>
+    public class BibliothequesTests
+    {
+        [Fact]
+        public void FormuleParser_evalue_les_formules_du_generateur()
+        {
+            FormuleParser FP = new FormuleParser();
+            Assert.True(FP.PrepareFormule("4*sin(2*pi*var1)*cos(40*pi*var1)+2^3", 3));
+            double x = 0.1;
+            Assert.Equal(4 * Math.Sin(2 * Math.PI * x) * Math.Cos(40 * Math.PI * x) + 8, FP.eval(new double[] { x, 0, 0 }), 6);
+            Assert.True(FP.PrepareFormule("2*ln(10*var1+1)-(-3)", 3));
+            Assert.Equal(2 * Math.Log(2) + 3, FP.eval(new double[] { x, 0, 0 }), 6);
+            // Formule incomplète : refusée, et eval donne 0
+            Assert.False(FP.PrepareFormule("4*(var1", 3));
+            Assert.Equal(0, FP.eval(new double[] { x, 0, 0 }));
+        }
+
+        [Fact]
+        public void FncFFT_trouve_la_raie_d_un_cosinus()
+        {
+            float[] ys = new float[64];
+            for (int i = 0; i < ys.Length; i++) ys[i] = (float)Math.Cos(2 * Math.PI * 8 * i / 64);
+            Assert.Equal(64, new FncFFT().FFT_Hanning(ys.Length, ref ys));
+            int raie = 1;
+            for (int i = 1; i < 32; i++) if (Math.Abs(ys[i]) > Math.Abs(ys[raie])) raie = i;
+            Assert.Equal(8, raie);
+        }
+
+        [Fact]
+        public void Outil_RMS_calcule_la_valeur_efficace_sur_la_fenetre()
+        {
+            List<PointF> signal = new List<PointF>();
+            for (int i = 0; i <= 1000; i++) signal.Add(new PointF(i / 1000f, (float)(2 * Math.Sin(2 * Math.PI * 5 * i / 1000.0))));
+            RMS outil = new RMS(0.001f, 1000);
+            outil._GraphAxeY = new Outils._GRAPH { Left = 50, Width = 500, Height = 300, G_Top = 20, Max = 3, Min = -3, strUnite = "V" };
+            outil._GraphAxeX = outil._GraphAxeY;
+            outil._PT1 = new PointF(0, 1);
+            outil._PT2 = new PointF(1, 1);
+            Outils._ZOOM zoom = new Outils._ZOOM { fDebutX = 0, fFinX = 1, fDebutY = -3, fFinY = 3 };
+            using (Bitmap bmp = new Bitmap(600, 400))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                outil.Affiche(g, new Rectangle(0, 0, 600, 400), zoom, 0, 0, false, MODE.SIGNAL, signal, signal);
+                Assert.Equal(Math.Round(2 / Math.Sqrt(2), 2).ToString() + "V RMS", outil.strLegende);
+                // hors du mode signal, la valeur n'a pas de sens
+                outil.Affiche(g, new Rectangle(0, 0, 600, 400), zoom, 0, 0, false, MODE.XY, signal, signal);
+                Assert.Equal("non quantifiable", outil.strLegende);
+            }
+        }
+
+        [Fact]
+        public void CtrlGenerateur_calcule_le_signal_sinus()
+        {
+            using (System.Windows.Forms.Form fen = new System.Windows.Forms.Form())
+            {
+                // le signal se calcule au tracé : le contrôle doit être affiché
+                CtrlGenerateur gene = new CtrlGenerateur();
+                fen.Controls.Add(gene);
+                fen.Show();
+                System.Windows.Forms.Application.DoEvents();
+                gene.NbPoints = 1000;
+                gene.FncUpdate(2, 1, 50, "Hz", 50, "", 2, true);
+                Assert.True(gene.SIGNAL.Length > 100);
+                float max = float.MinValue, min = float.MaxValue;
+                foreach (float v in gene.SIGNAL) { max = Math.Max(max, v); min = Math.Min(min, v); }
+                Assert.Equal(3, max, 1);
+                Assert.Equal(-1, min, 1);
+            }
+        }
+    }
+}

@@ -1,0 +1,17 @@
+#!/usr/bin/env bash
+# Compile les trois parties et les tests, puis lance xunit sous Mono (Xvfb pour les formulaires).
+set -uo pipefail
+cd "$(dirname "$0")/.."
+export MONO_IOMAP=all
+dotnet build tests/AlvaVio.Tests/AlvaVio.Tests.csproj -c Release -nologo -v q || exit 1
+pk=$(dotnet nuget locals global-packages -l | sed "s/^global-packages: //")
+runner="$pk/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+out=$(mktemp)
+xvfb-run -a mono "$runner" tests/AlvaVio.Tests/bin/Release/AlvaVio.Tests.dll -noshadow -parallel none | tee "$out"
+rc=${PIPESTATUS[0]}
+total=$(grep -oE 'Total: [0-9]+' "$out" | awk '{s+=$2} END {print s+0}')
+failed=$(grep -oE 'Failed: [0-9]+' "$out" | awk '{s+=$2} END {print s+0}')
+errors=$(grep -oE 'Errors: [0-9]+' "$out" | awk '{s+=$2} END {print s+0}')
+skipped=$(grep -oE 'Skipped: [0-9]+' "$out" | awk '{s+=$2} END {print s+0}')
+echo "$((total - failed - skipped)) passed, $((failed + errors)) failed"
+[ "$rc" -eq 0 ] && [ "$total" -gt 0 ]
