@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("AlvaVio.Tests")]
+
 namespace AlvaVio
 {
     static class Program
@@ -14,7 +16,15 @@ namespace AlvaVio
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(MDIGTI2.Default);
+            try
+            {
+                Application.Run(MDIGTI2.Default);
+            }
+            catch (ObjectDisposedException)
+            {
+                // Sous Mono, Application.Exit() appelé pendant MDIGTI_Load (pas d'interface, licence
+                // terminée) libère la fenêtre avant que Run ne l'affiche : le programme est fini.
+            }
         }
     }
 }
