@@ -864,8 +864,9 @@ namespace AlvaVio
 
         // ** SERVEUR DDE ** //
         /// <summary>
-        /// Publie le service DDE "ALVAVIO" : un autre programme peut lancer (RUN) ou arrêter (STOP)
-        /// une acquisition. Si le service est déjà publié, le programme continue sans serveur.
+        /// Publie le service DDE "ALVAVIO" (sujet "System") que l'association des fichiers
+        /// (gData.ConfigRegRun) appelle par [open("%1")]. Si le service est déjà publié, le
+        /// programme continue sans serveur.
         /// </summary>
         private void InitServeurDDE()
         {
@@ -894,18 +895,13 @@ namespace AlvaVio
 
             protected override NDde.Server.ExecuteResult OnExecute(NDde.Server.DdeConversation conversation, string command)
             {
-                switch (command.Trim().ToUpper())
-                {
-                    case "RUN":
-                        // Une acquisition est déjà en cours quand le bouton RUN est caché
-                        if (!m_Fenetre.ToolStripRun.Visible) return NDde.Server.ExecuteResult.TooBusy;
-                        m_Fenetre.BeginInvoke(new Action(() => m_Fenetre.ToolStripRUN_Click(m_Fenetre.ToolStripRun, EventArgs.Empty)));
-                        return NDde.Server.ExecuteResult.Processed;
-                    case "STOP":
-                        m_Fenetre.BeginInvoke(new Action(() => m_Fenetre.ToolStripSTOPClick(m_Fenetre.ToolStripSTOP, EventArgs.Empty)));
-                        return NDde.Server.ExecuteResult.Processed;
-                }
-                return NDde.Server.ExecuteResult.NotProcessed;
+                // [open("C:\...\fichier.SNx")] : ouverture d'un fichier depuis l'explorateur
+                int debut = command.IndexOf("open(\"");
+                int fin = command.LastIndexOf("\")");
+                if (debut < 0 || fin < debut) return NDde.Server.ExecuteResult.NotProcessed;
+                string fichier = command.Substring(debut + 6, fin - debut - 6);
+                m_Fenetre.BeginInvoke(new Action(() => m_Fenetre.ChargeFichier(fichier, fichier.Contains("." + gData.g_TypeFichiers))));
+                return NDde.Server.ExecuteResult.Processed;
             }
         }
 

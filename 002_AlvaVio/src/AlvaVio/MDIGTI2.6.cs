@@ -3645,9 +3645,16 @@ namespace AlvaVio
             dlgOPEN.Title = "Ouvrir un fichier ...";
             dlgOPEN.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\AlvaVio\\MESURES";
             dlgOPEN.Filter = Extension + " (*." + Extension + ")|*." + Extension;
-            if (dlgOPEN.ShowDialog() != DialogResult.OK) return;
-            gData.PATH_TP = dlgOPEN.FileName.Substring(0, dlgOPEN.FileName.LastIndexOf("\\") + 1);
-            gData.FICHIER_TP = dlgOPEN.FileName;
+            if (dlgOPEN.ShowDialog() == DialogResult.OK) ChargeFichier(dlgOPEN.FileName, Donnees);
+        }
+
+        /// <summary>
+        /// Charge un fichier TP ou de mesures (boîte Ouvrir, ou commande DDE [open("...")]).
+        /// </summary>
+        internal void ChargeFichier(string Fichier, bool Donnees)
+        {
+            gData.PATH_TP = Fichier.Substring(0, Fichier.LastIndexOf("\\") + 1);
+            gData.FICHIER_TP = Fichier;
             try
             {
                 ClsVariables.Courbes.Clear();
