@@ -9,11 +9,17 @@ namespace AlvaVio
     {
         /// <summary>
         /// Point d'entrée : la fenêtre principale MDIGTI2 (son Load lit la configuration, vérifie
-        /// la licence, détecte l'interface et démarre le serveur DDE).
+        /// la licence, détecte l'interface, charge le fichier passé en argument et démarre le serveur DDE).
         /// </summary>
         [STAThread]
-        static void Main()
+        static void Main(string[] args)
         {
+            // Fichier TP ou de mesures passé au lancement (association des fichiers : "%1")
+            gData.FICHIER_TP = (args.Length > 0) ? args[0] : "";
+            gData.PATH_TP = gData.FICHIER_TP.Substring(0, gData.FICHIER_TP.LastIndexOf("\\") + 1);
+            // Dossiers de l'utilisateur que l'installation crée : configuration, mesures, temporaires
+            System.IO.Directory.CreateDirectory(gData.strPATH_TEMPORAIRE);
+            System.IO.Directory.CreateDirectory(gData.strPATH_DOCS + "\\MESURES");
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             try

@@ -125,12 +125,6 @@ namespace Detection
                 }
                 strVersion = sb.ToString().Trim();
             }
-            catch (IOException)
-            {
-                // Sous Mono/Linux SerialPort.Open échoue sur un pseudo-terminal (pas de lignes
-                // DTR/RTS) : on y accède alors comme à un fichier.
-                strVersion = (Environment.OSVersion.Platform == PlatformID.Unix) ? TestePortFichier(strPort) : "";
-            }
             catch
             {
                 strVersion = "";        // port absent, occupé ou en erreur
@@ -162,59 +156,6 @@ namespace Detection
                 onscan h = OnScan;
                 if (h != null)
                     h(si);
-            }
-        }
-
-        // Même échange que TestePort, le port étant ouvert comme un fichier (pseudo-terminal
-        // déjà en mode brut). La lecture bloquante se fait dans un thread attendu au plus
-        // TIMEOUT_REPONSE ms.
-        private string TestePortFichier(string strPort)
-        {
-            FileStream fs = null;
-            StringBuilder sb = new StringBuilder();
-            try
-            {
-                fs = new FileStream(strPort, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1, false);
-                fs.Write(new byte[] { CMD_VERSION }, 0, 1);
-                fs.Flush();
-                FileStream lecture = fs;
-                Thread th = new Thread(delegate()
-                {
-                    try
-                    {
-                        int c;
-                        while ((c = lecture.ReadByte()) >= 0 && c != '\r')
-                        {
-                            lock (sb)
-                            {
-                                sb.Append((char)c);
-                            }
-                        }
-                    }
-                    catch
-                    {
-                    }
-                });
-                th.IsBackground = true;
-                th.Start();
-                th.Join(TIMEOUT_REPONSE);
-            }
-            catch
-            {
-            }
-            finally
-            {
-                try
-                {
-                    if (fs != null) fs.Close();
-                }
-                catch
-                {
-                }
-            }
-            lock (sb)
-            {
-                return sb.ToString().Trim();
             }
         }
     }
