@@ -3,6 +3,8 @@
 set -uo pipefail
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
+# le programme est écrit pour un poste français (virgule décimale dans les fichiers)
+export LANG=fr_FR.UTF-8
 dotnet build tests/AlvaVio.Tests/AlvaVio.Tests.csproj -c Release -nologo -v q || exit 1
 pk=$(dotnet nuget locals global-packages -l | sed "s/^global-packages: //")
 runner="$pk/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
