@@ -71,5 +71,22 @@ namespace AlvaVio.Tests
             Assert.Equal("detection", vus[2]);
             Assert.Equal(254, Orphys.TYPE_INTERFACE);
         }
+
+        /// <summary>
+        /// Ce que frmDetection fait pour le GTI2 sur un poste 32 bits : connexion par le pilote
+        /// (stand-in stubs/gti2) et lecture des versions des deux parties du boîtier.
+        /// </summary>
+        [Fact]
+        public void Detection_GTI2_par_son_pilote()
+        {
+            string port = "";
+            Orphys.TYPE_INTERFACE = 0;
+            Assert.True(Orphys.IsConnected(ref port, true));
+            string versions = Orphys.BOOTVersions();
+            Orphys.Deconnexion();
+            Assert.StartsWith("GTI2 -> Partie Rapide :", versions);
+            Assert.Equal("1.00", versions.Substring(24, 4));
+            Assert.Equal("1.00", versions.Substring(50, 4));
+        }
     }
 }
