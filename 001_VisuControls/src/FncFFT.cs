@@ -62,7 +62,8 @@ namespace VisuControls
         }
         /// <summary>
         /// Takes the Y values of the points as real input, with zero imaginary part, and transforms
-        /// the largest power-of-two prefix. It returns that length, or 0 for fewer than 2 points.
+        /// the largest power-of-two prefix. It returns that length, or 0 for fewer than 2 points;
+        /// Coefs receives the modulus of each line (scaled by 1/sqrt(N), as fft does).
         /// </summary>
         public int AjusteFFT(List<System.Drawing.PointF> ys2, out float[] Coefs)
         {
@@ -94,6 +95,10 @@ namespace VisuControls
 
             // Calcul de la FFT (algo du CCITT)
             fft(ref reel, ref imag, nl - 1, 1); // sin
+            for (int i = 0; i < ys2.Count; i++)
+            {
+                Coefs[i] = (float)Math.Sqrt(reel[i] * reel[i] + imag[i] * imag[i]);   // module de chaque raie
+            }
 
             return (int)Math.Pow(2, nl - 1); // return nb d'echantillons
 

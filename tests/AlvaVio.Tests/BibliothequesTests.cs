@@ -27,14 +27,15 @@ namespace AlvaVio.Tests
         }
 
         [Fact]
-        public void FncFFT_trouve_la_raie_d_un_cosinus()
+        public void FncFFT_donne_le_module_des_raies()
         {
-            float[] ys = new float[64];
-            for (int i = 0; i < ys.Length; i++) ys[i] = (float)Math.Cos(2 * Math.PI * 8 * i / 64);
-            Assert.Equal(64, new FncFFT().FFT_Hanning(ys.Length, ref ys));
-            int raie = 1;
-            for (int i = 1; i < 32; i++) if (Math.Abs(ys[i]) > Math.Abs(ys[raie])) raie = i;
-            Assert.Equal(8, raie);
+            List<PointF> ys = new List<PointF>();
+            for (int i = 0; i < 64; i++) ys.Add(new PointF(i, (float)(3 * Math.Cos(2 * Math.PI * 8 * i / 64))));
+            float[] Coefs;
+            Assert.Equal(64, new FncFFT().AjusteFFT(ys, out Coefs));
+            // raie 8 : N/2 × 3 / racine(N) ; les autres raies sont nulles
+            Assert.Equal(3 * 32 / 8.0, Coefs[8], 3);
+            Assert.Equal(0, Coefs[5], 3);
         }
 
         [Fact]

@@ -3987,47 +3987,45 @@ namespace AlvaVio
             if (RefreshGenerateur) FLAG_GENERATEUR = true;
         }
 
-        // SA0
+        // SA0 et SA1 : même traitement, chacun dans sa structure (Orphys.GeneSA0, Orphys.GeneSA1)
         private void ctrlGenerateur2_AvantStatusEvent(object sender, VisuControls.CustomEventArgs e)
         {
-            int v_reload = 0;
-            float v_horloge = 0;
-            ctrlGenerateur2.NbPoints = Orphys.CalculNombrePointsGTS(ctrlGenerateur2.ValFreq, ctrlGenerateur2.UnitFreq, ref v_reload, ref v_horloge);
+            NombrePointsSA(ctrlGenerateur2);
         }
 
         private void ctrlGenerateur2_ApresStatusEvent(object sender, VisuControls.CustomEventArgs e)
         {
-            Orphys.GeneSA0.Forme = ctrlGenerateur2._TYPE_SIGNAL;
-            Orphys.GeneSA0.offset = ctrlGenerateur2.Offset;
-            Orphys.GeneSA0.amplitude = ctrlGenerateur2.Amplitude;
-            Orphys.GeneSA0.MONO = 1;
-            Orphys.GeneSA0.ValFreq = ctrlGenerateur2.ValFreq;
-            Orphys.GeneSA0.unitFreq = ctrlGenerateur2.UnitFreq;
-            if (Orphys.GeneSA0.BufferOut == null) Orphys.GeneSA0.Initialize();
-            ctrlGenerateur2.FuncRecupereTableau(ref Orphys.GeneSA0.BufferOut);
-            Orphys.GeneSA0.ChangeForme = true;
-            if (RefreshGenerateur) FLAG_GENERATEUR = true;
+            CopieGenerateurSA(ctrlGenerateur2, ref Orphys.GeneSA0);
         }
 
-        // SA1
         private void ctrlGenerateur3_AvantStatusEvent(object sender, VisuControls.CustomEventArgs e)
         {
-            int v_reload = 0;
-            float v_horloge = 0;
-            ctrlGenerateur3.NbPoints = Orphys.CalculNombrePointsGTS(ctrlGenerateur3.ValFreq, ctrlGenerateur3.UnitFreq, ref v_reload, ref v_horloge);
+            NombrePointsSA(ctrlGenerateur3);
         }
 
         private void ctrlGenerateur3_ApresStatusEvent(object sender, VisuControls.CustomEventArgs e)
         {
-            Orphys.GeneSA1.Forme = ctrlGenerateur3._TYPE_SIGNAL;
-            Orphys.GeneSA1.offset = ctrlGenerateur3.Offset;
-            Orphys.GeneSA1.amplitude = ctrlGenerateur3.Amplitude;
-            Orphys.GeneSA1.MONO = 1;
-            Orphys.GeneSA1.ValFreq = ctrlGenerateur3.ValFreq;
-            Orphys.GeneSA1.unitFreq = ctrlGenerateur3.UnitFreq;
-            if (Orphys.GeneSA1.BufferOut == null) Orphys.GeneSA1.Initialize();
-            ctrlGenerateur3.FuncRecupereTableau(ref Orphys.GeneSA1.BufferOut);
-            Orphys.GeneSA1.ChangeForme = true;
+            CopieGenerateurSA(ctrlGenerateur3, ref Orphys.GeneSA1);
+        }
+
+        private void NombrePointsSA(VisuControls.CtrlGenerateur Gene)
+        {
+            int v_reload = 0;
+            float v_horloge = 0;
+            Gene.NbPoints = Orphys.CalculNombrePointsGTS(Gene.ValFreq, Gene.UnitFreq, ref v_reload, ref v_horloge);
+        }
+
+        private void CopieGenerateurSA(VisuControls.CtrlGenerateur Gene, ref Orphys.DATA_GENERATEUR_MINI SA)
+        {
+            SA.Forme = Gene._TYPE_SIGNAL;
+            SA.offset = Gene.Offset;
+            SA.amplitude = Gene.Amplitude;
+            SA.MONO = 1;
+            SA.ValFreq = Gene.ValFreq;
+            SA.unitFreq = Gene.UnitFreq;
+            if (SA.BufferOut == null) SA.Initialize();
+            Gene.FuncRecupereTableau(ref SA.BufferOut);
+            SA.ChangeForme = true;
             if (RefreshGenerateur) FLAG_GENERATEUR = true;
         }
 
