@@ -30,7 +30,7 @@ namespace AlvaVio
             {
                 lblMessage.Text = "Ce logiciel fonctionne en version de démonstration.\n\n" +
                                   "Il vous reste " + DATA_FIND.ToString() + (DATA_FIND > 1 ? " jours" : " jour") + " d'utilisation.\n\n" +
-                                  "Les graphiques portent la mention \"Version de démonstration\".";
+                                  "Les graphiques portent la mention \"DEMONSTRATION\".";
                 BtOK.Text = "Continuer";
             }
             else

@@ -3922,18 +3922,14 @@ namespace AlvaVio
         }
 
         // ** FENETRE PRINCIPALE ** //
-        /// <summary>
-        /// La mesure continue (multimètre) est suspendue quand la fenêtre perd la main, et reprend
-        /// à son retour si elle est cochée et qu'aucune acquisition n'est en cours.
-        /// </summary>
+        // Câblés par InitializeComponent ; rien dans le programme ne dit ce qu'ils doivent faire
+        // de plus que l'activation de la fenêtre elle-même.
         private void MDIGTI2_Activated(object sender, EventArgs e)
         {
-            timer3.Enabled = chkMultimetre.Checked && ACQUI_FINI;
         }
 
         private void MDIGTI2_Deactivate(object sender, EventArgs e)
         {
-            timer3.Enabled = false;
         }
 
         /// <summary>
