@@ -443,12 +443,12 @@ namespace AlvaVio
                             FileInfo flNewINFO = new FileInfo(strLocation + "\\" + theEntry.Name);
                             
                             string newFile = flNewINFO.FullName;
-                            string oldFile = flNewINFO.DirectoryName + "\\" + flInfo.Name;
+                            string oldFile = Path.Combine(flNewINFO.DirectoryName, flInfo.Name);
                             if (string.Compare(newFile, oldFile) < 0)
                             {
                                 if (File.Exists(oldFile))
                                     File.Delete(oldFile);
-                                File.Copy(flNewINFO.FullName, flNewINFO.DirectoryName + "\\" + flInfo.Name);
+                                File.Copy(flNewINFO.FullName, oldFile);
                                 zipFilename = flInfo.Name;
                             }
                         }

@@ -2486,7 +2486,7 @@ namespace AlvaVio
 				return;
 			}
 			// The folder keeps its trailing backslash: "C:\TP\essai.xyz" gives "C:\TP\".
-			gData.PATH_TP = openFileDialog.FileName.Substring(0, openFileDialog.FileName.LastIndexOf("\\") + 1);
+			gData.PATH_TP = openFileDialog.FileName.Substring(0, openFileDialog.FileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
 			gData.FICHIER_TP = openFileDialog.FileName;
 			if (gData.FICHIER_TP.Substring(gData.FICHIER_TP.Length - 4, 4).Contains(gData.g_TypeFichiers))
 			{

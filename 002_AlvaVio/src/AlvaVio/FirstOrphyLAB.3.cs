@@ -750,7 +750,7 @@ namespace AlvaVio
             {
                 // The folder keeps its trailing backslash, because the cut is made one character
                 // past the last separator.
-                gData.PATH_TP = OpenFileDialog1.FileName.Substring(0, OpenFileDialog1.FileName.LastIndexOf("\\") + 1);
+                gData.PATH_TP = OpenFileDialog1.FileName.Substring(0, OpenFileDialog1.FileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
 			    gData.FICHIER_TP = OpenFileDialog1.FileName;
 			    // Only the last four characters are checked for the file type. If they do not
 			    // match, the folder is cleared and the form stays open.

@@ -711,7 +711,7 @@ namespace AlvaVio
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				// Keeps the folder with its trailing backslash: "C:\a\b.ext" gives "C:\a\".
-				gData.PATH_TP = openFileDialog.FileName.Substring(0, openFileDialog.FileName.LastIndexOf("\\") + 1);
+				gData.PATH_TP = openFileDialog.FileName.Substring(0, openFileDialog.FileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
 				gData.FICHIER_TP = openFileDialog.FileName;
 				// The last four characters must contain the expected extension. Otherwise PATH_TP
 				// is cleared and the window stays open.

@@ -859,6 +859,9 @@ namespace AlvaVio
             if (FrmDetect.ShowD() == 1) gData._Config_Logiciel.SPECTRO = true;
             FrmDetect.Dispose();
 
+            // Un fichier passé au lancement impose le type d'interface qu'il porte, comme le bouton Ouvrir
+            if (Orphys.TYPE_INTERFACE != 254 && gData.FICHIER_TP.Length > 0)
+                try { Orphys.TYPE_INTERFACE = Fichiers.LectureFichierTP(ref gData.FICHIER_TP); } catch { }
             if (Orphys.TYPE_INTERFACE != 254) Orphys.InitVariables(Orphys.TYPE_INTERFACE);
         }
 

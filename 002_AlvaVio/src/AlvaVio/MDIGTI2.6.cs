@@ -3653,7 +3653,7 @@ namespace AlvaVio
         /// </summary>
         internal void ChargeFichier(string Fichier, bool Donnees)
         {
-            gData.PATH_TP = Fichier.Substring(0, Fichier.LastIndexOf("\\") + 1);
+            gData.PATH_TP = Fichier.Substring(0, Fichier.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
             gData.FICHIER_TP = Fichier;
             try
             {
@@ -3695,7 +3695,7 @@ namespace AlvaVio
             CommonSave.InitialDirectory = !string.IsNullOrEmpty(gData.PATH_TP) ? gData.PATH_TP : Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             CommonSave.Filter = Extension + " (*." + Extension + ")|*." + Extension;
             if (CommonSave.ShowDialog() != DialogResult.OK) return;
-            gData.PATH_TP = CommonSave.FileName.Substring(0, CommonSave.FileName.LastIndexOf("\\") + 1);
+            gData.PATH_TP = CommonSave.FileName.Substring(0, CommonSave.FileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
             gData.FICHIER_TP = CommonSave.FileName;
             SaveFileTP(true);
             toolErreurBarre.Text = "     Fichier : " + gData.FICHIER_TP;

@@ -16,7 +16,7 @@ namespace AlvaVio
         {
             // Fichier TP ou de mesures passé au lancement (association des fichiers : "%1")
             gData.FICHIER_TP = (args.Length > 0) ? args[0] : "";
-            gData.PATH_TP = gData.FICHIER_TP.Substring(0, gData.FICHIER_TP.LastIndexOf("\\") + 1);
+            gData.PATH_TP = gData.FICHIER_TP.Substring(0, gData.FICHIER_TP.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
             // Dossiers de l'utilisateur que l'installation crée : configuration, mesures, temporaires
             System.IO.Directory.CreateDirectory(gData.strPATH_TEMPORAIRE);
             System.IO.Directory.CreateDirectory(gData.strPATH_DOCS + "\\MESURES");

@@ -319,7 +319,8 @@ namespace AlvaVio
         // Initialisation de la base de donnée
         public void Initialise()
         {
-
+            // Base des capteurs de l'interface trouvée (254 : aucune interface)
+            if (Orphys.TYPE_INTERFACE <= 3) Fichiers.LectureFichierDB15("");
         }
 
         /// <summary>
@@ -642,8 +643,8 @@ namespace AlvaVio
 
             if (NumSerie >= eVoies)
             {
-                // If no RECO/GAMME pair matches, prov ends at CapteurDB15.Length, which is out of
-                // range for the copy that follows.
+                // If no RECO/GAMME pair matches, prov ends at CapteurDB15.Length: the sensor is
+                // unknown to the database and, as for a channel below eVoies, nothing is inserted.
                 for (prov = 0; prov <= (CapteurDB15.Length - 1); prov++)
                 {
                     if (CapteurDB15[prov].RECO == Reco)
@@ -654,6 +655,7 @@ namespace AlvaVio
                         }
                     }
                 }
+                if (prov == CapteurDB15.Length) return;
 
                 CopyCapteurPrincipalData(ref destination, prov);
 

@@ -283,7 +283,7 @@ namespace AlvaVio
             string filter = "";
             string filterGTI = "Fichier GTI2 SNx (*.SNx)|*.SNx";
             string filterORPHYLAB = "Fichier OrphyLAB LABx (*.LABx)|*.LABx";
-            string filterCAPTO = "Fichier Multimex(*.CAPx) | *.CAPx";
+            string filterCAPTO = "Fichier Multimex (*.CAPx)|*.CAPx";
             string filterMORPH = "Fichier Micro Oprhy MOPx (*.MOPx)|*.MOPx";
 
             switch (Orphys.TYPE_INTERFACE)
@@ -306,9 +306,9 @@ namespace AlvaVio
 
             if (fdlg.ShowDialog() == DialogResult.OK)
             {
-                string fileExtension = Path.GetExtension(fdlg.FileName);
-                // Keeps the folder with its trailing backslash, e.g. "C:\M\a.LABx" gives "C:\M\".
-                gData.PATH_TP = fdlg.FileName.Substring(0, fdlg.FileName.LastIndexOf("\\") + 1);
+                string fileExtension = Path.GetExtension(fdlg.FileName).TrimStart('.').ToUpper();
+                // Keeps the folder with its trailing separator, e.g. "C:\M\a.LABx" gives "C:\M\".
+                gData.PATH_TP = fdlg.FileName.Substring(0, fdlg.FileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
                 gData.FICHIER_TP = fdlg.FileName;
 
                 try
