@@ -75,8 +75,8 @@ namespace VisuControls
         /// <summary>
         /// forme : 0 décalage, 1 amplitude (en V, bornés par TensionMin..TensionMax), 2 fréquence
         /// (en Hz, bornée par FrequenceMax). Pour la fréquence, Gamme donne la gamme actuelle
-        /// (index de CmbGammeFreq) et rend la gamme choisie ; le résultat est alors la valeur du
-        /// curseur SlideFreq (Hz x 100 pour les gammes 0 et 1, Hz sinon). Annuler rend ANNULE.
+        /// (index de CmbGammeFreq) et rend la gamme choisie ; le résultat est en Hz, car
+        /// l'appelant en écrit lblFreq, d'où le signal est calculé. Annuler rend ANNULE.
         /// </summary>
         public float ShowD(byte forme, float TensionMax, float TensionMin, float FrequenceMax, ref float Gamme)
         {
@@ -128,7 +128,7 @@ namespace VisuControls
                 valeur = Math.Max(GAMME_MIN[gamme], valeur);
             }
             Gamme = gamme;
-            return (gamme < 2) ? valeur * 100 : valeur;
+            return valeur;
         }
 
         // accepte la virgule ou le point

@@ -81,7 +81,8 @@ static int valeur_rapide(int c, int64_t n, double fe)
 	{
 		int nb = gene.g.nbreData > 16000 ? 16000 : gene.g.nbreData;
 		int64_t i = (int64_t)floor(n / fe * cadence_gene()) % nb;
-		int v = gene.g.BufferOut[i < 0 ? i + nb : i] / 4; /* 14 bits -> 12 bits */
+		/* CNA 14 bits inversé (8192 = 0 V, +-10 V) -> entrée 12 bits (2048 = 0 V, +-10 V) */
+		int v = (16384 - gene.g.BufferOut[i < 0 ? i + nb : i]) / 4;
 		return v < 0 ? 0 : (v > 0xfff ? 0xfff : v);
 	}
 	return sinus(c, (double)n);

@@ -836,6 +836,7 @@ namespace AlvaVio
             Orphys.GBFsys.ValFreq = ctrlGenerateur1.ValFreq;
             Orphys.GBFsys.unitFreq = ctrlGenerateur1.UnitFreq;
             Orphys.GBFsys.rapport = ctrlGenerateur1.Rapport; 
+            if (Orphys.Generateur.BufferOut == null) Orphys.Generateur.Initialize();
             ctrlGenerateur1.FuncRecupereTableau(ref Orphys.Generateur.BufferOut);
             Orphys.GBFsys.ChangeForme = true;
         }

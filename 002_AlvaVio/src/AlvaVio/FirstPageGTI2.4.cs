@@ -988,6 +988,7 @@ namespace AlvaVio
 			Orphys.GBFsys.ValFreq = this.ctrlGenerateurLong1.ValFreq;
 			Orphys.GBFsys.unitFreq = this.ctrlGenerateurLong1.UnitFreq;
 			Orphys.GBFsys.rapport = this.ctrlGenerateurLong1.Rapport;
+			if (Orphys.Generateur.BufferOut == null) Orphys.Generateur.Initialize();
 			this.ctrlGenerateurLong1.FuncRecupereTableau(ref Orphys.Generateur.BufferOut);
 			this.EnvoiMaterielUSB();
 		}

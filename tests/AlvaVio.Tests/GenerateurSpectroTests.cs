@@ -1,0 +1,160 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace AlvaVio.Tests
+{
+    /// <summary>
+    /// Générateur et spectro sur le stand-in du GTI2 (stubs/gti2) : ce qui est réglé revient par
+    /// l'acquisition.
+    /// </summary>
+    public class GenerateurSpectroTests
+    {
+        /// <summary>
+        /// Lance corps sur un fil STA (formulaires), comme Program.Main.
+        /// </summary>
+        static void SurFilSTA(Action corps)
+        {
+            Exception erreur = null;
+            Thread fil = new Thread(() => { try { corps(); } catch (Exception ex) { erreur = ex; } });
+            fil.SetApartmentState(ApartmentState.STA);
+            fil.Start();
+            Assert.True(fil.Join(TimeSpan.FromMinutes(2)), "le test ne s'est pas terminé");
+            if (erreur != null) throw new Exception(erreur.Message, erreur);
+        }
+
+        static Control Cherche(Control parent, string nom)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c.Name == nom) return c;
+                Control trouve = Cherche(c, nom);
+                if (trouve != null) return trouve;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Clique le bouton du générateur, puis tape la valeur dans FrmGeneSaisie et valide,
+        /// comme l'utilisateur.
+        /// </summary>
+        static void Saisie(Control gene, string bouton, string valeur)
+        {
+            System.Windows.Forms.Timer utilisateur = new System.Windows.Forms.Timer();
+            utilisateur.Interval = 200;
+            utilisateur.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!(f is VisuControls.FrmGeneSaisie)) continue;
+                    utilisateur.Stop();
+                    f.Controls.OfType<TextBox>().First().Text = valeur;
+                    f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                }
+            };
+            utilisateur.Start();
+            ((Button)Cherche(gene, bouton)).PerformClick();
+            utilisateur.Dispose();
+        }
+
+        /// <summary>
+        /// Fréquence d'une courbe (temps, valeur) par ses passages montants par la moyenne.
+        /// </summary>
+        static double Frequence(List<PointF> points)
+        {
+            double moyenne = points.Average(p => p.Y);
+            List<double> passages = new List<double>();
+            for (int i = 1; i < points.Count; i++)
+                if (points[i - 1].Y < moyenne && points[i].Y >= moyenne) passages.Add(points[i].X);
+            Assert.True(passages.Count >= 3, "trop peu de périodes : " + passages.Count);
+            return (passages.Count - 1) / (passages.Last() - passages.First());
+        }
+
+        /// <summary>
+        /// L'entrée rapide Y0 du GTI2 (RECO 244) telle que DB15.XML la décrit quand il est lu :
+        /// ±10 V sur 12 bits, 2048 = 0 V.
+        /// </summary>
+        static void EntreeY0DansLaBase()
+        {
+            ClBD._DB15[] db = ClsVariables.Courbes.CapteurDB15;
+            if (db.Any(c => c.RECO == 244)) return;
+            Array.Resize(ref ClsVariables.Courbes.CapteurDB15, db.Length + 1);
+            ClsVariables.Courbes.CapteurDB15[db.Length] = new ClBD._DB15
+            {
+                RECO = 244, Nom = "Y0", Unite1 = "V", RESOL = 4096, PleineEchelle = 1,
+                Maxi = 10, Mini = -10, VMAX = 10, VMIN = -10, GAIN = 1, LIMITE_BASSE = 123456789
+            };
+        }
+
+        /// <summary>
+        /// Le générateur de la fenêtre principale réglé au clavier (sinus, 50 Hz, 2 V) part au
+        /// pilote ; l'acquisition de l'entrée Y0, où le stand-in reboucle la sortie, montre un
+        /// sinus de 50 Hz et de 2 V d'amplitude.
+        /// </summary>
+        [Fact]
+        public void Generateur_regle_au_clavier_revient_sur_l_entree_bouclee()
+        {
+            SurFilSTA(() =>
+            {
+                string port = "";
+                Orphys.TYPE_INTERFACE = 0;
+                Assert.True(Orphys.IsConnected(ref port, true));
+                MDIGTI2 mdi = MDIGTI2.Default;
+                VisuControls.CtrlGenerateur gene = mdi.ctrlGenerateur1;
+                Form hote = new Form();
+                try
+                {
+                    // ce que MDIGTI_Load règle pour un GTI2
+                    gene.TypeGenerateur = VisuControls.CtrlGenerateur.eTypeInterfaceGenerateur.GTI2_G0;
+                    hote.Controls.Add(gene);
+                    hote.Show();
+                    Application.DoEvents();
+                    ((RadioButton)Cherche(gene, "OptSinus")).Checked = true;
+                    Saisie(gene, "BtFreq", "50");
+                    Saisie(gene, "BtAmp", "2");
+                    Assert.Equal(2, Orphys.GBFsys.Forme);
+                    Assert.Equal(50f, Orphys.GBFsys.ValFreq);
+                    Assert.Equal(2f, Orphys.GBFsys.amplitude);
+                    Assert.True(Orphys.GBFsys.ChangeForme);
+                    // ce que fait le timer3 de la fenêtre principale (EnvoiMaterielUSB_Bis)
+                    Orphys.GenereSignal();
+                    Assert.False(Orphys.GBFsys.ChangeForme);
+
+                    // acquisition de Y0 : 1000 points en 100 ms, sans synchro
+                    ClsVariables.Courbes.Initialise();
+                    EntreeY0DansLaBase();
+                    gData.AjouteCapteurDansListe(244, 0, 0, 255);
+                    mdi.ConfigNbPointsTxt.Text = "1000";
+                    mdi.ConfigUnitCmb.SelectedItem = "100 ms";
+                    mdi.ConfigSynch.SelectedItem = "Sans";
+                    Assert.True(Orphys.ConfigAcqui());
+                    Orphys.LanceAcquiModeTemporel();
+                    long debut = Environment.TickCount;
+                    while (ClsVariables.Courbes.Signal[0].m_InitTab.Count < 1000 && Environment.TickCount - debut < 5000)
+                    {
+                        Orphys.DonwloadDATA_1();
+                        Orphys.DonwloadDATA_2();
+                        Thread.Sleep(20);
+                    }
+                    Orphys.StopAcqui();
+                    List<PointF> y0 = ClsVariables.Courbes.Signal[0].m_InitTab;
+                    Assert.True(y0.Count >= 1000, y0.Count + " points");
+                    Assert.InRange(Frequence(y0), 49.0, 51.0);
+                    Assert.InRange(y0.Max(p => p.Y) - y0.Min(p => p.Y), 3.8f, 4.2f);
+                }
+                finally
+                {
+                    Orphys.StopGenerateur();
+                    Orphys.Deconnexion();
+                    ClsVariables.Courbes.Initialise();
+                    hote.Dispose();
+                    mdi.Dispose();
+                }
+            });
+        }
+    }
+}
