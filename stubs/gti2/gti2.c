@@ -9,7 +9,8 @@
  *    générateur quand celui-ci est lancé (LanceGenerateur / _StopGenerateur) ;
  *  - partie lente (commandes texte "W..." par WriteBufferH8, réponses par ReadBufferH8Byte) :
  *    WVERSION, WPE (configuration / arrêt), départs WGOR, WGOSR, WGOAR, WAPREAC, WGOFR,
- *    WFPREAC, WGENEACQUI, codeur WCODINC / WCIRESUL / WSCODINC, WSPECTRO, générateur lent
+ *    WFPREAC, WGENEACQUI, codeur WCODINC / WCIRESUL / WSCODINC, WSPECTRO (spectre d'une lampe à
+ *    travers une bande d'absorption, voir spectre()), générateur lent
  *    WSYNTH / WTELE / WDAC ; les données sont des mots 16 bits petit-boutistes entrelacés ;
  *  - multimètre (Multimetres) : valeurs lentes instantanées, aucun capteur identifié.
  * Les conventions cdecl et stdcall sont les mêmes sous Linux x86-64. Les chaînes Unicode
@@ -371,6 +372,29 @@ static int rang_voie(int canal)
 	return 0;
 }
 
+/* Spectre (WSPECTRO poses temps) : lente.points mots, l'indice i valant 400 + i nm. Le
+   capteur descend sous le niveau du noir (4000) de ce que la lampe lui envoie : courbe en cloche
+   (maximum à 650 nm) fois la transmittance de la cuve, 10^-A d'une bande gaussienne
+   GTI2_BANDE="centre largeur absorbance" (520 30 1 par défaut). Le fichier nommé par GTI2_CUVE
+   dit ce qui est dans le faisceau, relu à chaque spectre : "noir" (lampe cachée), "blanc"
+   (solvant) ou, sinon, l'échantillon. */
+static void spectre(int poses, int temps)
+{
+	double centre = 520, largeur = 30, absorbance = 1, pose = poses * temps / 480.0;
+	char cuve[16] = "";
+	const char *bande = getenv("GTI2_BANDE"), *fichier = getenv("GTI2_CUVE");
+	FILE *f = fichier ? fopen(fichier, "r") : NULL;
+	if (bande) sscanf(bande, "%lf %lf %lf", &centre, &largeur, &absorbance);
+	if (f) { if (fscanf(f, "%15s", cuve) != 1) cuve[0] = 0; fclose(f); }
+	for (int i = 0; i < lente.points; i++)
+	{
+		double nm = 400 + i, x = (nm - 650) / 200, y = (nm - centre) / largeur;
+		double lampe = strcmp(cuve, "noir") ? 3500 * (pose < 1 ? pose : 1) * (0.1 + 0.9 * exp(-x * x)) : 0;
+		double transmittance = strcmp(cuve, "blanc") ? pow(10, -absorbance * exp(-y * y)) : 1;
+		ajoute_mot((int)lround(4000 - lampe * transmittance));
+	}
+}
+
 static void commande(char *cmd)
 {
 	char mot[32] = "", sens[4] = "M";
@@ -403,17 +427,7 @@ static void commande(char *cmd)
 		depart_declenche(rang_voie(a), b, sens, c);
 	else if (!strcmp(mot, "WCIRESUL")) depart_lent(CODEUR);
 	else if (!strcmp(mot, "WSCODINC")) lente.mode = ARRET;
-	else if (!strcmp(mot, "WSPECTRO") && sscanf(cmd, "WSPECTRO %d %d", &a, &b) == 2)
-	{
-		/* Spectre : une raie gaussienne au milieu, d'autant plus haute que la pose est longue */
-		double amp = (double)a * b * 10.0;
-		if (amp > 3500) amp = 3500;
-		for (int i = 0; i < lente.points; i++)
-		{
-			double x = (i - lente.points / 2.0) / (lente.points / 8.0);
-			ajoute_mot((int)lround(100 + amp * exp(-x * x)));
-		}
-	}
+	else if (!strcmp(mot, "WSPECTRO") && sscanf(cmd, "WSPECTRO %d %d", &a, &b) == 2) spectre(a, b);
 	else if (!strcmp(mot, "WTELE") && sscanf(cmd, "WTELE %d", &a) == 1) table_restante = a > 0 ? a : 0;
 	else if (!strcmp(mot, "WSYNTH") && sscanf(cmd, "WSYNTH %d", &a) == 1) synth_en_cours = (a == 0 || a == 1);
 	else if (!strcmp(mot, "WDAC") && sscanf(cmd, "WDAC %d %d", &a, &b) == 2 && a >= 0 && a < 2) dac[a] = b;

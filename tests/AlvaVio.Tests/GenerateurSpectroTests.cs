@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -153,6 +154,56 @@ namespace AlvaVio.Tests
                     ClsVariables.Courbes.Initialise();
                     hote.Dispose();
                     mdi.Dispose();
+                }
+            });
+        }
+    
+
+        /// <summary>
+        /// Réglages du spectro (FrmSpectro) : noir puis blanc pris en changeant ce que le stand-in
+        /// a dans son faisceau ; le spectre de l'échantillon en absorbance a son pic au centre de
+        /// la bande du stand-in, et la mesure à une longueur d'onde en donne la transmittance.
+        /// </summary>
+        [Fact]
+        public void Spectro_references_puis_pic_d_absorbance_sur_la_bande_du_stand_in()
+        {
+            string cuve = Path.GetTempFileName();
+            Environment.SetEnvironmentVariable("GTI2_CUVE", cuve);
+            Environment.SetEnvironmentVariable("GTI2_BANDE", "580 25 0.8");
+            SurFilSTA(() =>
+            {
+                string port = "";
+                Orphys.TYPE_INTERFACE = 0;
+                Assert.True(Orphys.IsConnected(ref port, true));
+                // dossier des réglages, créé par Program.Main
+                Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/AlvaVio");
+                FrmSpectro reglages = new FrmSpectro();
+                try
+                {
+                    reglages.Show();
+                    File.WriteAllText(cuve, "noir");
+                    ((Button)reglages.Controls.Cast<Control>().First(c => c.Text == "Noir")).PerformClick();
+                    File.WriteAllText(cuve, "blanc");
+                    ((Button)reglages.Controls.Cast<Control>().First(c => c.Text == "Blanc")).PerformClick();
+                    Assert.True(ClsVariables.m_Spectro.Variables.okZERO);
+
+                    File.WriteAllText(cuve, "echantillon");
+                    float[] absorbance;
+                    Assert.True(ClsVariables.m_Spectro.GetSpectre(out absorbance, false, false));
+                    Assert.Equal(500, absorbance.Length);
+                    int pic = Array.IndexOf(absorbance, absorbance.Max()) - ClsVariables.m_Spectro.Variables.Offset;
+                    Assert.InRange(400 + pic, 578, 582);
+                    // 10^-0,8 = 15,8 % au centre de la bande, le solvant seul ailleurs
+                    Assert.InRange(ClsVariables.m_Spectro.GetTransmitance(580 + ClsVariables.m_Spectro.Variables.Offset), 15f, 16.7f);
+                    Assert.InRange(ClsVariables.m_Spectro.GetTransmitance(700 + ClsVariables.m_Spectro.Variables.Offset), 99f, 101f);
+                }
+                finally
+                {
+                    reglages.Dispose();
+                    Orphys.Deconnexion();
+                    Environment.SetEnvironmentVariable("GTI2_CUVE", null);
+                    Environment.SetEnvironmentVariable("GTI2_BANDE", null);
+                    File.Delete(cuve);
                 }
             });
         }
