@@ -177,12 +177,12 @@ namespace XVideo
       {
          if (theDevice != null)
          {
-            Marshal.ReleaseComObject(theDevice);
+            ReleaseComObject(theDevice);
             theDevice = null;
          }
          if (theCompressor != null)
          {
-            Marshal.ReleaseComObject(theCompressor);
+            ReleaseComObject(theCompressor);
             theDevice = null;
          }
          theDevice = this.CreateFilter(FilterCategory.VideoInputDevice, device);
@@ -250,12 +250,7 @@ namespace XVideo
 
          #region SAMPLE GRABBER
          object obj = null;
-         Type comType = Type.GetTypeFromCLSID(Clsid.SampleGrabber);
-         if (comType == null)
-         {
-            throw new NotImplementedException(@"DirectShow SampleGrabber not installed/registered!");
-         }
-         obj = Activator.CreateInstance(comType);
+         obj = new SampleGrabber();
          // The grabber asks for 24-bit RGB video. A missing registration fails here rather than
          // later during rendering.
          sampGrabber = (ISampleGrabber)obj; obj = null;
@@ -311,7 +306,7 @@ namespace XVideo
          }
 
          // All done with the capture builder
-         Marshal.ReleaseComObject(captureGraphBuilder);
+         ReleaseComObject(captureGraphBuilder);
 
 
          // we can pause the mux now
@@ -342,6 +337,15 @@ namespace XVideo
 
       #endregion
       #region gestion directx
+      /// <summary>
+      /// Libère un objet COM ; un filtre qui n'en est pas un (stand-in DirectShowLib sous Mono)
+      /// n'a rien à libérer
+      /// </summary>
+      private static void ReleaseComObject(object o)
+      {
+         if (Marshal.IsComObject(o)) Marshal.ReleaseComObject(o);
+      }
+
       /// <summary>
       /// Fonction qui genere un filtre pour la directX
       /// </summary>
@@ -524,7 +528,7 @@ namespace XVideo
          catch { }
          if (graphBuilder != null)
          {
-            Marshal.ReleaseComObject(this.graphBuilder);
+            ReleaseComObject(this.graphBuilder);
          }
          this.graphBuilder = null;
          this.OnCaptureComplete();
@@ -560,7 +564,7 @@ namespace XVideo
             {
                this.graphBuilder.Abort();
                this.graphBuilder.RemoveFilter(theDevice);
-               Marshal.ReleaseComObject(this.graphBuilder);
+               ReleaseComObject(this.graphBuilder);
                graphBuilder = null;
             }
             this.mediaSeek = null;
@@ -755,12 +759,7 @@ namespace XVideo
          object o = null;
          try
          {
-            Type comType = Type.GetTypeFromCLSID(Clsid.FilterGraph);
-            if (null == comType)
-            {
-               throw new NotSupportedException("DirectX (8.1 or higher) not installed?");
-            }
-            o = (IGraphBuilder)Activator.CreateInstance(comType);
+            o = (IGraphBuilder)new FilterGraph();
             graphBuilder = (IGraphBuilder)o;
             o = null;
 
@@ -796,7 +795,7 @@ namespace XVideo
          {
             if (o != null)
             {
-               Marshal.ReleaseComObject(o);
+               ReleaseComObject(o);
             }
             o = null;
          }
@@ -904,11 +903,11 @@ namespace XVideo
          DsError.ThrowExceptionForHR(hr2);
 
          // Release COM objects
-         Marshal.ReleaseComObject(oDevice);
+         ReleaseComObject(oDevice);
          if (filterInfo.pGraph != null)
          {
             // QueryFilterInfo adds a reference to the graph, which must be released here.
-            Marshal.ReleaseComObject(filterInfo.pGraph);
+            ReleaseComObject(filterInfo.pGraph);
          }
          // Release cauuid
          Marshal.FreeCoTaskMem(caGUID.pElems);
