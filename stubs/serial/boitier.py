@@ -33,6 +33,7 @@ def options(description, version, nb_prises, capteurs):
                    help="spectro : lampe centre:largeur:niveau (nm, nm, sur 1023)")
     p.add_argument("--bande", default="",
                    help="spectro : bande d'absorption centre:largeur:absorbance ; SIGUSR1 met ou retire l'échantillon")
+    p.add_argument("--trace", action="store_true", help="écrit les commandes texte reçues sur stderr")
     p.nb_prises = nb_prises
     return p
 
@@ -142,6 +143,8 @@ class Boitier:
         s = debut
         while not s.endswith(b"\r"):
             s += self.lire(1)
+        if self.args.trace:
+            print(repr(s), file=sys.stderr, flush=True)
         return s[:-1].decode("latin-1")
 
     # ---- acquisition ----

@@ -110,6 +110,8 @@ namespace AlvaVio
         /// </summary>
         public static void InitStructures()
         {
+            if (Orphys.OrphyLABDetect.RECO == null)
+                Orphys.OrphyLABDetect.Initialize2();
             for (int i = 0; i < 12; i++)
             {
                 Ecaptoo[i] = new miniCAPTO();

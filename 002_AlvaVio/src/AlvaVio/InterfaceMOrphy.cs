@@ -148,8 +148,11 @@ namespace AlvaVio
 		#endregion
 
 		#region "Primitives de lecture et ecriture"
+		// ORPHYLAB_DETECT (capteurs, ADC, fronts des prises) est partagé avec l'ORPHY LAB et le Multimex : taille large
 		public static void InitStructures()
 		{
+			if (Orphys.OrphyLABDetect.RECO == null)
+				Orphys.OrphyLABDetect.Initialize2();
 		}
 
 		public static bool xIsConnected(ref string strVersion, bool Reconnect)
@@ -170,6 +173,7 @@ namespace AlvaVio
 		public static long xConnexion(bool Reconnect = true)
 		{
 			int result = 0;
+			InitStructures();
 
             if (SSCom.IsOpen())
             {

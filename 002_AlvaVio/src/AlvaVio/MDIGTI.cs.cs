@@ -169,6 +169,10 @@ namespace AlvaVio
         {
             this.réseauToolStripMenuItem1.Visible = true; // set visible en mode conception.
 
+            // Réglages du logiciel : valeurs par défaut, puis ~/AlvaVio/Config.cfg (ou l'ancien Config.bin)
+            gData._Config_Logiciel.Initialize();
+            Fichiers.LireConfigLogicielOld();
+
             // V1.0.0.2 Si passage entrelcd a VGA, il faut rattraper visible a false
             // Forcé ici pour etre sur...
             gData.TabletteChangeControl(this, gData._Config_Logiciel.isTablette);
@@ -860,6 +864,9 @@ namespace AlvaVio
             FrmDetect.Dispose();
 
             if (Orphys.TYPE_INTERFACE != 254) Orphys.InitVariables(Orphys.TYPE_INTERFACE);
+            // capteurs reconnus par le boîtier série trouvé, lus par sa page d'accueil (ChercheIndexCapteur) ;
+            // le GTI2 ne vient que d'un fichier ouvert, dont LoadFileTP lit la base
+            if (Orphys.TYPE_INTERFACE != 254 && Orphys.TYPE_INTERFACE != 0) Fichiers.LectureFichierDB15("");
         }
 
         // ** SERVEUR DDE ** //
