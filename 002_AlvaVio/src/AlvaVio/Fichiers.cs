@@ -542,7 +542,7 @@ namespace AlvaVio
                     Liste.Add(i);
                     NbGraph++;
                     if (!Analogique)    
-                        NumTemps = i;
+                        NumTemps = (short)(Liste.Count - 1);    // place dans Liste
                 }
             }
 
@@ -732,7 +732,7 @@ namespace AlvaVio
                     Liste.Add(i);
                     NbGraph++;
                     if (!Analogique)
-                        NumTemps = i;
+                        NumTemps = (short)(Liste.Count - 1);    // place dans Liste
                 }
             }
 
@@ -840,8 +840,8 @@ namespace AlvaVio
                     dde.Connect();
 
                     dde.TryExecute("CLIP|ADD", 200);
-                    dde.Dispose();
                     dde.Disconnect();
+                    dde.Dispose();
                 }
                 catch { }
             }
@@ -894,11 +894,13 @@ namespace AlvaVio
                 /*----------------------*/
                 /* Noms Variables       */
                 /*----------------------*/
-                strLigne += "t";
+                // colonne du temps seulement quand aucun signal n'est en abscisse (comme les lignes)
+                if (NumTemps < 0)
+                    strLigne += "t\t";
                 if (Liste.Count > 0)
                 {
                     for (i = 0; i < Liste.Count; i++)
-                        strLigne += "\t" + ClsVariables.Courbes.Signal[Liste[i]].Info.NomSignalComplet;
+                        strLigne += ClsVariables.Courbes.Signal[Liste[i]].Info.NomSignalComplet + "\t";
                 }
                 SW.WriteLine(strLigne);
                 SW.WriteLine("");
@@ -938,19 +940,17 @@ namespace AlvaVio
 
                 RegistryKey myKey;
                 if (!Excel)
-                {
                     myKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\OpenOffice.org\UNO\InstallPath");
-                    strLigne = myKey.GetValue("").ToString() + "\\soffice.exe   ";
-                }
                 else
-                {
                     myKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\CLASSES\Excel.Addin\shell\open\command");
-                    strLigne = myKey.GetValue("").ToString();
-                }
-                strLigne = strLigne.Remove(strLigne.Length - 3, 3);
-                strLigne = strLigne.Replace(@"""", "");
                 if(myKey != null)
                 {
+                    if (!Excel)
+                        strLigne = myKey.GetValue("").ToString() + "\\soffice.exe   ";
+                    else
+                        strLigne = myKey.GetValue("").ToString();
+                    strLigne = strLigne.Remove(strLigne.Length - 3, 3);
+                    strLigne = strLigne.Replace(@"""", "");
                     Process Proc = new Process();
                     Proc.StartInfo.FileName = strLigne;
                     Proc.StartInfo.Arguments = "\"" + NameFile + "\"";
