@@ -28,18 +28,16 @@ namespace AlvaVio.Tests
 
         /// <summary>
         /// Ce que fait le bouton "Caméra" : FrmView liste la caméra, la choisit et montre son
-        /// aperçu ; les images arrivent dans la fenêtre et changent.
+        /// aperçu ; les images arrivent dans la fenêtre et changent. isGoodDirectX cherche son
+        /// fichier dans Environment.SystemDirectory, vide sous Mono : le dossier courant, celui
+        /// des tests (xunit) comme celui du programme au lancement du README.
         /// </summary>
         [Fact]
         public void Camera_les_images_arrivent_dans_FrmView()
         {
-            string dossier = Environment.CurrentDirectory;
             string premiere = null, suivante = null, titre = null;
             Thread fil = new Thread(() =>
             {
-                // isGoodDirectX cherche son fichier dans Environment.SystemDirectory, vide sous
-                // Mono : le dossier courant, celui du programme comme au lancement du README
-                Environment.CurrentDirectory = Path.GetDirectoryName(typeof(FrmView).Assembly.Location);
                 FrmView vue = new FrmView();
                 System.Windows.Forms.Timer attente = new System.Windows.Forms.Timer();
                 attente.Interval = 200;
@@ -61,7 +59,6 @@ namespace AlvaVio.Tests
             fil.SetApartmentState(ApartmentState.STA);
             fil.Start();
             bool fini = fil.Join(TimeSpan.FromSeconds(30));
-            Environment.CurrentDirectory = dossier;
             Assert.True(fini, "FrmView ne s'est pas fermée");
             Assert.Null(titre);
             Assert.NotNull(premiere);

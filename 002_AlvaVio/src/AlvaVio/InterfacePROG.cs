@@ -398,7 +398,7 @@ namespace AlvaVio
                                 if (ECAPTOOprog.NewVersion(strVersion, ref strValeurNulle, true))
                                 {
                                     if (PrendFichierNET_FILE("MULTIME.HEX", gData.strPATH_TEMPORAIRE + "\\_net.rom", strMD5))
-                                        File.Copy(gData.strPATH_TEMPORAIRE + "\\_net.rom", Application.StartupPath + "\\MAJ\\MULTIME.HEX", true);
+                                        File.Copy(gData.strPATH_TEMPORAIRE + "\\_net.rom", Application.StartupPath + "\\MAJ\\MULTIME.hex", true);
                                 }
                             }
                         }
