@@ -116,6 +116,10 @@ namespace AlvaVio
             InterfaceORPHYLAB.Disconnect();
             InterfaceMOrphy.Disconnect();
 
+            // Option Bluetooth : l'interface Bluetooth est appairée (port série du Bluetooth) avant la recherche
+            if (gData._Config_Logiciel._Config_Bluetooth > 0)
+                gData.ConnectBluetooth();
+
             for (byte i = 0; i < 4; i++)
             {
                 Application.DoEvents();
