@@ -379,6 +379,9 @@ namespace AlvaVio
 		{
 			if (ClsVariables.Courbes.Signal.Count == 0)
 				return false;
+			// le générateur réglé depuis la dernière acquisition part avant celle-ci (le GTI2 le
+			// fait dans la boucle d'acquisition), pour que l'entrée rebouclée le montre déjà
+			xGenereSignal();
 
 			_SYS_NBVoiesR = 0;
 			_SYS_NBVoiesL = 0;
