@@ -32,7 +32,7 @@ def options(description, version, nb_prises, capteurs):
     p.add_argument("--lampe", default="560:150:900",
                    help="spectro : lampe centre:largeur:niveau (nm, nm, sur 1023)")
     p.add_argument("--bande", default="",
-                   help="spectro : bande d'absorption centre:largeur:absorbance ; SIGUSR1 met ou retire l'échantillon")
+                   help="spectro : bande d'absorption centre:largeur:absorbance ; SIGUSR1 met ou retire l'échantillon, SIGUSR2 éteint ou rallume la lampe (noir)")
     p.nb_prises = nb_prises
     return p
 
@@ -59,6 +59,7 @@ class Boitier:
         self.lampe = [float(x) for x in args.lampe.split(":")]
         self.bande = [float(x) for x in args.bande.split(":")] if args.bande else None
         self.echantillon = self.bande is not None
+        self.noir = False
         self.t0 = time.time()
         self.verrou = threading.Lock()
         self.flux = None            # fil d'envoi des échantillons en cours
@@ -98,7 +99,7 @@ class Boitier:
         mots = []
         for i in range(500):
             nm = 400 + i
-            v = niveau * math.exp(-((nm - centre) / largeur) ** 2)
+            v = 0 if self.noir else niveau * math.exp(-((nm - centre) / largeur) ** 2)
             if self.echantillon and self.bande:
                 bc, bl, absorbance = self.bande
                 v *= 10 ** (-absorbance * math.exp(-((nm - bc) / bl) ** 2))
@@ -209,6 +210,7 @@ class Boitier:
         signal.signal(signal.SIGTERM, fin)
         signal.signal(signal.SIGINT, fin)
         signal.signal(signal.SIGUSR1, lambda *_: setattr(self, "echantillon", not self.echantillon))
+        signal.signal(signal.SIGUSR2, lambda *_: setattr(self, "noir", not self.noir))
         for _ in range(200):
             if os.path.exists(bout) and os.path.exists(self.args.port):
                 break
