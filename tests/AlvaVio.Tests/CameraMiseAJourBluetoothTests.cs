@@ -36,6 +36,8 @@ namespace AlvaVio.Tests
         public void Camera_les_images_arrivent_dans_FrmView()
         {
             string premiere = null, suivante = null, titre = null;
+            // fenêtres laissées par un test précédent (même processus) : pas celles de la caméra
+            List<Form> avant = new List<Form>(Application.OpenForms.Cast<Form>());
             Thread fil = new Thread(() =>
             {
                 FrmView vue = new FrmView();
@@ -46,7 +48,7 @@ namespace AlvaVio.Tests
                 {
                     // un message d'erreur (DirectX, caméra absente) est noté puis fermé
                     foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
-                        if (f != vue) { titre = f.Text; f.Close(); }
+                        if (f != vue && !avant.Contains(f)) { titre = f.Text; f.Close(); }
                     PictureBox p = ImageAffichee(vue);
                     if (p != null && premiere == null) premiere = Empreinte((Bitmap)p.Image);
                     else if (p != null) suivante = Empreinte((Bitmap)p.Image);
