@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -145,6 +146,156 @@ namespace AlvaVio.Tests
             Assert.Equal("t\tUA\t", t8[0]);
             for (int k = 0; k < 20; k++)
                 Assert.Equal(Valeur(0, k, false) + "\t" + Valeur(0, k, true) + "\t", t8[2 + k]);
+        }
+
+        /// <summary>
+        /// Ouvre la feuille graphique d'un numéro avec les courbes de ClsVariables.Courbes.
+        /// </summary>
+        static FrmGraphPlus Feuille(int numero)
+        {
+            FrmGraphPlus feuille = new FrmGraphPlus();
+            feuille.NumFiche = numero;
+            feuille.Text = "Fenêtre " + numero;
+            feuille.ShowPlus(ref ClsVariables.Courbes.Signal, false);
+            feuille.InitZOOM(1);
+            feuille.RefreshLISTE();
+            Application.DoEvents();
+            return feuille;
+        }
+
+        /// <summary>
+        /// Choisit un article du menu du clic droit de la feuille.
+        /// </summary>
+        static void Menu(FrmGraphPlus feuille, string article)
+        {
+            BindingFlags prive = BindingFlags.NonPublic | BindingFlags.Instance;
+            typeof(FrmGraphPlus).GetMethod("PrepareMenuContext", prive).Invoke(feuille, null);
+            ContextMenuStrip menu = (ContextMenuStrip)typeof(FrmGraphPlus).GetField("contextMenu", prive).GetValue(feuille);
+            menu.Items.OfType<ToolStripMenuItem>().First(m => m.Text == article).PerformClick();
+        }
+
+        static int PixelsBleus(Bitmap image)
+        {
+            int n = 0;
+            for (int x = 0; x < image.Width; x++)
+                for (int y = 0; y < image.Height; y++)
+                {
+                    Color c = image.GetPixel(x, y);
+                    if (c.B > 200 && c.R < 80 && c.G < 80) n++;
+                }
+            return n;
+        }
+
+        [Fact]
+        public void Copie_de_l_image_de_la_feuille_dans_le_presse_papier()
+        {
+            Courbes();
+            Bitmap image = null;
+            Size taille = Size.Empty;
+            CommeUtilisateur(() =>
+            {
+                Clipboard.Clear();
+                FrmGraphPlus feuille = Feuille(7);
+                Menu(feuille, "Copier dans presse-Papier");
+                taille = feuille.Controls.Find("Picture1", true)[0].Size;
+                // un autre programme lit le presse-papier de l'écran X
+                ProcessStartInfo xclip = new ProcessStartInfo("timeout", "10 xclip -selection clipboard -t image/png -o");
+                xclip.UseShellExecute = false;
+                xclip.RedirectStandardOutput = true;
+                using (Process lecteur = Process.Start(xclip))
+                {
+                    MemoryStream png = new MemoryStream();
+                    lecteur.StandardOutput.BaseStream.CopyTo(png);
+                    lecteur.WaitForExit();
+                    if (png.Length > 0) image = new Bitmap(png);
+                }
+                // le presse-papier repris, xclip s'arrête
+                Clipboard.SetText("fin");
+                feuille.Destruction();
+            }, f => { });
+            Assert.NotNull(image);
+            Assert.Equal(taille, image.Size);
+            // la courbe UC (bleue) est dessinée dans l'image
+            Assert.True(PixelsBleus(image) > 20);
+        }
+
+        /// <summary>
+        /// Dossier où cups-pdf (la file PDF de .ci/run) écrit les impressions : ~/PDF de l'utilisateur.
+        /// </summary>
+        static string DossierPDF()
+        {
+            string[] compte = File.ReadAllLines("/etc/passwd").Select(l => l.Split(':')).First(c => c[0] == Environment.UserName);
+            return Path.Combine(compte[5], "PDF");
+        }
+
+        /// <summary>
+        /// Attend le fichier que cups-pdf écrit pour une impression, le lit puis l'efface.
+        /// </summary>
+        static string PDFImprime()
+        {
+            for (int essai = 0; essai < 60; essai++)
+            {
+                Thread.Sleep(500);
+                string[] pdf = Directory.Exists(DossierPDF()) ? Directory.GetFiles(DossierPDF(), "*.pdf") : new string[0];
+                if (pdf.Length == 0) continue;
+                Thread.Sleep(500);
+                string texte = File.ReadAllText(pdf[0], System.Text.Encoding.GetEncoding(28591));
+                File.Delete(pdf[0]);
+                return texte;
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Les flux de la page décompressés (zlib) : les ordres de dessin.
+        /// </summary>
+        static string Dessin(string pdf)
+        {
+            string dessin = "";
+            foreach (System.Text.RegularExpressions.Match flux in System.Text.RegularExpressions.Regex.Matches(pdf, "/FlateDecode[^>]*>>\\s*stream\r?\n"))
+            {
+                byte[] octets = System.Text.Encoding.GetEncoding(28591).GetBytes(pdf.Substring(flux.Index + flux.Length + 2));
+                StreamReader lecture = new StreamReader(new System.IO.Compression.DeflateStream(new MemoryStream(octets), System.IO.Compression.CompressionMode.Decompress), System.Text.Encoding.GetEncoding(28591));
+                try { dessin += lecture.ReadToEnd(); }
+                catch (InvalidDataException) { }
+            }
+            return dessin;
+        }
+
+        [Fact]
+        public void Impression_de_la_feuille_sur_la_file_PDF()
+        {
+            Courbes();
+            if (Directory.Exists(DossierPDF()))
+                foreach (string f in Directory.GetFiles(DossierPDF(), "*.pdf")) File.Delete(f);
+            string[] pdf = new string[2];
+            CommeUtilisateur(() =>
+            {
+                FrmGraphPlus feuille = Feuille(7);
+                for (int i = 0; i < 2; i++)
+                {
+                    Menu(feuille, "Imprimer");
+                    pdf[i] = PDFImprime();
+                }
+                feuille.Destruction();
+            }, f =>
+            {
+                // boîte d'impression de Mono : OK
+                Button ok = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "OK");
+                if (f.GetType().Name == "DialogForm" && f.Visible && ok != null && f.Tag == null)
+                {
+                    f.Tag = "clic";
+                    f.BeginInvoke(new Action(() => { ok.PerformClick(); f.Tag = null; }));
+                }
+            });
+            // une page à chaque impression, et la seconde ne dessine pas la feuille deux fois
+            foreach (string texte in pdf)
+            {
+                Assert.StartsWith("%PDF", texte);
+                Assert.Single(System.Text.RegularExpressions.Regex.Matches(texte, @"/Type\s*/Page[^s]"));
+            }
+            Assert.NotEmpty(Dessin(pdf[0]));
+            Assert.Equal(Dessin(pdf[0]), Dessin(pdf[1]));
         }
     }
 }

@@ -3,7 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Diagnostics;
 using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.Text;
 using System.Threading;
@@ -511,6 +513,7 @@ public class FrmGraphPlus : Form
     public FrmGraphPlus()
     {
         InitializeComponent();
+        docToPrint.PrintPage += document_PrintPage;
         m_Ecran.Init();
         m_Config.Init();
         m_Mouse.Init();
@@ -877,25 +880,44 @@ public class FrmGraphPlus : Form
 
     private void ImprimeClipboard()
     {
-        Graphics graphics = Graphics.FromImage(new Bitmap(Picture1.Width, Picture1.Height));
+        // The sheet is drawn into a bitmap, which is placed on the clipboard.
+        Bitmap image = new Bitmap(Picture1.Width, Picture1.Height);
+        Graphics graphics = Graphics.FromImage(image);
         SaveGraphXX = GraphXX;
         DrawToBuffer(graphics, 0, 2);
         GraphXX = SaveGraphXX;
-        // The menu is hidden and given 500 ms to disappear before Alt+PrintScreen is sent, so the
-        // window image placed on the clipboard does not show it.
-        contextMenu.Visible = false;
-        gData.WaitTime(500);
-        SendKeys.SendWait("%({PRTSC})");
+        graphics.Dispose();
+        Clipboard.SetImage(image);
+        // Mono's X11 clipboard carries text only: the image is then handed to xclip as a PNG,
+        // and xclip serves it until another program takes the clipboard.
+        if (Clipboard.GetImage() == null)
+        {
+            ProcessStartInfo xclip = new ProcessStartInfo("xclip", "-selection clipboard -t image/png -i");
+            xclip.UseShellExecute = false;
+            xclip.RedirectStandardInput = true;
+            using (Process serveur = Process.Start(xclip))
+            {
+                image.Save(serveur.StandardInput.BaseStream, ImageFormat.Png);
+                serveur.StandardInput.Close();
+                serveur.WaitForExit();
+            }
+        }
     }
 
     public void DrawToBufferPrint()
     {
-        docToPrint.PrintPage += document_PrintPage;
         docToPrint.DefaultPageSettings.Landscape = true;
         printDialog1.Document = docToPrint;
         if (printDialog1.ShowDialog() == DialogResult.OK)
         {
-            docToPrint.Print();
+            try
+            {
+                docToPrint.Print();
+            }
+            catch (InvalidPrinterException err)
+            {
+                MessageBox.Show(err.Message, "Impression", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
     }
 
