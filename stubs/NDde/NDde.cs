@@ -1,9 +1,15 @@
-// Stand-in for NDde (DDE conversations between programs) on a machine without DDE: an in-process
-// DDE. A DdeServer registers its service name in a table of this process; a DdeClient connected
-// to that service hands its commands to the server's OnExecute. Connecting to a service that no
-// server of this process has registered fails with a DdeException, as when no program answers.
+// Stand-in for NDde (DDE conversations between programs) on a machine without DDE: a DDE between
+// the processes of one session (one X display) of this machine. A DdeServer listens on a TCP port
+// of 127.0.0.1 and writes that port in a file named after its service, in the folder
+// NDde-<display> of the temporary directory. A DdeClient reads the port, connects, and the
+// conversation goes line by line: the client sends the topic, the server answers 1 (accepted) or 0;
+// then each command is answered by its DDE code (0 = processed). Connecting to a service that no
+// server has registered fails with a DdeException, as when no program answers.
 using System;
-using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 
 namespace NDde
 {
@@ -11,6 +17,41 @@ namespace NDde
     {
         public DdeException(string message) : base(message)
         {
+        }
+    }
+
+    /// <summary>
+    /// Les services publiés dans la session : un fichier par service, qui tient le port du serveur.
+    /// </summary>
+    internal static class Session
+    {
+        /// <summary>
+        /// Fichier où le serveur d'un service écrit son port, propre à la session (écran X).
+        /// </summary>
+        internal static string FichierService(string service)
+        {
+            string dossier = Path.Combine(Path.GetTempPath(), "NDde-" + Environment.GetEnvironmentVariable("DISPLAY"));
+            Directory.CreateDirectory(dossier);
+            return Path.Combine(dossier, service.ToUpperInvariant());
+        }
+
+        /// <summary>
+        /// Ouvre la liaison avec le serveur d'un service, null si aucun serveur ne répond.
+        /// </summary>
+        internal static TcpClient Joint(string service)
+        {
+            int port;
+            string fichier = FichierService(service);
+            if (!File.Exists(fichier) || !int.TryParse(File.ReadAllText(fichier), out port))
+                return null;
+            try
+            {
+                return new TcpClient("127.0.0.1", port);
+            }
+            catch (SocketException)
+            {
+                return null;
+            }
         }
     }
 }
@@ -42,14 +83,14 @@ namespace NDde.Server
     }
 
     /// <summary>
-    /// Serveur DDE : Register publie le nom de service dans la table du processus.
+    /// Serveur DDE : Register publie le nom de service pour les programmes de la session.
     /// </summary>
     public abstract class DdeServer : IDisposable
     {
-        private static readonly Dictionary<string, DdeServer> serveurs = new Dictionary<string, DdeServer>(StringComparer.OrdinalIgnoreCase);
+        private TcpListener ecoute;
 
         public string Service { get; private set; }
-        public bool IsRegistered { get; private set; }
+        public bool IsRegistered { get { return ecoute != null; } }
 
         protected DdeServer(string service)
         {
@@ -58,37 +99,51 @@ namespace NDde.Server
 
         public virtual void Register()
         {
-            lock (serveurs)
+            if (IsRegistered)
+                throw new DdeException("The service " + Service + " is already registered.");
+            TcpClient autre = Session.Joint(Service);
+            if (autre != null)
             {
-                if (IsRegistered || serveurs.ContainsKey(Service))
-                    throw new DdeException("The service " + Service + " is already registered.");
-                serveurs.Add(Service, this);
-                IsRegistered = true;
+                autre.Close();
+                throw new DdeException("The service " + Service + " is already registered.");
             }
+            ecoute = new TcpListener(IPAddress.Loopback, 0);
+            ecoute.Start();
+            File.WriteAllText(Session.FichierService(Service), ((IPEndPoint)ecoute.LocalEndpoint).Port.ToString());
+            TcpListener liste = ecoute;
+            Thread fil = new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        TcpClient client = liste.AcceptTcpClient();
+                        Thread conversation = new Thread(() => Converse(client));
+                        conversation.IsBackground = true;
+                        conversation.Start();
+                    }
+                }
+                catch (SocketException) { }     // Unregister arrête l'écoute
+                catch (ObjectDisposedException) { }
+            });
+            fil.IsBackground = true;
+            fil.Start();
         }
 
         public virtual void Unregister()
         {
-            lock (serveurs)
-            {
-                if (IsRegistered)
-                    serveurs.Remove(Service);
-                IsRegistered = false;
-            }
+            if (!IsRegistered)
+                return;
+            string fichier = Session.FichierService(Service);
+            if (File.Exists(fichier) && File.ReadAllText(fichier) == ((IPEndPoint)ecoute.LocalEndpoint).Port.ToString())
+                File.Delete(fichier);
+            ecoute.Stop();
+            ecoute = null;
         }
 
         public void Dispose()
         {
             Unregister();
-        }
-
-        internal static DdeServer Trouve(string service)
-        {
-            lock (serveurs)
-            {
-                DdeServer serveur;
-                return serveurs.TryGetValue(service, out serveur) ? serveur : null;
-            }
         }
 
         protected virtual bool OnBeforeConnect(string topic)
@@ -101,14 +156,37 @@ namespace NDde.Server
             return ExecuteResult.NotProcessed;
         }
 
-        internal bool Connecte(string topic)
+        /// <summary>
+        /// Une conversation : le sujet, puis chaque commande reçue, jusqu'à la déconnexion du client.
+        /// </summary>
+        private void Converse(TcpClient client)
         {
-            return OnBeforeConnect(topic);
-        }
-
-        internal ExecuteResult Execute(DdeConversation conversation, string command)
-        {
-            return OnExecute(conversation, command);
+            using (client)
+            {
+                try
+                {
+                    StreamReader lecture = new StreamReader(client.GetStream());
+                    StreamWriter ecriture = new StreamWriter(client.GetStream());
+                    ecriture.AutoFlush = true;
+                    string topic = lecture.ReadLine();
+                    bool accepte = topic != null && OnBeforeConnect(topic);
+                    ecriture.WriteLine(accepte ? "1" : "0");
+                    if (!accepte)
+                        return;
+                    DdeConversation conversation = new DdeConversation(Service, topic);
+                    string command;
+                    while ((command = lecture.ReadLine()) != null)
+                    {
+                        switch (OnExecute(conversation, command))
+                        {
+                            case ExecuteResult.Processed: ecriture.WriteLine(0); break;
+                            case ExecuteResult.TooBusy: ecriture.WriteLine(0x4001); break;       // DMLERR_BUSY
+                            default: ecriture.WriteLine(0x4009); break;                          // DMLERR_NOTPROCESSED
+                        }
+                    }
+                }
+                catch (IOException) { }
+            }
         }
     }
 }
@@ -116,7 +194,6 @@ namespace NDde.Server
 namespace NDde.Client
 {
     using NDde;
-    using NDde.Server;
 
     /// <summary>
     /// Client DDE d'un service et d'un sujet.
@@ -124,17 +201,17 @@ namespace NDde.Client
     public class DdeClient : IDisposable
     {
         // Codes rendus par TryExecute : 0 = commande traitée
-        private const int DMLERR_BUSY = 0x4001;
+        private const int DMLERR_EXECACKTIMEOUT = 0x4005;
         private const int DMLERR_NO_CONV_ESTABLISHED = 0x400A;
-        private const int DMLERR_NOTPROCESSED = 0x4009;
 
-        private DdeServer serveur;
-        private DdeConversation conversation;
+        private TcpClient liaison;
+        private StreamReader lecture;
+        private StreamWriter ecriture;
         private bool libere;
 
         public string Service { get; private set; }
         public string Topic { get; private set; }
-        public bool IsConnected { get { return conversation != null; } }
+        public bool IsConnected { get { return liaison != null; } }
 
         public DdeClient(string service, string topic)
         {
@@ -148,11 +225,25 @@ namespace NDde.Client
                 throw new ObjectDisposedException(GetType().Name);
             if (IsConnected)
                 throw new InvalidOperationException("The client is already connected.");
-            DdeServer trouve = DdeServer.Trouve(Service);
-            if (trouve == null || !trouve.Connecte(Topic))
-                throw new DdeException("The client failed to connect to " + Service + "|" + Topic + ".");
-            serveur = trouve;
-            conversation = new DdeConversation(Service, Topic);
+            TcpClient trouve = Session.Joint(Service);
+            if (trouve != null)
+            {
+                try
+                {
+                    lecture = new StreamReader(trouve.GetStream());
+                    ecriture = new StreamWriter(trouve.GetStream());
+                    ecriture.AutoFlush = true;
+                    ecriture.WriteLine(Topic);
+                    if (lecture.ReadLine() == "1")
+                    {
+                        liaison = trouve;
+                        return;
+                    }
+                }
+                catch (IOException) { }
+                trouve.Close();
+            }
+            throw new DdeException("The client failed to connect to " + Service + "|" + Topic + ".");
         }
 
         public void Disconnect()
@@ -161,31 +252,37 @@ namespace NDde.Client
                 throw new ObjectDisposedException(GetType().Name);
             if (!IsConnected)
                 throw new InvalidOperationException("The client is not connected.");
-            serveur = null;
-            conversation = null;
+            liaison.Close();
+            liaison = null;
         }
 
         /// <summary>
-        /// Rend 0 quand le serveur a traité la commande, un code d'erreur DDE sinon.
+        /// Rend 0 quand le serveur a traité la commande dans le délai (ms), un code d'erreur DDE sinon.
         /// </summary>
         public int TryExecute(string command, int timeout)
         {
             if (libere)
                 throw new ObjectDisposedException(GetType().Name);
-            if (!IsConnected || !serveur.IsRegistered)
+            if (!IsConnected)
                 return DMLERR_NO_CONV_ESTABLISHED;
-            switch (serveur.Execute(conversation, command))
+            try
             {
-                case ExecuteResult.Processed: return 0;
-                case ExecuteResult.TooBusy: return DMLERR_BUSY;
-                default: return DMLERR_NOTPROCESSED;
+                liaison.ReceiveTimeout = timeout;
+                ecriture.WriteLine(command);
+                string code = lecture.ReadLine();
+                return code == null ? DMLERR_NO_CONV_ESTABLISHED : int.Parse(code);
+            }
+            catch (IOException)
+            {
+                return DMLERR_EXECACKTIMEOUT;
             }
         }
 
         public void Dispose()
         {
-            serveur = null;
-            conversation = null;
+            if (liaison != null)
+                liaison.Close();
+            liaison = null;
             libere = true;
         }
     }

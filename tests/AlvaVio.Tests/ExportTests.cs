@@ -297,5 +297,64 @@ namespace AlvaVio.Tests
             Assert.NotEmpty(Dessin(pdf[0]));
             Assert.Equal(Dessin(pdf[0]), Dessin(pdf[1]));
         }
+
+        /// <summary>
+        /// Un autre programme (DdeExec, comme l'explorateur pour un fichier associé) envoie
+        /// [open("...")] au serveur DDE "ALVAVIO"/"System" de la fenêtre principale, qui ouvre
+        /// le fichier de mesures enregistré.
+        /// </summary>
+        [Fact]
+        public void Commande_DDE_d_un_autre_programme_ouvre_un_fichier()
+        {
+            string Dossier = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Dossier);
+            string fichier = Path.Combine(Dossier, "mesures.SNx");
+            string reponse = "";
+            Orphys.InitVariables(0);
+            BindingFlags prive = BindingFlags.NonPublic | BindingFlags.Instance;
+            CommeUtilisateur(() =>
+            {
+                MDIGTI2 fenetre = MDIGTI2.Default;
+                IntPtr poignee = fenetre.Handle;
+                typeof(MDIGTI2).GetMethod("InitServeurDDE", prive).Invoke(fenetre, null);
+                IDisposable serveur = (IDisposable)typeof(MDIGTI2).GetField("m_ServeurDDE", prive).GetValue(fenetre);
+                try
+                {
+                    // des mesures enregistrées par le programme, puis effacées
+                    Courbes();
+                    gData.FICHIER_TP = fichier;
+                    fenetre.SaveFileTP(true);
+                    ClsVariables.Courbes.Clear();
+                    gData.FICHIER_TP = "";
+
+                    ProcessStartInfo dde = new ProcessStartInfo("mono", "DdeExec.exe ALVAVIO System \"[open(\\\"" + fichier + "\\\")]\"");
+                    dde.UseShellExecute = false;
+                    dde.RedirectStandardOutput = true;
+                    dde.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
+                    using (Process expediteur = Process.Start(dde))
+                    {
+                        reponse = expediteur.StandardOutput.ReadToEnd().Trim();
+                        expediteur.WaitForExit();
+                    }
+                    for (int essai = 0; essai < 50 && gData.FICHIER_TP == ""; essai++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(100);
+                    }
+                }
+                finally
+                {
+                    serveur.Dispose();
+                    fenetre.Dispose();
+                }
+            }, f =>
+            {
+                if (f.GetType().Name == "MessageBoxForm") f.Close();
+            });
+            Directory.Delete(Dossier, true);
+            // la commande est traitée et le programme ouvre ce fichier (ChargeFichier)
+            Assert.Equal("0", reponse);
+            Assert.EndsWith("mesures.SNx", gData.FICHIER_TP);
+        }
     }
 }
