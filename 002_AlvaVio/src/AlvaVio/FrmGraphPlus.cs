@@ -887,9 +887,16 @@ public class FrmGraphPlus : Form
         DrawToBuffer(graphics, 0, 2);
         GraphXX = SaveGraphXX;
         graphics.Dispose();
+        ImagePressePapier(image);
+    }
+
+    /// <summary>
+    /// Places an image on the clipboard. Mono's X11 clipboard carries text only: the image is then
+    /// handed to xclip as a PNG, and xclip serves it until another program takes the clipboard.
+    /// </summary>
+    internal static void ImagePressePapier(Image image)
+    {
         Clipboard.SetImage(image);
-        // Mono's X11 clipboard carries text only: the image is then handed to xclip as a PNG,
-        // and xclip serves it until another program takes the clipboard.
         if (Clipboard.GetImage() == null)
         {
             ProcessStartInfo xclip = new ProcessStartInfo("xclip", "-selection clipboard -t image/png -i");

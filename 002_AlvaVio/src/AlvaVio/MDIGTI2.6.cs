@@ -3727,7 +3727,7 @@ namespace AlvaVio
             {
                 Bitmap Image = new Bitmap(ActiveMdiChild.Width, ActiveMdiChild.Height);
                 ActiveMdiChild.DrawToBitmap(Image, new Rectangle(0, 0, Image.Width, Image.Height));
-                Clipboard.SetImage(Image);
+                FrmGraphPlus.ImagePressePapier(Image);
             }
         }
 
