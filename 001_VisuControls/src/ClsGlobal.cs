@@ -60,7 +60,8 @@ namespace VisuControls
 
         /// <summary>
         /// Tag is matched by substring, so a tag like "POS/TXT" works. A press within 40 px of the
-        /// right edge is ignored, leaving the dropdown or spin arrows usable. A null tag throws.
+        /// right edge is ignored, leaving the dropdown or spin arrows usable. A control without a
+        /// tag opens nothing.
         /// </summary>
         public static void TabletteCmb_MouseDown(object sender, MouseEventArgs e, Control AsFocus, bool Add)
         {
@@ -69,7 +70,7 @@ namespace VisuControls
             int Val = 0;
             bool ok = true;
             Control Ctl = sender as Control;
-            string MyTag = (string)Ctl.Tag;
+            string MyTag = (string)Ctl.Tag ?? "";
 
             if (sender is ComboBox || sender is System.Windows.Forms.NumericUpDown)
             {

@@ -169,6 +169,10 @@ namespace AlvaVio
         {
             this.réseauToolStripMenuItem1.Visible = true; // set visible en mode conception.
 
+            // Réglages du logiciel : valeurs par défaut, puis ~/AlvaVio/Config.cfg (ou l'ancien Config.bin)
+            gData._Config_Logiciel.Initialize();
+            Fichiers.LireConfigLogicielOld();
+
             // V1.0.0.2 Si passage entrelcd a VGA, il faut rattraper visible a false
             // Forcé ici pour etre sur...
             gData.TabletteChangeControl(this, gData._Config_Logiciel.isTablette);
@@ -858,6 +862,8 @@ namespace AlvaVio
             // Un fichier choisi dans la fenêtre a déjà fixé SPECTRO : il n'est forcé qu'à true.
             if (FrmDetect.ShowD() == 1) gData._Config_Logiciel.SPECTRO = true;
             FrmDetect.Dispose();
+            // Sous Mono, une fenêtre modale qui se termine par Dispose() laisse la fenêtre principale désactivée
+            Enabled = true;
 
             if (Orphys.TYPE_INTERFACE != 254) Orphys.InitVariables(Orphys.TYPE_INTERFACE);
         }

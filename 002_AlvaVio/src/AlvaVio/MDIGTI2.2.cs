@@ -484,6 +484,7 @@ namespace AlvaVio
             FrmAcceuilTP TestForm = new FrmAcceuilTP();
 
             DialogResult DR=TestForm.ShowDialog();
+            Enabled = true;   // Mono : FrmAcceuilTP se termine par Dispose()
             if (DR == DialogResult.OK) MiseAjourListeSignal(true);
             else return;
         }
@@ -714,6 +715,7 @@ namespace AlvaVio
 
 		NVloFenetre.ShowDialog();
 		NVloFenetre.Dispose();
+		Enabled = true;   // Mono : la page d'accueil se termine par Dispose(), qui laisse la fenêtre principale désactivée
 
 		// 0 means the dialog was cancelled.
 		if(gData.m_APPLICATION_RUN==0) return;
@@ -762,6 +764,7 @@ namespace AlvaVio
 						// If the user accepts the sheet choice, the file is no longer treated as
 						// loaded data.
 						if(xacceuil.ShowDialog() == DialogResult.OK) FILE_LOADING = false;
+						Enabled = true;   // Mono : FrmAcceuilTP se termine par Dispose()
 					}
 
 

@@ -568,6 +568,7 @@ namespace AlvaVio
 			// Visibility is reapplied from the configuration after the dialog closes, and the
 			// layout and data are then refreshed.
 			this.toolStripOutils.Visible = gData._Config_Logiciel._Config_Outils == 1;
+			this.barreDoutilsToolStripMenuItem.Checked = gData._Config_Logiciel._Config_Outils == 1;
 			this.grpAcquiNormal.Visible = gData._Config_Logiciel._Config_SVT == 0;
 			this.grpSVT.Visible = gData._Config_Logiciel._Config_SVT == 1;
 			this.GrpGene.Visible = gData._Config_Logiciel._Config_G0 == 1;

@@ -1,0 +1,178 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using VisuControls;
+using Xunit;
+
+namespace AlvaVio.Tests
+{
+    /// <summary>
+    /// Options, claviers virtuels, pages TP et aide, depuis le démarrage du programme avec un GTI2.
+    /// </summary>
+    public class OptionsAideTests
+    {
+        static string Textes(Control parent)
+        {
+            string s = "";
+            foreach (Control c in parent.Controls) s += c.Text + "\n" + Textes(c);
+            return s;
+        }
+
+        static T Controle<T>(Control parent, string nom) where T : Control
+        {
+            return (T)parent.Controls.Find(nom, true).First();
+        }
+
+        static T Ouverte<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+        }
+
+        /// <summary>
+        /// Ce que fait l'utilisateur en posant le doigt (ou la souris) sur un champ.
+        /// </summary>
+        static void Appuie(Control c)
+        {
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+        }
+
+        /// <summary>
+        /// Tape sur le pavé à l'écran (ses touches portent leur caractère), puis OK.
+        /// </summary>
+        static void Tape(Form clavier, string touches)
+        {
+            foreach (char t in touches + "\n")
+                ClsGlobal.ControlsAvecRecursivite(clavier).OfType<Button>().First(b => b.Text == (t == '\n' ? "OK" : t.ToString())).PerformClick();
+        }
+
+        /// <summary>
+        /// Démarre le programme comme Program.Main. L'utilisateur passe l'avertissement de démonstration ;
+        /// la détection 32 bits du GTI2 (absente d'un Mono 64 bits) est jouée par le test : type 0, pilote
+        /// stubs/gti2 ; la page d'accueil GTI2 ouvre l'acquisition. Ensuite chaque étape est rejouée à chaque
+        /// tick jusqu'à rendre true (une étape qui ouvre une fenêtre modale passe par BeginInvoke), puis la
+        /// fenêtre principale est fermée.
+        /// </summary>
+        static void Demarre(params Func<MDIGTI2, bool>[] etapes)
+        {
+            gData.strServeurDownlad = "http://127.0.0.1:9/";
+            // sans fichier en argument, comme Program.Main
+            gData.FICHIER_TP = "";
+            gData.PATH_TP = "";
+            Exception erreur = null;
+            int etape = 0;
+            Thread fil = new Thread(() =>
+            {
+                MDIGTI2 principale = MDIGTI2.Default;
+                bool prete = false;
+                principale.Shown += (s, e) => prete = true;
+                System.Windows.Forms.Timer utilisateur = new System.Windows.Forms.Timer();
+                utilisateur.Interval = 200;
+                bool occupe = false;
+                utilisateur.Tick += (s, e) =>
+                {
+                    if (occupe) return;
+                    occupe = true;
+                    try
+                    {
+                        FrmShareware demo = Ouverte<FrmShareware>();
+                        frmDetection detection = Ouverte<frmDetection>();
+                        FirstPageGTI2 accueil = Ouverte<FirstPageGTI2>();
+                        if (demo != null)
+                            demo.Controls.OfType<Button>().First(b => b.Text == "Continuer").PerformClick();
+                        else if (detection != null && Textes(detection).Contains("Aucune interface") && Controle<Button>(detection, "BtFICHIER").Enabled)
+                        {
+                            Orphys.TYPE_INTERFACE = 0;
+                            detection.Dispose();
+                        }
+                        else if (accueil != null && Controle<Button>(accueil, "Bt_ACQUISITION").Enabled)
+                            Controle<Button>(accueil, "Bt_ACQUISITION").PerformClick();
+                        else if (prete && etape < etapes.Length)
+                        {
+                            if (etapes[etape](principale)) etape++;
+                        }
+                        else if (prete)
+                        {
+                            utilisateur.Stop();
+                            principale.Close();
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        erreur = ex;
+                        utilisateur.Stop();
+                        principale.Close();
+                    }
+                    occupe = false;
+                };
+                utilisateur.Start();
+                try { Application.Run(principale); }
+                catch (ObjectDisposedException) { }
+                utilisateur.Dispose();
+            });
+            fil.SetApartmentState(ApartmentState.STA);
+            fil.Start();
+            Assert.True(fil.Join(TimeSpan.FromMinutes(3)), "le programme ne s'est pas terminé");
+            if (erreur != null) throw new Exception("étape " + etape, erreur);
+            Assert.Equal(etapes.Length, etape);
+        }
+
+        [Fact]
+        public void Options_Systeme_reglages_gardes_au_demarrage_suivant()
+        {
+            string config = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/AlvaVio/Config.cfg";
+            string avant = File.Exists(config) ? File.ReadAllText(config) : null;
+            try
+            {
+                if (avant != null) File.Delete(config);
+                bool barreAvant = false;
+                // 1er démarrage : Options > Système, barre d'outils retirée, mode tablette coché
+                Demarre(m =>
+                {
+                    barreAvant = m.toolStripOutils.Visible;
+                    m.BeginInvoke(new Action(m.systemeToolStripMenuItem.PerformClick));
+                    return true;
+                }, m =>
+                {
+                    frmConfig options = Ouverte<frmConfig>();
+                    if (options == null) return false;
+                    Controle<CheckBox>(options, "chkOutils").Checked = false;
+                    Controle<CheckBox>(options, "chkTablette").Checked = true;
+                    Controle<Button>(options, "button1").PerformClick();
+                    return true;
+                }, m => !m.toolStripOutils.Visible && !m.barreDoutilsToolStripMenuItem.Checked);
+                Assert.True(barreAvant);
+                Assert.Contains("<Outils>0</Outils>", File.ReadAllText(config));
+                Assert.Contains("<Tactile>True</Tactile>", File.ReadAllText(config));
+
+                // 2e démarrage, mémoire neuve comme un nouveau processus : les réglages relus du fichier
+                gData._Config_Logiciel = new gData._CONFIG_LOG();
+                ClsGlobal.isTablette = false;
+                bool barre = true, menu = true, listes = false;
+                Demarre(m =>
+                {
+                    barre = m.toolStripOutils.Visible;
+                    menu = m.barreDoutilsToolStripMenuItem.Checked;
+                    // disposition tablette : les listes de la fenêtre ne se saisissent plus qu'au choix
+                    listes = m.ConfigUnitCmb.DropDownStyle == ComboBoxStyle.DropDownList;
+                    return true;
+                });
+                Assert.False(barre);
+                Assert.False(menu);
+                Assert.True(listes);
+                Assert.True(ClsGlobal.isTablette);
+            }
+            finally
+            {
+                ClsGlobal.isTablette = false;
+                gData._Config_Logiciel.isTablette = false;
+                if (avant != null) File.WriteAllText(config, avant);
+                else File.Delete(config);
+            }
+        }
+    }
+}
