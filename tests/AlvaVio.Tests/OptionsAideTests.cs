@@ -174,5 +174,84 @@ namespace AlvaVio.Tests
                 else File.Delete(config);
             }
         }
+
+        [Fact]
+        public void Clavier_virtuel_en_mode_tablette_la_valeur_tapee_arrive_dans_le_champ()
+        {
+            string valeur = null;
+            try
+            {
+                Demarre(m =>
+                {
+                    // le mode tablette, tel que frmConfig le règle
+                    gData._Config_Logiciel.isTablette = true;
+                    ClsGlobal.isTablette = true;
+                    // champ "POS" de la saisie clavier : pavé numérique positif
+                    TextBox champ = Controle<TextBox>(m, "txtSaisieClavierMin");
+                    m.BeginInvoke(new Action(() => Appuie(champ)));
+                    return true;
+                }, m =>
+                {
+                    FrmClavierNUM pave = Ouverte<FrmClavierNUM>();
+                    if (pave == null) return false;
+                    Tape(pave, "12,5");
+                    return true;
+                }, m =>
+                {
+                    valeur = Controle<TextBox>(m, "txtSaisieClavierMin").Text;
+                    return true;
+                });
+            }
+            finally
+            {
+                gData._Config_Logiciel.isTablette = false;
+                ClsGlobal.isTablette = false;
+            }
+            Assert.Equal("12,5", valeur);
+        }
+
+        [Fact]
+        public void Pages_TP_la_page_JPG_du_TP_s_affiche()
+        {
+            string dossier = Path.Combine(Path.GetTempPath(), "alvavio-pages-tp");
+            Directory.CreateDirectory(dossier);
+            string page = Path.Combine(dossier, "page1.jpg");
+            using (Bitmap image = new Bitmap(400, 300))
+            {
+                using (Graphics g = Graphics.FromImage(image)) g.Clear(Color.SteelBlue);
+                image.Save(page, System.Drawing.Imaging.ImageFormat.Jpeg);
+            }
+            bool visible = false;
+            Size taille = Size.Empty;
+            try
+            {
+                Demarre(m =>
+                {
+                    // la liste des pages telle que la lecture d'un fichier TP la remplit (FILES_TP)
+                    Fichiers.Convert_string_TP("Consignesõ" + page + "õFalse");
+                    m.ToolStripButton2.PerformClick();
+                    return true;
+                }, m =>
+                {
+                    FrmFeuilleTP feuille = m.MdiChildren.OfType<FrmFeuilleTP>().FirstOrDefault();
+                    if (feuille == null) return false;
+                    PictureBox image = Controle<PictureBox>(feuille, "pctIMAGE");
+                    visible = image.Visible;
+                    if (image.BackgroundImage != null) taille = image.BackgroundImage.Size;
+                    // le même bouton referme les pages
+                    m.ToolStripButton2.PerformClick();
+                    return true;
+                }, m => !m.MdiChildren.OfType<FrmFeuilleTP>().Any());
+            }
+            finally
+            {
+                gData.ListStringTP.Clear();
+                Directory.Delete(dossier, true);
+            }
+            Assert.True(visible);
+            // l'image est mise à l'échelle de la zone, proportions gardées (4/3)
+            Assert.True(taille.Width > 0);
+            Assert.Equal(4.0 / 3, (double)taille.Width / taille.Height, 1);
+        }
     }
 }
