@@ -866,6 +866,9 @@ namespace AlvaVio
             Enabled = true;
 
             if (Orphys.TYPE_INTERFACE != 254) Orphys.InitVariables(Orphys.TYPE_INTERFACE);
+            // capteurs reconnus par le boîtier série trouvé, lus par sa page d'accueil (ChercheIndexCapteur) ;
+            // le GTI2 ne vient que d'un fichier ouvert, dont LoadFileTP lit la base
+            if (Orphys.TYPE_INTERFACE != 254 && Orphys.TYPE_INTERFACE != 0) Fichiers.LectureFichierDB15("");
         }
 
         // ** SERVEUR DDE ** //
