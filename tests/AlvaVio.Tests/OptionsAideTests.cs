@@ -253,5 +253,42 @@ namespace AlvaVio.Tests
             Assert.True(taille.Width > 0);
             Assert.Equal(4.0 / 3, (double)taille.Width / taille.Height, 1);
         }
+
+        [Fact]
+        public void Aide_Information_Capteurs_liste_la_base_du_boitier()
+        {
+            // base du GTI2 à côté de l'exécutable ; tant qu'elle n'est pas livrée, une petite base du test
+            string baseGTI2 = Path.Combine(Application.StartupPath, "DB15.XML");
+            bool baseDuTest = !File.Exists(baseGTI2);
+            if (baseDuTest)
+                File.WriteAllText(baseGTI2, "<DB15><CAPTEUR><RECO>244</RECO><GAMME>0</GAMME><Nom>Y0</Nom><Designation>Tension</Designation>"
+                    + "<Unite1>V</Unite1><Mini>-15</Mini><Maxi>15</Maxi></CAPTEUR><CAPTEUR><RECO>1030</RECO><GAMME>0</GAMME><Nom>Fréquencemètre</Nom>"
+                    + "<Designation>Fréquence</Designation><Unite1>Hz</Unite1><Mini>0</Mini><Maxi>10000</Maxi></CAPTEUR></DB15>");
+            System.Xml.XmlDocument attendu = new System.Xml.XmlDocument();
+            attendu.Load(baseGTI2);
+            System.Xml.XmlNodeList noms = attendu.SelectNodes("//CAPTEUR/Nom");
+            string[] lignes = null;
+            try
+            {
+                Demarre(m =>
+                {
+                    m.ContentsToolStripMenuItem.PerformClick();
+                    return true;
+                }, m =>
+                {
+                    FrmCAPTEURS capteurs = Ouverte<FrmCAPTEURS>();
+                    if (capteurs == null) return false;
+                    lignes = capteurs.Controls.OfType<ListView>().First().Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                    capteurs.Close();
+                    return true;
+                });
+            }
+            finally
+            {
+                if (baseDuTest) File.Delete(baseGTI2);
+            }
+            Assert.Equal(noms.Count, lignes.Length);
+            Assert.Equal(noms[0].InnerText, lignes[0]);
+        }
     }
 }
