@@ -22,12 +22,12 @@ namespace AlvaVio.Tests
             return s;
         }
 
-        static T Controle<T>(Control parent, string nom) where T : Control
+        internal static T Controle<T>(Control parent, string nom) where T : Control
         {
             return (T)parent.Controls.Find(nom, true).First();
         }
 
-        static T Ouverte<T>() where T : Form
+        internal static T Ouverte<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
         }
@@ -35,7 +35,7 @@ namespace AlvaVio.Tests
         /// <summary>
         /// Ce que fait l'utilisateur en posant le doigt (ou la souris) sur un champ.
         /// </summary>
-        static void Appuie(Control c)
+        internal static void Appuie(Control c)
         {
             typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
@@ -44,7 +44,7 @@ namespace AlvaVio.Tests
         /// <summary>
         /// Tape sur le pavé à l'écran (ses touches portent leur caractère), puis OK.
         /// </summary>
-        static void Tape(Form clavier, string touches)
+        internal static void Tape(Form clavier, string touches)
         {
             foreach (char t in touches + "\n")
                 ClsGlobal.ControlsAvecRecursivite(clavier).OfType<Button>().First(b => b.Text == (t == '\n' ? "OK" : t.ToString())).PerformClick();
@@ -57,7 +57,7 @@ namespace AlvaVio.Tests
         /// tick jusqu'à rendre true (une étape qui ouvre une fenêtre modale passe par BeginInvoke), puis la
         /// fenêtre principale est fermée.
         /// </summary>
-        static void Demarre(params Func<MDIGTI2, bool>[] etapes)
+        internal static void Demarre(params Func<MDIGTI2, bool>[] etapes)
         {
             gData.strServeurDownlad = "http://127.0.0.1:9/";
             // sans fichier en argument, comme Program.Main
