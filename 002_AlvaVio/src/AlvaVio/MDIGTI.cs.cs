@@ -862,6 +862,8 @@ namespace AlvaVio
             // Un fichier choisi dans la fenêtre a déjà fixé SPECTRO : il n'est forcé qu'à true.
             if (FrmDetect.ShowD() == 1) gData._Config_Logiciel.SPECTRO = true;
             FrmDetect.Dispose();
+            // Sous Mono, une fenêtre modale qui se termine par Dispose() laisse la fenêtre principale désactivée
+            Enabled = true;
 
             // Un fichier passé au lancement impose le type d'interface qu'il porte, comme le bouton Ouvrir
             if (Orphys.TYPE_INTERFACE != 254 && gData.FICHIER_TP.Length > 0)
