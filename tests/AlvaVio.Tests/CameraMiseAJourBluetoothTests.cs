@@ -73,5 +73,149 @@ namespace AlvaVio.Tests
                     s += image.GetPixel(x, y).ToArgb().ToString("X");
             return s.GetHashCode().ToString();
         }
+        static readonly string Racine = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(CameraMiseAJourBluetoothTests).Assembly.Location), "..", "..", "..", ".."));
+
+        static string Textes(Control parent)
+        {
+            string s = "";
+            foreach (Control c in parent.Controls) s += c.Text + "\n" + Textes(c);
+            return s;
+        }
+
+        /// <summary>
+        /// Lance un programme de stubs/ (simulateur, serveur) et attend sa première ligne.
+        /// </summary>
+        static System.Diagnostics.Process Lance(string dossier, string arguments)
+        {
+            System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo("python3", "-u " + arguments);
+            info.WorkingDirectory = dossier;
+            info.UseShellExecute = false;
+            info.RedirectStandardOutput = true;
+            info.RedirectStandardError = true;
+            System.Diagnostics.Process p = System.Diagnostics.Process.Start(info);
+            p.StandardOutput.ReadLine();
+            return p;
+        }
+
+        static void Arrete(System.Diagnostics.Process p)
+        {
+            // SIGTERM : le simulateur arrête aussi son socat
+            System.Diagnostics.Process.Start("kill", "-TERM " + p.Id).WaitForExit();
+            p.WaitForExit(5000);
+        }
+
+        /// <summary>
+        /// La fenêtre de détection comme au démarrage (recherche de mise à jour puis des
+        /// interfaces, le boîtier simulé sur /dev/ttyUSB6), fermée par Continuer une fois
+        /// l'interface trouvée ; rend ses textes et la visibilité du bouton de nouvelle version.
+        /// </summary>
+        static string Detection(string simulateur, out bool nouvelleVersion)
+        {
+            string textes = "";
+            bool bouton = false;
+            System.Diagnostics.Process boitier = Lance(Path.Combine(Racine, "stubs", "serial"), "orphylab.py --port /dev/ttyUSB6 " + simulateur);
+            try
+            {
+                Thread fil = new Thread(() =>
+                {
+                    frmDetection detection = new frmDetection();
+                    System.Windows.Forms.Timer utilisateur = new System.Windows.Forms.Timer();
+                    utilisateur.Interval = 300;
+                    utilisateur.Tick += (s, e) =>
+                    {
+                        textes = Textes(detection);
+                        if (detection.Bt_QUITTER.Enabled)
+                        {
+                            utilisateur.Stop();
+                            bouton = detection.BT_NEW.Visible;
+                            if (detection.Bt_CONTINUER.Enabled) detection.Bt_CONTINUER.PerformClick();
+                            else detection.Close();
+                        }
+                    };
+                    utilisateur.Start();
+                    detection.ShowD();
+                });
+                fil.SetApartmentState(ApartmentState.STA);
+                fil.Start();
+                Assert.True(fil.Join(TimeSpan.FromMinutes(1)), "la détection ne s'est pas terminée");
+            }
+            finally
+            {
+                InterfaceORPHYLAB.Disconnect();
+                Arrete(boitier);
+            }
+            nouvelleVersion = bouton;
+            return textes;
+        }
+
+        /// <summary>
+        /// Mise à jour : sss.txt du serveur local annonce un micrologiciel ORPHY LAB 2.05 ; il est
+        /// téléchargé (somme MD5 vérifiée) dans MAJ, et l'ORPHY LAB détectée (V1.05) montre le
+        /// bouton de nouvelle version.
+        /// </summary>
+        [Fact]
+        public void MiseAJour_trouvee_sur_le_serveur_et_bouton_montre()
+        {
+            string maj = Path.Combine(Application.StartupPath, "MAJ");
+            foreach (string f in Directory.GetFiles(maj, "*.hex")) File.Delete(f);
+            string serveur = gData.strServeurDownlad;
+            int port = PortLibre();
+            System.Diagnostics.Process http = Lance(Path.Combine(Racine, "stubs", "serveur-maj", "http:", "www.downloads.example", "data", "AlvaVio"),
+                "-m http.server " + port + " --bind 127.0.0.1");
+            try
+            {
+                gData.strServeurDownlad = "http://127.0.0.1:" + port + "/";
+                bool bouton;
+                string textes = Detection("", out bouton);
+                Assert.Contains("Interface OrphyLAB\ndétectée", textes);
+                Assert.Contains("ORPHYLAB  V1.05", textes);
+                Assert.True(File.Exists(Path.Combine(maj, "OrphyLAB.hex")), "micrologiciel non téléchargé");
+                Assert.True(bouton, "bouton de nouvelle version caché");
+            }
+            finally
+            {
+                gData.strServeurDownlad = serveur;
+                Arrete(http);
+                foreach (string f in Directory.GetFiles(maj, "*.hex")) File.Delete(f);
+            }
+        }
+
+        static int PortLibre()
+        {
+            System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// Option Bluetooth : la détection appaire l'ORPHY LAB Bluetooth à portée (stand-in
+        /// 32feet), puis la trouve sur son port série.
+        /// </summary>
+        [Fact]
+        public void Bluetooth_interface_appairee_et_detectee()
+        {
+            byte option = gData._Config_Logiciel._Config_Bluetooth;
+            string serveur = gData.strServeurDownlad;
+            try
+            {
+                gData._Config_Logiciel._Config_Bluetooth = 1;
+                gData.strServeurDownlad = "http://127.0.0.1:9/";
+                Environment.SetEnvironmentVariable("ALVAVIO_BT_DEVICES", "Orphy LAB 0042=00:11:22:33:44:55;Casque=00:11:22:33:44:66");
+                bool bouton;
+                string textes = Detection("--bluetooth", out bouton);
+                Assert.Equal(new[] { "Orphy LAB 0042" }, gData.m_ListeBluetooth);
+                Assert.Contains("Interface OrphyLAB2\ndétectée", textes);
+                Assert.True(InterfaceORPHYLAB.m_bluetooth);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ALVAVIO_BT_DEVICES", null);
+                gData._Config_Logiciel._Config_Bluetooth = option;
+                gData.strServeurDownlad = serveur;
+                InterfaceORPHYLAB.m_bluetooth = false;
+            }
+        }
     }
 }

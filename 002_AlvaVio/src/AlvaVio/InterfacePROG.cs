@@ -418,6 +418,7 @@ namespace AlvaVio
                             }
                         }
                     }
+                    reader.Close();
                 }
             }
             catch { }
