@@ -7,7 +7,7 @@ namespace AlvaVio
 {
 	/// <summary>
 	/// Édition d'une voie de capteur standard (menu "Editer" et double clic des pages d'accueil) :
-	/// nom, unité, couleur et repère du signal, filtres, et grandeur virtuelle affichée à la place
+	/// nom, unité, calibre (capteur à deux calibres), couleur et repère du signal, filtres, et grandeur virtuelle affichée à la place
 	/// de la mesure (droite passant par deux points A et B : valeur = mesure × fGain + fOffset).
 	/// </summary>
 	public class FrmModifCapteurSTD : Form
@@ -18,6 +18,7 @@ namespace AlvaVio
 
 		internal TextBox TextBox1;
 		internal TextBox CmbUnite;
+		internal ComboBox cmbCalibre;
 		internal PictureBox PictureBox1;
 		internal PictureBox PictureBox2;
 		internal GroupBox GrpFiltre;
@@ -88,6 +89,13 @@ namespace AlvaVio
 			this.Text = this.ConfigGraphTmp.Info.NomSignalComplet + " [-Modification-]";
 			this.TextBox1.Text = this.ConfigGraphTmp.Info.NomSignalComplet;
 			this.CmbUnite.Text = this.ConfigGraphTmp.Info.Unite;
+			// capteur à deux calibres (spectro : transmittance ou absorbance) : le calibre affiché
+			ClBD._AFFICHE_SIGNAL_N c = this.ConfigGraphTmp;
+			this.cmbCalibre.Visible = c.Math.DblCalibre;
+			this.cmbCalibre.Items.Clear();
+			this.cmbCalibre.Items.Add(c.Math.CalibreMoins + " à " + c.Math.CalibrePlus + " " + c.Info.Unite);
+			this.cmbCalibre.Items.Add(c.Math.CalibreMoins2 + " à " + c.Math.CalibrePlus2 + " " + c.Info.Unite2);
+			this.cmbCalibre.SelectedIndex = c.Info.Calibre == 0 ? 0 : 1;
 			this.PictureBox2.BackColor = this.ConfigGraphTmp.Graph.Couleur;
 			if (this.ConfigGraphTmp.Graph.TypeRepereSignal < MDIGTI2.Default.ImageList2.Images.Count)
 				this.PictureBox1.BackgroundImage = MDIGTI2.Default.ImageList2.Images[this.ConfigGraphTmp.Graph.TypeRepereSignal];
@@ -122,6 +130,7 @@ namespace AlvaVio
 		{
 			this.TextBox1 = new TextBox();
 			this.CmbUnite = new TextBox();
+			this.cmbCalibre = new ComboBox();
 			this.PictureBox1 = new PictureBox();
 			this.PictureBox2 = new PictureBox();
 			this.GrpFiltre = new GroupBox();
@@ -145,6 +154,9 @@ namespace AlvaVio
 			AjouteLabel(this, "Unité", 8, 38);
 			this.CmbUnite.Location = new Point(80, 34);
 			this.CmbUnite.Size = new Size(60, 20);
+			this.cmbCalibre.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.cmbCalibre.Location = new Point(146, 34);
+			this.cmbCalibre.Size = new Size(92, 21);
 			AjouteLabel(this, "Couleur", 8, 66);
 			this.PictureBox2.BorderStyle = BorderStyle.FixedSingle;
 			this.PictureBox2.Location = new Point(80, 62);
@@ -223,6 +235,7 @@ namespace AlvaVio
 			this.ClientSize = new Size(246, 340);
 			this.Controls.Add(this.TextBox1);
 			this.Controls.Add(this.CmbUnite);
+			this.Controls.Add(this.cmbCalibre);
 			this.Controls.Add(this.PictureBox2);
 			this.Controls.Add(this.PictureBox1);
 			this.Controls.Add(this.GrpFiltre);
@@ -325,6 +338,8 @@ namespace AlvaVio
 			this.ConfigGraphTmp.Info.NomSignal = this.TextBox1.Text.Trim();
 			this.ConfigGraphTmp.Info.NomSignalComplet = this.TextBox1.Text.Trim();
 			this.ConfigGraphTmp.Info.Unite = this.CmbUnite.Text;
+			if (this.cmbCalibre.Visible)
+				this.ConfigGraphTmp.Info.Calibre = (byte)this.cmbCalibre.SelectedIndex;
 			this.ConfigGraphTmp.Graph.Couleur = this.PictureBox2.BackColor;
 			this.ConfigGraphTmp.Filtre.Filtre50Hz = this.chk50Hz.Checked;
 			this.ConfigGraphTmp.Filtre.Filtre100Hz = this.chk100Hz.Checked;
