@@ -6,10 +6,11 @@ export MONO_IOMAP=all
 # le programme est écrit pour un poste français (virgule décimale dans les fichiers)
 export LANG=fr_FR.UTF-8
 dotnet build tests/AlvaVio.Tests/AlvaVio.Tests.csproj -c Release -nologo -v q || exit 1
-pk=$(dotnet nuget locals global-packages -l | sed "s/^global-packages: //")
-runner="$pk/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+# lanceur copié à côté des tests (AlvaVio.Tests.csproj) : le programme y trouve ses fichiers de données
+runner="tests/AlvaVio.Tests/bin/Release/xunit.console.exe"
 out=$(mktemp)
-xvfb-run -a mono "$runner" tests/AlvaVio.Tests/bin/Release/AlvaVio.Tests.dll -noshadow -parallel none | tee "$out"
+# ptyshim (stubs/serial) : SerialPort de Mono ouvre les pseudo-terminaux des simulateurs de boîtiers
+LD_PRELOAD="$PWD/tests/AlvaVio.Tests/bin/Release/libptyshim.so" xvfb-run -a mono "$runner" tests/AlvaVio.Tests/bin/Release/AlvaVio.Tests.dll -noshadow -parallel none | tee "$out"
 rc=${PIPESTATUS[0]}
 total=$(grep -oE 'Total: [0-9]+' "$out" | awk '{s+=$2} END {print s+0}')
 failed=$(grep -oE 'Failed: [0-9]+' "$out" | awk '{s+=$2} END {print s+0}')
