@@ -9,7 +9,8 @@ dotnet build tests/AlvaVio.Tests/AlvaVio.Tests.csproj -c Release -nologo -v q ||
 # lanceur copié à côté des tests (AlvaVio.Tests.csproj) : le programme y trouve ses fichiers de données
 runner="tests/AlvaVio.Tests/bin/Release/xunit.console.exe"
 out=$(mktemp)
-xvfb-run -a mono "$runner" tests/AlvaVio.Tests/bin/Release/AlvaVio.Tests.dll -noshadow -parallel none | tee "$out"
+# libptyshim.so : Mono ouvre les pseudo-terminaux des simulateurs de boîtiers série (stubs/serial)
+xvfb-run -a env LD_PRELOAD="$PWD/tests/AlvaVio.Tests/bin/Release/libptyshim.so" mono "$runner" tests/AlvaVio.Tests/bin/Release/AlvaVio.Tests.dll -noshadow -parallel none | tee "$out"
 rc=${PIPESTATUS[0]}
 total=$(grep -oE 'Total: [0-9]+' "$out" | awk '{s+=$2} END {print s+0}')
 failed=$(grep -oE 'Failed: [0-9]+' "$out" | awk '{s+=$2} END {print s+0}')

@@ -203,6 +203,8 @@ class Boitier:
         raise NotImplementedError
 
     def tourne(self):
+        # lancé par Mono (tests), le processus hérite de signaux bloqués
+        signal.pthread_sigmask(signal.SIG_UNBLOCK, [signal.SIGTERM, signal.SIGINT, signal.SIGUSR1])
         bout = "/tmp/simul-%d-%s" % (os.getpid(), os.path.basename(self.args.port))
         socat = subprocess.Popen(["socat", "pty,raw,echo=0,link=" + self.args.port,
                                   "pty,raw,echo=0,link=" + bout])

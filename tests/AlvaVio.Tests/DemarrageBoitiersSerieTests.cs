@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace AlvaVio.Tests
+{
+    /// <summary>
+    /// Démarrage du programme, comme Program.Main, avec un boîtier série simulé (stubs/serial) :
+    /// avertissement de démonstration, détection du boîtier, page d'accueil du boîtier où
+    /// l'utilisateur glisse les capteurs reconnus sur l'axe, puis fenêtre principale.
+    /// </summary>
+    public class DemarrageBoitiersSerieTests
+    {
+        class Vu
+        {
+            public string Detection = "", Page = "", Titre = "";
+            public List<string> Capteurs = new List<string>(), Signaux = new List<string>();
+        }
+
+        static object Champ(object o, string nom)
+        {
+            return o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        static void Appelle(object o, string methode, params object[] args)
+        {
+            o.GetType().GetMethod(methode, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(o, args);
+        }
+
+        /// <summary>
+        /// Glisse la prise (capteur reconnu) sur l'axe Y de la page : clic sur la prise (liste des
+        /// choix), pointeur sur l'axe, dépôt.
+        /// </summary>
+        static void GlisseSurAxeY(Form page, Label prise)
+        {
+            Appelle(page, "Controls_MouseDown", prise, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Control axe = (Control)Champ(page, "PictAxeY");
+            Cursor.Position = axe.PointToScreen(new Point(axe.Width / 2, axe.Height / 2));
+            Appelle(page, "FirstPage_DragDrop", page, null);
+        }
+
+        static Vu Demarre(int nbCapteurs)
+        {
+            Vu vu = new Vu();
+            bool demo = false, detection = false, page = false;
+            gData.strServeurDownlad = "http://127.0.0.1:9/";
+            // comme Program.Main, sur un poste neuf : réglages par défaut (reconnaissance des capteurs)
+            gData.FICHIER_TP = "";
+            gData.PATH_TP = "";
+            System.IO.Directory.CreateDirectory(gData.strPATH_TEMPORAIRE);
+            System.IO.File.Delete(gData.strPATH_DOCS + "\\Config.cfg");
+            Thread fil = new Thread(() =>
+            {
+                System.Windows.Forms.Timer utilisateur = new System.Windows.Forms.Timer();
+                utilisateur.Interval = 300;
+                utilisateur.Tick += (s, e) =>
+                {
+                    foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
+                    {
+                        if (f is FrmShareware && !demo)
+                            demo = DemarrageTests.Clique(f, "Continuer");
+                        else if (f is frmDetection && !detection && DemarrageTests.Textes(f).Contains("détectée"))
+                        {
+                            vu.Detection = DemarrageTests.Textes(f);
+                            detection = DemarrageTests.Clique(f, "Continuer");
+                        }
+                        else if (f.GetType().Name.StartsWith("First") && !page)
+                        {
+                            // les capteurs reconnus sur les prises, par leur nom
+                            List<Label> prises = new List<Label>();
+                            for (int i = 0; i < nbCapteurs; i++)
+                            {
+                                Label prise = (Label)Champ(f, "Zone_EA" + i);
+                                if (prise.Visible && !prise.Text.StartsWith("Prise")) prises.Add(prise);
+                            }
+                            if (prises.Count < nbCapteurs) continue;
+                            vu.Page = f.GetType().Name;
+                            foreach (Label prise in prises)
+                            {
+                                vu.Capteurs.Add(prise.Text);
+                                GlisseSurAxeY(f, prise);
+                            }
+                            page = DemarrageTests.Clique(f, "Acquisition");
+                        }
+                        else if (f is MDIGTI2 && page && f.Visible && vu.Titre == "")
+                        {
+                            vu.Titre = f.Text;
+                            foreach (object o in MDIGTI2.Default.ListBoxPlus1.Items) vu.Signaux.Add(o.ToString());
+                            f.Close();
+                        }
+                    }
+                };
+                utilisateur.Start();
+                try { Application.Run(MDIGTI2.Default); }
+                catch (ObjectDisposedException) { }
+                utilisateur.Dispose();
+            });
+            fil.SetApartmentState(ApartmentState.STA);
+            fil.Start();
+            Assert.True(fil.Join(TimeSpan.FromMinutes(3)), "le programme ne s'est pas terminé");
+            return vu;
+        }
+
+        [Fact]
+        public void Demarrage_avec_un_Micro_Orphy()
+        {
+            Vu vu;
+            using (new SimulateurSerie("microorphy.py", "/dev/ttyUSB3", "--capteurs", "1,2"))
+                vu = Demarre(2);
+            Assert.Contains("Interface Micro-Orphy\ndétectée", vu.Detection);
+            Assert.Contains("MICRO-ORPHY 2.10", vu.Detection);
+            Assert.Equal("FirstMicroOrphy", vu.Page);
+            Assert.Equal(new[] { "Voltmètre", "Thermomètre" }, vu.Capteurs);
+            Assert.StartsWith("Interface Micro-Orphy", vu.Titre);
+            Assert.Equal(2, vu.Signaux.Count);
+        }
+    }
+}
