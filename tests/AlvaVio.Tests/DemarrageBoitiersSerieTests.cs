@@ -54,6 +54,7 @@ namespace AlvaVio.Tests
             gData.PATH_TP = "";
             System.IO.Directory.CreateDirectory(gData.strPATH_TEMPORAIRE);
             System.IO.File.Delete(gData.strPATH_DOCS + "\\Config.cfg");
+            ClsVariables.Courbes.Clear();
             Thread fil = new Thread(() =>
             {
                 System.Windows.Forms.Timer utilisateur = new System.Windows.Forms.Timer();
@@ -96,9 +97,12 @@ namespace AlvaVio.Tests
                     }
                 };
                 utilisateur.Start();
-                try { Application.Run(MDIGTI2.Default); }
+                MDIGTI2 fenetre = MDIGTI2.Default;
+                try { Application.Run(fenetre); }
                 catch (ObjectDisposedException) { }
                 utilisateur.Dispose();
+                // le serveur DDE du programme, qui ne s'arrête qu'avec le processus
+                ((IDisposable)Champ(fenetre, "m_ServeurDDE"))?.Dispose();
             });
             fil.SetApartmentState(ApartmentState.STA);
             fil.Start();
@@ -106,18 +110,86 @@ namespace AlvaVio.Tests
             return vu;
         }
 
+        /// <summary>
+        /// Démarre le programme avec le simulateur de ce boîtier, qui porte les capteurs 1
+        /// (voltmètre) et 2 (thermomètre) sur ses premières prises.
+        /// </summary>
+        static Vu DemarreAvec(string simulateur, int nbPrises, params string[] options)
+        {
+            string capteurs = nbPrises == 1 ? "1" : "1,2";
+            using (new SimulateurSerie(simulateur, "/dev/ttyUSB3", new[] { "--capteurs", capteurs }.Concat(options).ToArray()))
+                return Demarre(nbPrises);
+        }
+
+        /// <summary>
+        /// La liste des signaux d'entrée de la fenêtre principale : un signal par capteur glissé.
+        /// </summary>
+        static void Signaux(Vu vu, int nb)
+        {
+            Assert.Equal(nb, vu.Signaux.Count);
+            for (int i = 0; i < nb; i++)
+                Assert.EndsWith(vu.Capteurs[i], vu.Signaux[i]);
+        }
+
         [Fact]
         public void Demarrage_avec_un_Micro_Orphy()
         {
-            Vu vu;
-            using (new SimulateurSerie("microorphy.py", "/dev/ttyUSB3", "--capteurs", "1,2"))
-                vu = Demarre(2);
+            Vu vu = DemarreAvec("microorphy.py", 2);
             Assert.Contains("Interface Micro-Orphy\ndétectée", vu.Detection);
             Assert.Contains("MICRO-ORPHY 2.10", vu.Detection);
             Assert.Equal("FirstMicroOrphy", vu.Page);
             Assert.Equal(new[] { "Voltmètre", "Thermomètre" }, vu.Capteurs);
             Assert.StartsWith("Interface Micro-Orphy", vu.Titre);
-            Assert.Equal(2, vu.Signaux.Count);
+            Signaux(vu, 2);
+        }
+
+        /// <summary>
+        /// Le Multimex se reconnaît à sa version (MULTIME) ; son adresse vient du nom du port
+        /// (/dev/ttyUSB3), qui doit compter un boîtier.
+        /// </summary>
+        [Fact]
+        public void Demarrage_avec_un_Multimex()
+        {
+            Vu vu = DemarreAvec("multimex.py", 1);
+            Assert.Contains("Interface Multimex\ndétectée", vu.Detection);
+            Assert.Contains("MULTIMEX V. 1.20", vu.Detection);
+            Assert.Equal(4, InterfaceCAPTO2ALL.Ecaptoo[0].m_Adresse);
+            Assert.Equal("FirstCAPTO2ALL", vu.Page);
+            Assert.Equal(new[] { "Voltmètre" }, vu.Capteurs);
+            Assert.StartsWith("Interface Multimex", vu.Titre);
+            Signaux(vu, 1);
+        }
+
+        /// <summary>
+        /// ORPHY LAB filaire : sur secteur, la liaison passe à 115200 bauds après la détection.
+        /// </summary>
+        [Fact]
+        public void Demarrage_avec_une_ORPHY_LAB()
+        {
+            Vu vu = DemarreAvec("orphylab.py", 2);
+            Assert.Contains("Interface OrphyLAB\ndétectée", vu.Detection);
+            Assert.Contains("ORPHYLAB  V1.05", vu.Detection);
+            Assert.False(InterfaceORPHYLAB.m_bluetooth);
+            Assert.True(InterfaceORPHYLAB.m_Secteur);
+            Assert.Equal("FirstOrphyLAB", vu.Page);
+            Assert.Equal(new[] { "Voltmètre", "Thermomètre" }, vu.Capteurs);
+            Assert.StartsWith("Interface ORPHY LAB", vu.Titre);
+            Signaux(vu, 2);
+        }
+
+        /// <summary>
+        /// ORPHY LAB Bluetooth (version ORPHYLABB) : sa propre base de capteurs (CAPS2.XML).
+        /// </summary>
+        [Fact]
+        public void Demarrage_avec_une_ORPHY_LAB_Bluetooth()
+        {
+            Vu vu = DemarreAvec("orphylab.py", 2, "--bluetooth");
+            Assert.Contains("Interface OrphyLAB2\ndétectée", vu.Detection);
+            Assert.Contains("ORPHYLABB V1.05", vu.Detection);
+            Assert.True(InterfaceORPHYLAB.m_bluetooth);
+            Assert.Equal("FirstOrphyLAB", vu.Page);
+            Assert.Equal(new[] { "Voltmètre", "Thermomètre" }, vu.Capteurs);
+            Signaux(vu, 2);
         }
     }
 }

@@ -115,9 +115,8 @@ namespace AlvaVio
                     num1 = (long)this.SSCom.ComOpen(this.ComSerie, 9600, false);
                     if (num1 >= 0L)
                     {
-                        // The address is the port number parsed from text after "COM". For
-                        // example, COM4 gives 4.
-                        byte.TryParse(this.ComSerie.Substring(3), out this.m_Adresse);
+                        // The address is the port number, e.g. COM4 gives 4 (AdressePort).
+                        this.m_Adresse = AdressePort(this.ComSerie);
                         this.ModeMultiMetre.Initialize();
                         return num1;
                     }
@@ -141,9 +140,7 @@ namespace AlvaVio
                     {
                         num1 = 1000L;
                         this.ComSerie = ClsVariables.m_Detection.m_Liste[index].strCOM;
-                        // Here only the last character of the port name is parsed, so ports
-                        // numbered 10 and above give their last digit.
-                        byte.TryParse(this.ComSerie.Substring(this.ComSerie.Length - 1, 1), out this.m_Adresse);
+                        this.m_Adresse = AdressePort(this.ComSerie);
                         this.SSCom.Write("ZBIN\r");
                         this.ModeMultiMetre.Initialize();
                         break;
@@ -151,6 +148,19 @@ namespace AlvaVio
                 }
             }
             return num1;
+        }
+
+        // Numéro du port qui fait l'adresse du boîtier (0 : pas de boîtier) : COM4 -> 4 ; les ports
+        // série Linux (/dev/ttyUSB0, /dev/ttyACM0 ...) sont numérotés depuis 0 : /dev/ttyUSB0 -> 1.
+        private static byte AdressePort(string port)
+        {
+            int debut = port.Length;
+            while (debut > 0 && char.IsDigit(port[debut - 1]))
+                debut--;
+            byte numero;
+            if (!byte.TryParse(port.Substring(debut), out numero))
+                return 0;
+            return port.StartsWith("COM") ? numero : (byte)(numero + 1);
         }
 
         public void Deconnexion()
