@@ -16,7 +16,7 @@ namespace AlvaVio.Tests
         /// <summary>
         /// Clique, comme l'utilisateur, le premier bouton visible portant ce texte.
         /// </summary>
-        static bool Clique(Control parent, string texte)
+        internal static bool Clique(Control parent, string texte)
         {
             foreach (Control c in parent.Controls)
             {
@@ -26,7 +26,7 @@ namespace AlvaVio.Tests
             return false;
         }
 
-        static string Textes(Control parent)
+        internal static string Textes(Control parent)
         {
             string s = "";
             foreach (Control c in parent.Controls) s += c.Text + "\n" + Textes(c);

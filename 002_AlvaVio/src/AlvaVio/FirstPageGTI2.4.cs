@@ -724,14 +724,15 @@ namespace AlvaVio
 					gData.PATH_TP = "";
 					return;
 				}
-				// CLOSE_FOR_ACQUI is set before disposing, so the FormClosed handler skips its
-				// shutdown path and the application keeps running.
+				// CLOSE_FOR_ACQUI is set before closing, so the FormClosed handler skips its
+				// shutdown path and the application keeps running. Close, not Dispose: under Mono a
+				// disposed modal page leaves ShowDialog running and the main window disabled.
 				this.CLOSE_FOR_ACQUI = true;
 				gData.FirstPageIsFormGENE = false;
 				Fichiers.SaveConfigGenerateur();
 				this.StopConnexion();
 				this.grafx.Dispose();
-				base.Dispose();
+				base.Close();
 			}
 		}
 
@@ -744,7 +745,7 @@ namespace AlvaVio
 			gData.FirstPageIsFormGENE = false;
 			gData.m_APPLICATION_RUN = 1;
 			this.grafx.Dispose();
-			base.Dispose();
+			base.Close();
 		}
 
 		private void button2_Click(object sender, EventArgs e)

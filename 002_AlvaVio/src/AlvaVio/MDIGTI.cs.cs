@@ -867,9 +867,9 @@ namespace AlvaVio
             if (Orphys.TYPE_INTERFACE != 254 && gData.FICHIER_TP.Length > 0)
                 try { Orphys.TYPE_INTERFACE = Fichiers.LectureFichierTP(ref gData.FICHIER_TP); } catch { }
             if (Orphys.TYPE_INTERFACE != 254) Orphys.InitVariables(Orphys.TYPE_INTERFACE);
-            // capteurs reconnus par le boîtier série trouvé, lus par sa page d'accueil (ChercheIndexCapteur) ;
-            // le GTI2 ne vient que d'un fichier ouvert, dont LoadFileTP lit la base
-            if (Orphys.TYPE_INTERFACE != 254 && Orphys.TYPE_INTERFACE != 0) Fichiers.LectureFichierDB15("");
+            // capteurs reconnus par l'interface trouvée, lus par sa page d'accueil (ChercheIndexCapteur)
+            // et par l'ajout d'une voie (DB15.XML pour le GTI2, qu'il vienne du pilote ou d'un fichier)
+            if (Orphys.TYPE_INTERFACE != 254) Fichiers.LectureFichierDB15("");
         }
 
         // ** SERVEUR DDE ** //

@@ -319,8 +319,7 @@ namespace AlvaVio
         // Initialisation de la base de donnée
         public void Initialise()
         {
-            // Base des capteurs de l'interface trouvée (254 : aucune interface)
-            if (Orphys.TYPE_INTERFACE <= 3) Fichiers.LectureFichierDB15("");
+
         }
 
         /// <summary>

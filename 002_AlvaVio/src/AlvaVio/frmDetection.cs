@@ -274,8 +274,8 @@ namespace AlvaVio
 
         private void Bt_CONTINUER_Click(object sender, EventArgs e)
         {
-            // Ends the dialog with _VALRET left at 0.
-            Dispose();
+            // Ends the dialog with _VALRET left at 0 (Close: under Mono, Dispose left ShowDialog running).
+            Close();
         }
 
         /// <summary>
