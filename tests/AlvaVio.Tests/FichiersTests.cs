@@ -66,13 +66,29 @@ namespace AlvaVio.Tests
         }
 
         /// <summary>
-        /// Premier lancement : le GTI2 répond (type posé comme la détection d'un poste 32 bits),
-        /// Y0 sur l'axe Y, acquisition temporelle sur stubs/gti2, Fichier > Enregistrer, Quitter.
-        /// Second lancement : Ouvrir dans la fenêtre de détection ; la fenêtre principale est celle
-        /// du GTI2 et montre les mêmes courbes, noms de capteurs et feuilles.
+        /// Les courbes et la base des capteurs chargées par le programme ne restent pas aux tests suivants.
         /// </summary>
-        [Fact]
-        public void Mesures_GTI2_enregistrees_puis_rouvertes_depuis_la_detection()
+        static void SansTrace(Action corps)
+        {
+            ClBD._DB15[] capteurs = ClsVariables.Courbes.CapteurDB15;
+            try { corps(); }
+            finally
+            {
+                ClsVariables.Courbes.Clear();
+                ClsVariables.Courbes.CapteurDB15 = capteurs;
+            }
+        }
+
+        static string s_Fichier;
+        static List<PointF> s_Points;
+        static string[] s_Feuilles;
+
+        /// <summary>
+        /// Premier lancement : le GTI2 répond (type posé comme la détection d'un poste 32 bits),
+        /// Y1 sur l'axe Y, acquisition temporelle sur stubs/gti2, Fichier > Enregistrer ; puis,
+        /// si "rouvre", Fichier > Ouvrir du même fichier, et Quitter.
+        /// </summary>
+        static void EnregistreMesuresGTI2(Action<MDIGTI2> rouvre)
         {
             string fichier = Path.Combine(gData.strPATH_DOCS, "MESURES", "essai.SNx");
             Directory.CreateDirectory(Path.GetDirectoryName(fichier));
@@ -81,8 +97,6 @@ namespace AlvaVio.Tests
             gData.FICHIER_TP = "";
             ClsVariables.Courbes.Clear();
             int etape = 0;
-            string[] feuilles = null;
-            List<PointF> points = null;
             Lance(f =>
             {
                 if (f is FrmShareware) DemarrageTests.Clique(f, "Continuer");
@@ -93,7 +107,7 @@ namespace AlvaVio.Tests
                 }
                 else if (f is FirstPageGTI2 && etape == 0 && DemarrageTests.Textes(f).Contains("Acquisition"))
                 {
-                    if (ClsVariables.Courbes.Signal.Count == 0) gData.AjouteCapteurDansListe(244, 0, 0, 255);   // Y0 déposé sur l'axe Y, +/- 15 V
+                    if (ClsVariables.Courbes.Signal.Count == 0) gData.AjouteCapteurDansListe(245, 0, 0, 255);   // Y1 déposé sur l'axe Y, +/- 15 V
                     if (DemarrageTests.Clique(f, "Acquisition")) etape = 1;
                 }
                 else if (f is MDIGTI2 && f.Enabled && etape == 1)
@@ -110,52 +124,112 @@ namespace AlvaVio.Tests
                     etape = 3;
                     Menu(f, m => m.SaveAlltoolStripMenu);
                 }
-                else if (etape == 3 && ChoisitFichier(f, fichier)) etape = 4;
+                else if ((etape == 3 || etape == 6) && ChoisitFichier(f, fichier)) etape++;
                 else if (f is MDIGTI2 && etape == 4 && File.Exists(fichier))
                 {
-                    etape = 5;
-                    feuilles = Feuilles(f);
-                    points = new List<PointF>(ClsVariables.Courbes.Signal[0].m_InitTab);
-                    Menu(f, m => m.ExitToolStripMenuItem);
+                    s_Feuilles = Feuilles(f);
+                    s_Points = new List<PointF>(ClsVariables.Courbes.Signal[0].m_InitTab);
+                    s_Fichier = fichier;
+                    etape = rouvre == null ? 8 : 6;
+                    Menu(f, m => rouvre == null ? m.ExitToolStripMenuItem : m.OpenAlltoolStripMenu);
                 }
-            });
-            Assert.Equal(5, etape);
-            Assert.True(points.Count > 100 && points.Max(p => p.Y) > 5, points.Count + " points, max " + points.Max(p => p.Y));   // sinus de stubs/gti2 : +/- 11 V sur Y0
-
-            ClsVariables.Courbes.Clear();
-            Orphys.TYPE_INTERFACE = 254;
-            string titre = "";
-            int attente = 0;
-            string[] feuillesRouvertes = null;
-            Lance(f =>
-            {
-                if (f is FrmShareware) DemarrageTests.Clique(f, "Continuer");
-                else if (f is frmDetection && etape == 5 && DemarrageTests.Textes(f).Contains("Aucune interface détectée"))
-                {
-                    etape = 6;
-                    f.BeginInvoke(new Action(() => DemarrageTests.Clique(f, "Ouvrir")));
-                }
-                else if (etape == 6 && ChoisitFichier(f, fichier)) etape = 7;
-                else if (f is MDIGTI2 && etape == 7 && f.Enabled && ClsVariables.Courbes.Signal.Count > 0
-                         && (Feuilles(f).SequenceEqual(feuilles) || ++attente > 20))   // titre des feuilles posé au dessin
+                else if (f is MDIGTI2 && etape == 7 && gData.FICHIER_TP.Contains("_tmp") && Attend(f))
                 {
                     etape = 8;
-                    titre = f.Text;
-                    feuillesRouvertes = Feuilles(f);
+                    rouvre((MDIGTI2)f);
                     Menu(f, m => m.ExitToolStripMenuItem);
                 }
             });
             Assert.Equal(8, etape);
-            Assert.StartsWith("Interface GTI2", titre);
-            Assert.Equal(0, Orphys.TYPE_INTERFACE);
+            Assert.True(s_Points.Count > 100 && s_Points.Max(p => p.Y) > 5, s_Points.Count + " points, max " + s_Points.Max(p => p.Y));   // sinus de stubs/gti2 : +/- 11 V sur Y1 (Y0 recopie le générateur)
+        }
+
+        static int s_Attente;
+
+        /// <summary>
+        /// Fichier chargé : courbes lues et titres des feuilles posés au dessin (au plus 6 s).
+        /// </summary>
+        static bool Attend(Form f)
+        {
+            return f.Enabled && ClsVariables.Courbes.Signal.Count > 0 && (Feuilles(f).SequenceEqual(s_Feuilles) || ++s_Attente > 20);
+        }
+
+        /// <summary>
+        /// Mêmes courbes (points), noms de capteurs et feuilles que ceux enregistrés.
+        /// </summary>
+        static void MemesMesures(string[] feuilles)
+        {
             Assert.Single(ClsVariables.Courbes.Signal);
-            Assert.Equal("Y0", ClsVariables.Courbes.Signal[0].Info.NomSignal);
-            Assert.Equal(244, ClsVariables.Courbes.Signal[0].Info.RECO);
+            Assert.Equal("Y1", ClsVariables.Courbes.Signal[0].Info.NomSignal);
+            Assert.Equal(245, ClsVariables.Courbes.Signal[0].Info.RECO);
             List<PointF> rouverts = ClsVariables.Courbes.Signal[0].m_InitTab;
-            Assert.Equal(points.Count, rouverts.Count);
-            for (int i = 0; i < points.Count; i++)
-                Assert.True(Math.Abs(points[i].X - rouverts[i].X) < 1e-5 && Math.Abs(points[i].Y - rouverts[i].Y) < 1e-4, "point " + i);
-            Assert.Equal(feuilles, feuillesRouvertes);
+            Assert.Equal(s_Points.Count, rouverts.Count);
+            for (int i = 0; i < s_Points.Count; i++)
+                Assert.True(Math.Abs(s_Points[i].X - rouverts[i].X) < 1e-5 && Math.Abs(s_Points[i].Y - rouverts[i].Y) < 1e-4, "point " + i);
+            Assert.Equal(s_Feuilles, feuilles);
+        }
+
+        /// <summary>
+        /// Fichier > Enregistrer après une acquisition, puis Fichier > Ouvrir du même fichier.
+        /// </summary>
+        [Fact]
+        public void Mesures_enregistrees_puis_rouvertes_par_le_menu_Fichier()
+        {
+            SansTrace(() =>
+            {
+                string[] feuilles = null;
+                s_Attente = 0;
+                EnregistreMesuresGTI2(m => feuilles = Feuilles(m));
+                MemesMesures(feuilles);
+            });
+        }
+
+        /// <summary>
+        /// Au lancement suivant, aucun boîtier série ne répond (la détection s'arrête sur ORPHY LAB) ;
+        /// Ouvrir dans la fenêtre de détection charge le fichier GTI2 : la fenêtre principale est
+        /// celle du GTI2, avec les mêmes courbes, noms de capteurs et feuilles.
+        /// </summary>
+        [Fact]
+        public void Fichier_GTI2_ouvert_depuis_la_detection_d_une_autre_interface()
+        {
+            SansTrace(() =>
+            {
+                if (s_Fichier == null || !File.Exists(s_Fichier)) EnregistreMesuresGTI2(null);
+                ClsVariables.Courbes.Clear();
+                Orphys.TYPE_INTERFACE = 254;
+                gData.FICHIER_TP = "";
+                s_Attente = 0;
+                int etape = 0;
+                string titre = "", filtre = "";
+                string[] feuilles = null;
+                Lance(f =>
+                {
+                    if (f is FrmShareware) DemarrageTests.Clique(f, "Continuer");
+                    else if (f is frmDetection && etape == 0 && DemarrageTests.Textes(f).Contains("Aucune interface détectée"))
+                    {
+                        etape = 1;
+                        f.BeginInvoke(new Action(() => DemarrageTests.Clique(f, "Ouvrir")));
+                    }
+                    else if (etape == 1 && !(f is MDIGTI2) && f.Controls.OfType<ComboBox>().Any(c => c.Text.StartsWith("Fichier OrphyLAB")))
+                    {
+                        filtre = f.Controls.OfType<ComboBox>().First(c => c.Text.StartsWith("Fichier")).Text;
+                        if (ChoisitFichier(f, s_Fichier)) etape = 2;
+                    }
+                    else if (f is MDIGTI2 && etape == 2 && Attend(f))
+                    {
+                        etape = 3;
+                        titre = f.Text;
+                        feuilles = Feuilles(f);
+                        Menu(f, m => m.ExitToolStripMenuItem);
+                    }
+                });
+                Assert.Equal(3, etape);
+                Assert.Equal("Fichier OrphyLAB LABx (*.LABx)", filtre);   // filtre de l'interface détectée en premier
+                Assert.StartsWith("Interface GTI2", titre);
+                Assert.Equal(0, Orphys.TYPE_INTERFACE);
+                Assert.Equal("SNx", gData.g_TypeFichiers);
+                MemesMesures(feuilles);
+            });
         }
     }
 }

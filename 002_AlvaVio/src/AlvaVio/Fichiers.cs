@@ -1953,7 +1953,8 @@ namespace AlvaVio
                     switch (XmlNodeX.LocalName)
                     {
                         case "VALUE":
-                            Orphys.TYPE_INTERFACE = (byte)Import(XmlNodeX.InnerText, typeof(byte));
+                            // type écrit ici par l'envoi réseau, dans CONFIG_SYSTEME/Interface par le fichier : rendu dans les deux cas
+                            Orphys.TYPE_INTERFACE = oldinterface = (byte)Import(XmlNodeX.InnerText, typeof(byte));
                             break;
                     }
                 }
