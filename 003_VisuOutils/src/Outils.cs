@@ -389,6 +389,12 @@ namespace VisuOutils
 		/// </summary>
 		public float _MaxTemp;
 
+		/// <summary>
+		/// vrai quand les paramètres du sinus amorti viennent de <see cref="FrmAjusteSinusAmorti"/> :
+		/// ils ne sont plus recalculés depuis les poignées jusqu'au prochain déplacement de l'une d'elles
+		/// </summary>
+		public bool _ParaSaisis;
+
 		public System.Drawing.PointF PT1
 		{
 			get { return _PT1; }
@@ -490,7 +496,8 @@ namespace VisuOutils
 		public void Config()
 		{
 			// Types 2 and 3 (label, marker) edit their text, 5 picks the ΔT display unit, and 4
-			// picks the slope legend form. Other types have no settings.
+			// picks the slope legend form, 14 and 15 (damped sines) open the hand adjustment of
+			// their parameters. Other types have no settings.
 			if (_Type == 2 || _Type == 3)
 			{
 				InputBox _InputBox = new InputBox();
@@ -507,6 +514,13 @@ namespace VisuOutils
 			{
 				FrmPente _FrmPente = new FrmPente();
 				_Type_Pente = (byte)_FrmPente.ShowD(_Type_Pente);
+			}
+			if (_Type == 14 || _Type == 15)
+			{
+				string[] noms = (_Type == 14) ? new string[] { "a", "b", "T", "Phi", "Tau" } : new string[] { "a", "T", "Phi", "C", "D" };
+				for (int i = 0; i < noms.Length; i++) _para1[i].Nom = noms[i];
+				_ParaSaisis = true;
+				new FrmAjusteSinusAmorti().ShowD(ref _para1, (_Type == 14) ? "y = a + b * cos ( t / T + Phi) * e^(-t/Tau)" : "y = a + cos ( t / T + Phi) * (C * t + D)", 5, ref _select);
 			}
 		}
 
@@ -2981,11 +2995,15 @@ namespace VisuOutils
 			// Parameters read from the handles: a = PT7's Y, b = PT3's Y, T = |PT4 - left end| /
 			// 3.14, Phi = (PT6.X - PT4.X) / T in radians, and Tau = PT5.X - left end. Both
 			// branches of the Phi ternary are the same.
+			if (click && _select >= 0) _ParaSaisis = false;
+			if (!_ParaSaisis)
+			{
 			_para1[0].Value = _PT7.Y;
 			_para1[1].Value = _PT3.Y;
 			_para1[2].Value = (_PT1.X < _PT2.X ? Math.Abs(_PT4.X - _PT1.X) : Math.Abs(_PT4.X - _PT2.X)) / 3.14f;
 			_para1[3].Value = (_PT1.X < _PT2.X ? _PT6.X - _PT4.X : _PT6.X - _PT4.X) / _para1[2].Value;
 			_para1[4].Value = (_PT1.X < _PT2.X ? _PT5.X - _PT1.X : _PT5.X - _PT2.X);
+			}
 
 			_Pen = new Pen(System.Drawing.Color.SeaGreen, Epaisseur);
 			PointF TempFPrec = new PointF();
@@ -3375,6 +3393,9 @@ namespace VisuOutils
 			}
 
 			float xMin = _PT1.X < _PT2.X?_PT1.X:_PT2.X;
+			if (click && _select >= 0) _ParaSaisis = false;
+			if (!_ParaSaisis)
+			{
 			_para1[0].Value = _PT5.Y;
 			// T uses the same quarter-window handle rule as the exponential fit. Here Phi is the
 			// raw X distance from the left end to PT6. C and D are the slope and intercept of the
@@ -3383,6 +3404,7 @@ namespace VisuOutils
 			_para1[2].Value = (_PT1.X < _PT2.X ? _PT6.X - _PT1.X : _PT6.X - _PT2.X);
 			_para1[3].Value = (_PT3.Y - _PT7.Y) / (_PT3.X - _PT7.X);
 			_para1[4].Value = _PT3.Y - _para1[3].Value * _PT3.X;
+			}
 
 
 			_Pen = new Pen(System.Drawing.Color.SeaGreen, Epaisseur);

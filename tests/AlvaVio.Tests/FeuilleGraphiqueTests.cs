@@ -1,0 +1,234 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using VisuOutils;
+using Xunit;
+
+namespace AlvaVio.Tests
+{
+    /// <summary>
+    /// Feuille graphique, outils de la barre de droite et grandeurs calculées, sur des courbes de
+    /// valeurs connues : les voies EA0.. du GTI2 sont ajoutées comme le fait sa page d'accueil
+    /// (gData.AjouteCapteurDansListe), remplies comme à la fin d'une acquisition
+    /// (m_InitTab, NbData, TimeStep, gData.TraitementDonnees), puis montrées dans une feuille
+    /// ouverte par MDIGTI2.AJOUTE_GRAPH. Les gestes de l'utilisateur passent par les événements
+    /// des contrôles (bouton de la barre d'outils, souris sur la courbe).
+    /// </summary>
+    public class FeuilleGraphiqueTests
+    {
+        const int N = 1001;
+        const double DT = 0.001;
+
+        static bool Clique(Control parent, string texte)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is Button && c.Visible && c.Enabled && c.Text == texte) { ((Button)c).PerformClick(); return true; }
+                if (Clique(c, texte)) return true;
+            }
+            return false;
+        }
+
+        static string Textes(Control parent)
+        {
+            string s = "";
+            foreach (Control c in parent.Controls) s += c.Text + "\n" + Textes(c);
+            return s;
+        }
+
+        /// <summary>
+        /// Démarre le programme comme Program.Main : l'utilisateur ferme l'avertissement de
+        /// démonstration ; la détection, qui ne cherche pas le GTI2 sur un Mono 64 bits, le trouve
+        /// comme sur un poste 32 bits (Orphys.TYPE_INTERFACE = 0, pilote stubs/gti2). Le geste est
+        /// joué une fois la fenêtre principale chargée, puis le programme est fermé.
+        /// </summary>
+        static void SurFilUI(Action geste)
+        {
+            Exception erreur = null;
+            bool joue = false;
+            gData.strServeurDownlad = "http://127.0.0.1:9/";
+            // sans fichier en argument, et les dossiers de l'utilisateur, comme Program.Main
+            gData.FICHIER_TP = "";
+            gData.PATH_TP = "";
+            System.IO.Directory.CreateDirectory(gData.strPATH_TEMPORAIRE);
+            System.IO.Directory.CreateDirectory(gData.strPATH_DOCS + "\\MESURES");
+            Thread fil = new Thread(() =>
+            {
+                System.Windows.Forms.Timer utilisateur = new System.Windows.Forms.Timer();
+                utilisateur.Interval = 300;
+                utilisateur.Tick += (s, e) =>
+                {
+                    foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
+                    {
+                        if (f is FrmShareware) Clique(f, "Continuer");
+                        else if (f is frmDetection && Textes(f).Contains("Aucune interface détectée"))
+                        {
+                            Orphys.TYPE_INTERFACE = 0;
+                            f.Close();
+                        }
+                        else if (f is FirstPageGTI2 && f.Visible)
+                            ((Button)f.Controls.Find("Bt_ACQUISITION", true)[0]).PerformClick();
+                    }
+                    if (!joue && MDIGTI2.Default.timer3.Enabled)
+                    {
+                        joue = true;
+                        utilisateur.Stop();
+                        try { geste(); }
+                        catch (Exception ex) { erreur = ex; }
+                        MDIGTI2.Default.DeleteAllGraph();
+                        MDIGTI2.Default.Close();
+                        Application.ExitThread();
+                    }
+                };
+                utilisateur.Start();
+                try { Application.Run(MDIGTI2.Default); }
+                catch (ObjectDisposedException) { }
+                MDIGTI2.Default.Dispose();
+            });
+            fil.SetApartmentState(ApartmentState.STA);
+            fil.Start();
+            Assert.True(fil.Join(TimeSpan.FromMinutes(3)), "le programme ne s'est pas terminé");
+            Assert.True(joue, "la fenêtre principale n'a pas fini son chargement");
+            if (erreur != null) throw new Exception(erreur.ToString());
+        }
+
+        static void Attend(int ms)
+        {
+            DateTime fin = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < fin) { Application.DoEvents(); Thread.Sleep(10); }
+        }
+
+        /// <summary>
+        /// Répond, comme l'utilisateur, à la prochaine fenêtre de type T qui s'ouvre (modale ou non).
+        /// </summary>
+        static void RepondA<T>(Action<T> reponse) where T : Form
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+            t.Interval = 200;
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
+                    if (f is T && f.Visible) { t.Stop(); reponse((T)f); return; }
+            };
+            t.Start();
+        }
+
+        static readonly short[] Voies = { 228, 229, 230, 231, 236 };
+
+        /// <summary>
+        /// Voies EA0, EA1… du GTI2 (±10 V) ajoutées comme par sa page d'accueil, remplies des
+        /// fonctions données comme à la fin d'une acquisition de 1001 points en 1 s, puis une
+        /// nouvelle feuille qui les montre toutes en ordonnée.
+        /// </summary>
+        static FrmGraphPlus FeuilleAvec(params Func<double, double>[] fonctions)
+        {
+            // base des capteurs telle que Fichiers.LectureFichierDB15 la remplit
+            ClsVariables.Courbes.CapteurDB15 = new ClBD._DB15[Voies.Length];
+            for (int k = 0; k < Voies.Length; k++)
+                ClsVariables.Courbes.CapteurDB15[k] = new ClBD._DB15 { RECO = Voies[k], Nom = "EA" + k, Unite1 = "V", Maxi = 10, Mini = -10, VMAX = 10, VMIN = -10 };
+            ClsVariables.Courbes.Clear();
+            for (int k = 0; k < fonctions.Length; k++)
+            {
+                int s = gData.AjouteCapteurDansListe(Voies[k], 0, 0, 0);
+                ClBD._AFFICHE_SIGNAL_N signal = ClsVariables.Courbes.Signal[s];
+                signal.TimeStep = DT;
+                signal.NbData = N;
+                signal.NbDipsoData = N;
+                signal.NbMaxData = N;
+                for (int i = 0; i < N; i++) signal.m_InitTab.Add(new PointF((float)(i * DT), (float)fonctions[k](i * DT)));
+                ClsVariables.Courbes.Signal[s] = signal;
+            }
+            gData.TraitementDonnees(-1);
+            MDIGTI2.Default.MiseAjourListeSignal(true);
+            MDIGTI2.Default.AJOUTE_GRAPH(0, false);
+            FrmGraphPlus feuille = (FrmGraphPlus)MDIGTI2.Default.ActiveMdiChild;
+            for (int k = 1; k < fonctions.Length; k++)
+            {
+                // glisser la voie k de la liste des signaux sur la feuille
+                gData.ObjetMove = k + 1;
+                Cursor.Position = feuille.Picture1.PointToScreen(new Point(200, 200));
+                feuille.GetType().GetMethod("FrmGraph_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(feuille, new object[] { null, null });
+            }
+            feuille.WindowState = FormWindowState.Maximized;
+            Attend(800);
+            return feuille;
+        }
+
+        static void Souris(Control c, string evenement, int x, int y, int clics = 1)
+        {
+            MethodInfo m = typeof(Control).GetMethod("On" + evenement, BindingFlags.NonPublic | BindingFlags.Instance);
+            m.Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, clics, x, y, 0) });
+        }
+
+        /// <summary>
+        /// Colonne (pixel) de l'instant t : marge de 50 pixels de chaque côté, enregistrement de 1 s.
+        /// </summary>
+        static int X(FrmGraphPlus feuille, double t)
+        {
+            return 50 + (int)Math.Round(t * (feuille.Picture1.Width - 100));
+        }
+
+        /// <summary>
+        /// Ligne (pixel) de la valeur v (échelle ±10 V) dans la bande de la courbe k sur n, les
+        /// bandes étant empilées comme FrmGraphPlus.CalculEcran les dispose.
+        /// </summary>
+        static int Y(FrmGraphPlus feuille, int k, int n, double v)
+        {
+            int h = feuille.Picture1.Height;
+            int hauteur = (n <= 1) ? h - 60 : (h - 40 * n - 20) / n;
+            int haut = 40 + (hauteur + 40) * k;
+            return haut + (int)Math.Round(hauteur * (10 - v) / 20);
+        }
+
+        /// <summary>
+        /// L'utilisateur choisit l'outil dans la barre de droite, puis tire sur la courbe de
+        /// (x1, y1) à (x2, y2) en pixels de la zone de tracé.
+        /// </summary>
+        static Outils TraceOutil(FrmGraphPlus feuille, ToolStripItem bouton, int x1, int y1, int x2, int y2)
+        {
+            bouton.PerformClick();
+            Cursor.Position = feuille.Picture1.PointToScreen(new Point(x1, y1));
+            Souris(feuille.Picture1, "MouseDown", x1, y1);
+            Cursor.Position = feuille.Picture1.PointToScreen(new Point(x2, y2));
+            Souris(feuille.Picture1, "MouseMove", x2, y2);
+            Souris(feuille.Picture1, "MouseUp", x2, y2);
+            Attend(600);
+            return feuille.listeObjetsLines[feuille.listeObjetsLines.Count - 1];
+        }
+
+        /// <summary>
+        /// Valeur nommée dans la légende d'un outil, "b = 0,2" par exemple.
+        /// </summary>
+        static double Valeur(string legende, string nom)
+        {
+            foreach (string ligne in legende.Split('\n'))
+                if (ligne.Trim().StartsWith(nom + " = ")) return double.Parse(ligne.Trim().Substring(nom.Length + 3));
+            throw new Exception(nom + " absent de : " + legende);
+        }
+
+        [Fact]
+        public void Regressions_affine_et_polynomes_donnent_les_coefficients_de_la_courbe()
+        {
+            SurFilUI(() =>
+            {
+                FrmGraphPlus f = FeuilleAvec(t => 2 * t + 1, t => 3 * t * t - t + 0.5, t => 4 * t * t * t - 2 * t * t + 0.5 * t);
+                MDIGTI2 m = MDIGTI2.Default;
+                Outils affine = TraceOutil(f, m.toolOutils7, X(f, 0.1), Y(f, 0, 3, 0), X(f, 0.9), Y(f, 0, 3, 0));
+                Assert.Equal(2, Valeur(affine.strLegende, "a"), 3);
+                Assert.Equal(1, Valeur(affine.strLegende, "b"), 3);
+                Outils poly2 = TraceOutil(f, m.toolOutils8, X(f, 0.1), Y(f, 1, 3, 0), X(f, 0.9), Y(f, 1, 3, 0));
+                Assert.Equal(3, Valeur(poly2.strLegende, "a"), 2);
+                Assert.Equal(-1, Valeur(poly2.strLegende, "b"), 2);
+                Assert.Equal(0.5, Valeur(poly2.strLegende, "c"), 2);
+                Outils poly3 = TraceOutil(f, m.toolOutils9, X(f, 0.1), Y(f, 2, 3, 0), X(f, 0.9), Y(f, 2, 3, 0));
+                Assert.Equal(4, Valeur(poly3.strLegende, "a"), 2);
+                Assert.Equal(-2, Valeur(poly3.strLegende, "b"), 2);
+                Assert.Equal(0.5, Valeur(poly3.strLegende, "c"), 2);
+            });
+        }
+    }
+}
