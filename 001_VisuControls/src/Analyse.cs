@@ -796,14 +796,13 @@ namespace VisuControls
                 TabDY[i] = System.Math.Abs(TabDY[i]);
             }
             Array.Sort(TabDX);
-            // Position of the largest absolute slope, moved back two samples. It can go negative
-            // if the peak is near the start.
+            // Position of the largest absolute slope, moved back two samples.
             int index = Array.LastIndexOf(TabDY, TabDX[TabDX.Length - 1]);
             index -= 2;
 
-            // Because TabDX is sorted ascending, the second test is never true; only an index past
-            // the end falls back to 0.
-            if (index > TabDY.Length - 2 || TabDX[TabDX.Length - 2] > TabDX[TabDX.Length - 1] + 10)
+            // Because TabDX is sorted ascending, the second test is never true; an index before
+            // the start (a decay steepest at the start) or past the end falls back to 0.
+            if (index < 0 || index > TabDY.Length - 2 || TabDX[TabDX.Length - 2] > TabDX[TabDX.Length - 1] + 10)
                 index = 0;
 
             double x0aux = Xi[index];
@@ -881,8 +880,8 @@ namespace VisuControls
         }
 
         /// <summary>
-        /// Fits ln(1 - (y-min)/max) against x for a rising approach to max. coef_pol is [max, rate,
-        /// min]. The start is fixed at 0, so it returns Xi[0].
+        /// Fits ln(1 - (y-min)/(max-min)) against x for a rising approach to max. coef_pol is
+        /// [max - min, rate, min]. The start is fixed at 0, so it returns Xi[0].
         /// </summary>
         public static double regression_exponentielle2(ref short deg_pol, ref double[] Xi, ref double[] Yi, ref double[] coef_pol)
         {
@@ -929,8 +928,8 @@ namespace VisuControls
 
             for (i = 0; i < n; i++)
             {
-                // Normalised distance to the maximum; max = 0 divides by zero.
-                rr = (1 - ((TabDY[i] - min) / max)) + 0.00001;
+                // Normalised distance to the maximum; max = min divides by zero.
+                rr = (1 - ((TabDY[i] - min) / (max - min))) + 0.00001;
                 if (rr > 0)
                 {
                     TabDX[taillehisto] = TabDX[i];
@@ -948,7 +947,7 @@ namespace VisuControls
             double a = coef_pol[0];
             a= Math.Exp(a);
 
-            coef_pol[0] = max;
+            coef_pol[0] = max - min;
             coef_pol[1] = b;
             coef_pol[2] = min;
 

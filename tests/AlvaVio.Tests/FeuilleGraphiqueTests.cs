@@ -230,5 +230,81 @@ namespace AlvaVio.Tests
                 Assert.Equal(0.5, Valeur(poly3.strLegende, "c"), 2);
             });
         }
+
+        static double Nombre(string texte)
+        {
+            return double.Parse(System.Text.RegularExpressions.Regex.Match(texte, @"-?[0-9]+(,[0-9]+)?").Value);
+        }
+
+        /// <summary>
+        /// Double-clic de l'utilisateur au point (x, y) de la zone de tracé.
+        /// </summary>
+        static void DoubleClic(FrmGraphPlus feuille, int x, int y)
+        {
+            Cursor.Position = feuille.Picture1.PointToScreen(new Point(x, y));
+            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(feuille.Picture1, new object[] { EventArgs.Empty });
+            Attend(600);
+        }
+
+        [Fact]
+        public void Sinus_valeur_efficace_periode_pente_et_reglages_par_double_clic()
+        {
+            SurFilUI(() =>
+            {
+                FrmGraphPlus f = FeuilleAvec(t => 2 * Math.Sin(2 * Math.PI * 5 * t), t => 2 * t + 1);
+                MDIGTI2 m = MDIGTI2.Default;
+                // valeur efficace d'un sinus d'amplitude 2 V sur 4 périodes
+                Outils rms = TraceOutil(f, m.toolOutils13, X(f, 0.1), Y(f, 0, 2, 0), X(f, 0.9), Y(f, 0, 2, 0));
+                Assert.EndsWith("V RMS", rms.strLegende);
+                Assert.Equal(2 / Math.Sqrt(2), Nombre(rms.strLegende), 1);
+                // période : ΔT d'une crête à la suivante (0,05 s et 0,25 s), puis en fréquence
+                Outils deltaT = TraceOutil(f, m.toolOutils5, X(f, 0.05), Y(f, 0, 2, 2), X(f, 0.25), Y(f, 0, 2, 2));
+                Assert.StartsWith("t = ", deltaT.strLegende);
+                Assert.InRange(Nombre(deltaT.strLegende), 197, 203);
+                RepondA<FrmOutils>(d => { ((RadioButton)d.Controls[1]).Checked = true; ((Button)d.AcceptButton).PerformClick(); });
+                DoubleClic(f, X(f, 0.15), Y(f, 0, 2, 2));
+                Assert.EndsWith("Hz", deltaT.strLegende);
+                Assert.InRange(Nombre(deltaT.strLegende), 4.9, 5.1);
+                // pente de la droite 2t + 1, tracée de (0,2 s ; 1,4 V) à (0,8 s ; 2,6 V)
+                Outils pente = TraceOutil(f, m.toolOutils3, X(f, 0.2), Y(f, 1, 2, 1.4), X(f, 0.8), Y(f, 1, 2, 2.6));
+                Assert.EndsWith(" V/s", pente.strLegende);
+                Assert.InRange(Nombre(pente.strLegende), 1.95, 2.05);
+                // sinus amorti exponentiel : ses paramètres se règlent à la main après un double-clic
+                Outils amorti = TraceOutil(f, m.toolOutilsM14, X(f, 0.1), Y(f, 0, 2, -5), X(f, 0.9), Y(f, 0, 2, -5));
+                Assert.Equal(14, amorti.Type);
+                FrmAjusteSinusAmorti reglage = null;
+                RepondA<FrmAjusteSinusAmorti>(d => reglage = d);
+                DoubleClic(f, X(f, 0.5), Y(f, 0, 2, -5));
+                Attend(400);
+                Assert.NotNull(reglage);
+                TextBox b = (TextBox)reglage.Controls.Find("textBox2", true)[0];
+                Assert.Equal("b", ((Label)reglage.Controls.Find("label2", true)[0]).Text);
+                b.Text = "1,5";
+                typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(b, new object[] { new KeyEventArgs(Keys.D2) });
+                Attend(600);
+                // la valeur saisie reste celle du tracé après plusieurs rafraîchissements
+                Assert.Equal(1.5f, amorti._para1[1].Value);
+                reglage.Close();
+            });
+        }
+
+        [Fact]
+        public void Regressions_exponentielles_donnent_la_constante_de_temps()
+        {
+            SurFilUI(() =>
+            {
+                FrmGraphPlus f = FeuilleAvec(t => 1 + 4 * Math.Exp(-t / 0.2), t => 1 + 3 * (1 - Math.Exp(-t / 0.3)));
+                MDIGTI2 m = MDIGTI2.Default;
+                Outils e1 = TraceOutil(f, m.toolOutils12, X(f, 0), Y(f, 0, 2, 0), X(f, 1), Y(f, 0, 2, 0));
+                Outils e2 = TraceOutil(f, m.toolOutils11, X(f, 0), Y(f, 1, 2, 0), X(f, 1), Y(f, 1, 2, 0));
+                // la méthode prend le minimum (décharge) ou le maximum (charge) de la fenêtre pour
+                // asymptote : la constante de temps n'est qu'approchée
+                Assert.InRange(Valeur(e1.strLegende, "Offset"), 0.95, 1.05);
+                Assert.InRange(Valeur(e1.strLegende, "b"), 0.15, 0.25);
+                Assert.InRange(Valeur(e2.strLegende, "a"), 2.85, 3.05);
+                Assert.InRange(Valeur(e2.strLegende, "Offset"), 0.95, 1.05);
+                Assert.InRange(Valeur(e2.strLegende, "b"), 0.18, 0.4);
+            });
+        }
     }
 }
