@@ -229,19 +229,24 @@ namespace AlvaVio.Tests
         }
 
         /// <summary>
-        /// Attend le fichier que cups-pdf écrit pour une impression, le lit puis l'efface.
+        /// Attend un fichier que cups-pdf écrit pour une impression, absent avant elle, le prend
+        /// (déplacé : une autre impression de la machine ne le prend pas aussi), le lit et l'efface.
         /// </summary>
-        static string PDFImprime()
+        static string PDFImprime(string[] avant)
         {
             for (int essai = 0; essai < 60; essai++)
             {
                 Thread.Sleep(500);
-                string[] pdf = Directory.Exists(DossierPDF()) ? Directory.GetFiles(DossierPDF(), "*.pdf") : new string[0];
-                if (pdf.Length == 0) continue;
-                Thread.Sleep(500);
-                string texte = File.ReadAllText(pdf[0], System.Text.Encoding.GetEncoding(28591));
-                File.Delete(pdf[0]);
-                return texte;
+                foreach (string pdf in Directory.Exists(DossierPDF()) ? Directory.GetFiles(DossierPDF(), "*.pdf").Except(avant) : new string[0])
+                {
+                    Thread.Sleep(500);
+                    string pris = Path.Combine(DossierPDF(), Path.GetRandomFileName() + ".pris");
+                    try { File.Move(pdf, pris); }
+                    catch (IOException) { continue; }
+                    string texte = File.ReadAllText(pris, System.Text.Encoding.GetEncoding(28591));
+                    File.Delete(pris);
+                    return texte;
+                }
             }
             return "";
         }
@@ -266,8 +271,7 @@ namespace AlvaVio.Tests
         public void Impression_de_la_feuille_sur_la_file_PDF()
         {
             Courbes();
-            if (Directory.Exists(DossierPDF()))
-                foreach (string f in Directory.GetFiles(DossierPDF(), "*.pdf")) File.Delete(f);
+            string[] avant = Directory.Exists(DossierPDF()) ? Directory.GetFiles(DossierPDF(), "*.pdf") : new string[0];
             string[] pdf = new string[2];
             CommeUtilisateur(() =>
             {
@@ -275,7 +279,7 @@ namespace AlvaVio.Tests
                 for (int i = 0; i < 2; i++)
                 {
                     Menu(feuille, "Imprimer");
-                    pdf[i] = PDFImprime();
+                    pdf[i] = PDFImprime(avant);
                 }
                 feuille.Destruction();
             }, f =>
