@@ -19,7 +19,7 @@ namespace AlvaVio.Tests
     public class ExportTests
     {
         /// <summary>
-        /// Ajoute une courbe de nb points connus, placée sur une feuille (axe "x" ou "y").
+        /// Ajoute une courbe de 20 points connus, placée sur une feuille (axe "x" ou "y").
         /// </summary>
         static void Courbe(string nom, int feuille, string axe, Func<int, PointF> point)
         {
