@@ -54,7 +54,7 @@ static class Regressi
         recu.Dock = DockStyle.Fill;
         fenetre.Controls.Add(recu);
         if (args.Length > 0)
-            recu.Text = File.ReadAllText(args[0]);
+            recu.Text = File.ReadAllText(args[0], System.Text.Encoding.GetEncoding(1252));    // fichiers Regressi : Windows-1252
         Serveur serveur = new Serveur(recu);
         try
         {
