@@ -750,7 +750,7 @@ namespace AlvaVio
             {
                 // The folder keeps its trailing backslash, because the cut is made one character
                 // past the last separator.
-                gData.PATH_TP = OpenFileDialog1.FileName.Substring(0, OpenFileDialog1.FileName.LastIndexOf("\\") + 1);
+                gData.PATH_TP = OpenFileDialog1.FileName.Substring(0, OpenFileDialog1.FileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
 			    gData.FICHIER_TP = OpenFileDialog1.FileName;
 			    // Only the last four characters are checked for the file type. If they do not
 			    // match, the folder is cleared and the form stays open.
@@ -836,6 +836,7 @@ namespace AlvaVio
             Orphys.GBFsys.ValFreq = ctrlGenerateur1.ValFreq;
             Orphys.GBFsys.unitFreq = ctrlGenerateur1.UnitFreq;
             Orphys.GBFsys.rapport = ctrlGenerateur1.Rapport; 
+            if (Orphys.Generateur.BufferOut == null) Orphys.Generateur.Initialize();
             ctrlGenerateur1.FuncRecupereTableau(ref Orphys.Generateur.BufferOut);
             Orphys.GBFsys.ChangeForme = true;
         }

@@ -711,7 +711,7 @@ namespace AlvaVio
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				// Keeps the folder with its trailing backslash: "C:\a\b.ext" gives "C:\a\".
-				gData.PATH_TP = openFileDialog.FileName.Substring(0, openFileDialog.FileName.LastIndexOf("\\") + 1);
+				gData.PATH_TP = openFileDialog.FileName.Substring(0, openFileDialog.FileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
 				gData.FICHIER_TP = openFileDialog.FileName;
 				// The last four characters must contain the expected extension. Otherwise PATH_TP
 				// is cleared and the window stays open.
@@ -988,6 +988,7 @@ namespace AlvaVio
 			Orphys.GBFsys.ValFreq = this.ctrlGenerateurLong1.ValFreq;
 			Orphys.GBFsys.unitFreq = this.ctrlGenerateurLong1.UnitFreq;
 			Orphys.GBFsys.rapport = this.ctrlGenerateurLong1.Rapport;
+			if (Orphys.Generateur.BufferOut == null) Orphys.Generateur.Initialize();
 			this.ctrlGenerateurLong1.FuncRecupereTableau(ref Orphys.Generateur.BufferOut);
 			this.EnvoiMaterielUSB();
 		}
