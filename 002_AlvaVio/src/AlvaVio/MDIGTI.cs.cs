@@ -937,6 +937,56 @@ namespace AlvaVio
             }
         }
 
+        /// <summary>
+        /// Poste élève (TimerNetwork, lancé par "Lancer l'acquisition") : une réponse du poste
+        /// professeur finit par "FIN TRAME". Les sommes de contrôle reçues disent quelles trames ont
+        /// changé depuis le dernier chargement : celles-là sont demandées, puis chargées.
+        /// </summary>
+        private void TimerNetwork_Tick(object sender, EventArgs e)
+        {
+            ClsNetwork reseau = gData.m_ComReseau;
+            if (!reseau.IsComplete("FIN TRAME")) return;
+            ClsNetwork.eCmdReseau recu = reseau.mTypeCommande;
+            if (recu == ClsNetwork.eCmdReseau.chkALL)
+            {
+                // Get_Chechsum : outils, données, signaux, configuration complète
+                string[] cs = reseau.m_strReceiveIP.Split(',');
+                reseau.m_Cheksum.Outils.checksum_wait = cs[0];
+                reseau.m_Cheksum.Data.checksum_wait = cs[1];
+                reseau.m_Cheksum.Signaux.checksum_wait = cs[2];
+                reseau.m_Cheksum.ALL.checksum_wait = cs[3];
+            }
+            else if (recu == ClsNetwork.eCmdReseau.chkOutils)
+            {
+                reseau.m_Cheksum.Outils.checksum_wait = reseau.m_strReceiveIP;
+            }
+            else
+            {
+                LoadStreamUDP(reseau.GetTrame(), (byte)recu);
+                // ce qui vient d'être chargé est à jour
+                if (recu == ClsNetwork.eCmdReseau.TrameALL)
+                {
+                    reseau.m_Cheksum.ALL.checksum_old = reseau.m_Cheksum.ALL.checksum_wait;
+                    reseau.m_Cheksum.Signaux.checksum_old = reseau.m_Cheksum.Signaux.checksum_wait;
+                }
+                if (recu == ClsNetwork.eCmdReseau.TrameALL || recu == ClsNetwork.eCmdReseau.TrameOutils)
+                    reseau.m_Cheksum.Outils.checksum_old = reseau.m_Cheksum.Outils.checksum_wait;
+                if (recu == ClsNetwork.eCmdReseau.TrameData)
+                    reseau.m_Cheksum.Data.checksum_old = reseau.m_Cheksum.Data.checksum_wait;
+            }
+
+            if (recu == ClsNetwork.eCmdReseau.chkALL && !reseau.m_Cheksum.ALL.IsGood())
+                reseau.Request_Trame(m_ServeurUDP, ClsNetwork.eCmdReseau.TrameALL);
+            else if ((recu == ClsNetwork.eCmdReseau.chkALL || recu == ClsNetwork.eCmdReseau.TrameALL) && !reseau.m_Cheksum.Data.IsGood())
+                reseau.Request_Trame(m_ServeurUDP, ClsNetwork.eCmdReseau.TrameData);
+            else if (recu == ClsNetwork.eCmdReseau.chkOutils && !reseau.m_Cheksum.Outils.IsGood())
+                reseau.Request_Trame(m_ServeurUDP, ClsNetwork.eCmdReseau.TrameOutils);
+            else if (m_RUN_CLIENT)
+                reseau.Request_Cheksum(m_ServeurUDP, ClsNetwork.eCmdReseau.chkALL);   // acquisition continue
+            else
+                ToolStripSTOPClick(null, null);
+        }
+
         // ** GENERATEUR ** //
         /// <summary>
         /// Renvoi au matériel des réglages générateur modifiés pendant le mode multimètre (timer3) :

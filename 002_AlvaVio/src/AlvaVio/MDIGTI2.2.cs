@@ -368,7 +368,7 @@ namespace AlvaVio
             
             if (m_ServeurUDP[0].ConnectToServeur)
             {
-                
+                TimerNetwork.Start();
                 if (sender == ToolStripRun)
                 {
                     gData.m_ComReseau.Request_Cheksum(m_ServeurUDP,ClsNetwork.eCmdReseau.chkALL);

@@ -603,6 +603,7 @@ namespace AlvaVio
 		private void toolStripSplitButton2_ButtonClick(object sender, System.EventArgs e)
 		{
 			gData.m_ComReseau.Request_Cheksum(this.m_ServeurUDP, ClsNetwork.eCmdReseau.chkOutils);
+			if (!gData.m_ComReseau.RESEAU_SERVEUR) this.TimerNetwork.Start();
 		}
 
 		private void toolStripButton5_Click(object sender, System.EventArgs e)

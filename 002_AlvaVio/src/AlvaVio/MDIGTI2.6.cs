@@ -3155,6 +3155,10 @@ namespace AlvaVio
             this.timer3.Interval = 500;
             this.timer3.Tick += new System.EventHandler(this.timer3_Tick);
             // 
+            // TimerNetwork
+            // 
+            this.TimerNetwork.Tick += new System.EventHandler(this.TimerNetwork_Tick);
+            // 
             // statusStrip3
             // 
             this.statusStrip3.AutoSize = false;

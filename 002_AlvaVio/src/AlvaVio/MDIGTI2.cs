@@ -840,9 +840,9 @@ namespace AlvaVio
 
         /// <summary>
         /// Applies only the parts of a network setup named by the command byte. Each part has a
-        /// Trame code and a chk code, and both trigger it; ALL triggers every part. The DATA,
-        /// MANUEL and SPECTRO flags are computed but not acted on here. A null stream returns false
-        /// before anything is changed.
+        /// Trame code and a chk code, and both trigger it; ALL triggers every part but the data.
+        /// DATA loads the measured curves; the MANUEL and SPECTRO flags are computed but not acted
+        /// on here. A null stream returns false before anything is changed.
         /// </summary>
         public bool LoadStreamUDP(MemoryStream stream, byte tt)
         {
@@ -949,6 +949,15 @@ namespace AlvaVio
                 {
                     // Chargement des outils
                     Load_configOutils();
+                }
+                // Données mesurées (comme un fichier de mesures) à la place des précédentes
+                if (_CheckDATA)
+                {
+                    foreach (ClBD._AFFICHE_SIGNAL_N signal in ClsVariables.Courbes.Signal) signal.m_InitTab.Clear();
+                    Fichiers.LectureFichierDonnees(ref stream);
+                    Fichiers.Copy_TP_To_TabManuel();
+                    gData.TraitementDonnees(-1);
+                    RafraichiZoom();
                 }
                 Timer1.Enabled = true;
                 CalculSeuil();
