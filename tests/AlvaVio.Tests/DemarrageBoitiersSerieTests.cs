@@ -51,6 +51,7 @@ namespace AlvaVio.Tests
             gData.strServeurDownlad = "http://127.0.0.1:9/";
             // comme Program.Main, sur un poste neuf : réglages par défaut (reconnaissance des capteurs)
             gData.FICHIER_TP = "";
+            Orphys.TYPE_INTERFACE = 0;
             gData.PATH_TP = "";
             System.IO.Directory.CreateDirectory(gData.strPATH_TEMPORAIRE);
             System.IO.File.Delete(gData.strPATH_DOCS + "\\Config.cfg");

@@ -113,8 +113,9 @@ namespace AlvaVio
             // All three connections are closed before probing so each pass starts with no port
             // open.
             InterfaceCAPTO2ALL.Disconnect();
-            // une ORPHY LAB passée à 115200 bauds revient à 9600, la vitesse du balayage (Relancer)
-            InterfaceORPHYLAB.ChangeVitesse(false);
+            // l'ORPHY LAB détectée, passée à 115200 bauds, revient à 9600, la vitesse du balayage (Relancer)
+            if (Orphys.TYPE_INTERFACE == (int)Orphys.tINTERFACE.ORPHYLAB)
+                InterfaceORPHYLAB.ChangeVitesse(false);
             InterfaceORPHYLAB.Disconnect();
             InterfaceMOrphy.Disconnect();
 
