@@ -770,7 +770,7 @@ namespace AlvaVio
                 SaveEtatGenerateur();
                 StopConnexion();
                 this.grafx.Dispose();
-                this.Dispose();
+                this.Close(); // Close, pas Dispose : sous Mono une page modale libérée laisse ShowDialog tourner et la fenêtre principale désactivée
 			}
 		}
 
@@ -787,7 +787,7 @@ namespace AlvaVio
             gData.m_APPLICATION_RUN = 1; // acquisition connectee
             StopConnexion();
             this.grafx.Dispose();
-			this.Dispose();
+			this.Close(); // Close, pas Dispose : sous Mono une page modale libérée laisse ShowDialog tourner et la fenêtre principale désactivée
 		}
 
 		private void button2_Click(System.Object sender, System.EventArgs e)
