@@ -3155,6 +3155,10 @@ namespace AlvaVio
             this.timer3.Interval = 500;
             this.timer3.Tick += new System.EventHandler(this.timer3_Tick);
             // 
+            // TimerNetwork
+            // 
+            this.TimerNetwork.Tick += new System.EventHandler(this.TimerNetwork_Tick);
+            // 
             // statusStrip3
             // 
             this.statusStrip3.AutoSize = false;
@@ -3727,7 +3731,7 @@ namespace AlvaVio
             {
                 Bitmap Image = new Bitmap(ActiveMdiChild.Width, ActiveMdiChild.Height);
                 ActiveMdiChild.DrawToBitmap(Image, new Rectangle(0, 0, Image.Width, Image.Height));
-                Clipboard.SetImage(Image);
+                FrmGraphPlus.ImagePressePapier(Image);
             }
         }
 
