@@ -143,6 +143,8 @@ namespace AlvaVio.Tests
                 ClsVariables.Courbes.Signal[s] = signal;
             }
             gData.TraitementDonnees(-1);
+            // fin d'acquisition : les commandes de la fenêtre principale sont rendues
+            typeof(MDIGTI2).GetMethod("EnableControlesAcqui", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(MDIGTI2.Default, new object[] { true });
             MDIGTI2.Default.MiseAjourListeSignal(true);
             MDIGTI2.Default.AJOUTE_GRAPH(0, false);
             FrmGraphPlus feuille = (FrmGraphPlus)MDIGTI2.Default.ActiveMdiChild;
@@ -304,6 +306,58 @@ namespace AlvaVio.Tests
                 Assert.InRange(Valeur(e2.strLegende, "a"), 2.85, 3.05);
                 Assert.InRange(Valeur(e2.strLegende, "Offset"), 0.95, 1.05);
                 Assert.InRange(Valeur(e2.strLegende, "b"), 0.18, 0.4);
+            });
+        }
+
+        /// <summary>
+        /// L'utilisateur ajoute une grandeur calculée (bouton de la liste des signaux) : nom, unité,
+        /// formule, lissage éventuel, puis OK. Rend l'index du nouveau signal.
+        /// </summary>
+        static int GrandeurCalculee(string nom, string formule, int lissage)
+        {
+            RepondA<FrmModifCapteurVIRT>(d =>
+            {
+                d.TextBox1.Text = nom;
+                d.TextBox6.Text = formule;
+                d.chkMoy.Checked = lissage > 0;
+                if (lissage > 0) ((HScrollBar)d.Controls.Find("hScrollBar1", true)[0]).Value = lissage;
+                d.OK_Button.PerformClick();
+            });
+            Control bouton = MDIGTI2.Default.Controls.Find("btADDVirtuel", true)[0];
+            // la fenêtre principale reste désactivée après la page d'accueil du GTI2 (voir le
+            // compte rendu) : le clic passe par l'événement du bouton
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bouton, new object[] { EventArgs.Empty });
+            for (int i = 0; i < ClsVariables.Courbes.Signal.Count; i++)
+                if (ClsVariables.Courbes.Signal[i].Info.NomSignal == nom) return i;
+            throw new Exception(nom + " n'a pas été créée");
+        }
+
+        [Fact]
+        public void Grandeurs_calculees_par_formule_et_lissage()
+        {
+            SurFilUI(() =>
+            {
+                Func<double, double> sinus = t => 2 * Math.Sin(2 * Math.PI * 5 * t);
+                FeuilleAvec(sinus, t => 3 * t);
+                int p = GrandeurCalculee("P", "2*{EA0}+{EA1}", 0);
+                int q = GrandeurCalculee("Q", "{__TEMP}*{EA1}", 0);
+                int l = GrandeurCalculee("L", "{EA0}", 10);
+                List<PointF> P = ClsVariables.Courbes.Signal[p].m_ActuTab, Q = ClsVariables.Courbes.Signal[q].m_ActuTab, L = ClsVariables.Courbes.Signal[l].m_ActuTab;
+                Assert.Equal(N, P.Count);
+                foreach (int i in new[] { 0, 130, 500, 1000 })
+                {
+                    double t = i * DT;
+                    Assert.Equal(t, P[i].X, 4);
+                    Assert.Equal(2 * sinus(t) + 3 * t, P[i].Y, 3);
+                    Assert.Equal(3 * t * t, Q[i].Y, 3);
+                }
+                // lissage : moyenne glissante des 10 derniers points
+                foreach (int i in new[] { 130, 500 })
+                {
+                    double moyenne = 0;
+                    for (int k = 0; k < 10; k++) moyenne += sinus((i - k) * DT) / 10;
+                    Assert.Equal(moyenne, L[i].Y, 3);
+                }
             });
         }
     }

@@ -1476,12 +1476,13 @@ namespace AlvaVio
                 offset = 1;
             }
 
-            for (ii = 0; ii < Source[AdrSignal].Parser.NbArg - 1; ii++)
+            // var1 holds the time when the formula names {__TEMP}; the signals follow it.
+            for (ii = offset; ii < Source[AdrSignal].Parser.NbArg - 1; ii++)
             {
                 int addr = Source[AdrSignal].Parser.TabArg[ii];
                 if (Source[addr].m_BreakTab.Count > i)
                 {
-                    dat[ii+ offset] = Source[addr].m_BreakTab[i].Y;
+                    dat[ii] = Source[addr].m_BreakTab[i].Y;
                 }
             }
             try
