@@ -360,5 +360,73 @@ namespace AlvaVio.Tests
                 }
             });
         }
+
+        /// <summary>
+        /// Clic droit sur la feuille puis clic sur l'entrée du menu contextuel (chemin de textes).
+        /// </summary>
+        static void MenuContextuel(FrmGraphPlus feuille, params string[] chemin)
+        {
+            Cursor.Position = feuille.Picture1.PointToScreen(new Point(300, 300));
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(feuille.Picture1, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 300, 300, 0) });
+            ContextMenuStrip menu = (ContextMenuStrip)typeof(FrmGraphPlus).GetField("contextMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(feuille);
+            ToolStripItemCollection items = menu.Items;
+            ToolStripItem item = null;
+            foreach (string texte in chemin)
+            {
+                item = items.Cast<ToolStripItem>().First(i => i.Text == texte);
+                if (item is ToolStripMenuItem) items = ((ToolStripMenuItem)item).DropDownItems;
+            }
+            item.PerformClick();
+            menu.Close();
+            Attend(400);
+        }
+
+        [Fact]
+        public void Feuille_zoom_superposition_choix_de_courbe_informations_et_menu_fenetres()
+        {
+            SurFilUI(() =>
+            {
+                FrmGraphPlus f = FeuilleAvec(t => 2 * Math.Sin(2 * Math.PI * 5 * t), t => 2 * t + 1);
+                MDIGTI2 m = MDIGTI2.Default;
+                // zoom x 2 : la largeur de la feuille montre la première demi-seconde
+                MenuContextuel(f, "Zooms", "x 2");
+                Outils largeur = TraceOutil(f, m.toolOutils5, X(f, 0), Y(f, 0, 2, 5), X(f, 1), Y(f, 0, 2, 5));
+                Assert.InRange(Nombre(largeur.strLegende), 497, 503);
+                MenuContextuel(f, "Zooms", "1/1");
+                // courbes superposées : l'outil se pose sur la courbe choisie dans FrmSelectCourbe
+                MenuContextuel(f, "Afficher séparément");
+                Assert.False(f._separe);
+                List<string> proposees = new List<string>();
+                RepondA<FrmSelectCourbe>(d =>
+                {
+                    ListBox liste = (ListBox)d.Controls.Find("lstSignaux", true)[0];
+                    foreach (object o in liste.Items) proposees.Add(o.ToString());
+                    liste.SelectedIndex = 1;
+                    typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(liste, new object[] { EventArgs.Empty });
+                });
+                Outils surEA1 = TraceOutil(f, m.toolOutils7, X(f, 0.1), 300, X(f, 0.9), 300);
+                Assert.Equal(new[] { "EA0", "EA1" }, proposees.ToArray());
+                Assert.Equal(1, surEA1._NumZone);
+                Assert.Equal(2, Valeur(surEA1.strLegende, "a"), 3);
+                // une feuille sans courbe ne propose rien : pas de fenêtre bloquante
+                Assert.Equal(0, new FrmSelectCourbe().ShowD(99));
+                // informations de la courbe EA0
+                ToolStripItem infos = m.MenuStrip.Items.Cast<ToolStripItem>().Concat(m.Controls.OfType<ToolStrip>().SelectMany(b => b.Items.Cast<ToolStripItem>())).First(i => i.Text == "Informations Courbe");
+                infos.PerformClick();
+                gData._Config_Logiciel._config_decimal = 2;   // décimales affichées (réglage des options)
+                m.cmbStatsSignaux.SelectedIndex = 0;
+                Attend(600);
+                Assert.InRange(Nombre(m.txtStatsEff.Text), 1.40, 1.43);
+                Assert.InRange(Nombre(m.txtStatFreq.Text), 4.9, 5.1);
+                // une deuxième feuille apparaît dans le menu Fenêtres
+                m.AJOUTE_GRAPH(1, true);
+                m.WindowsMenu.ShowDropDown();
+                Attend(300);
+                string[] fenetres = m.WindowsMenu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
+                m.WindowsMenu.HideDropDown();
+                Assert.Contains(fenetres, t => t.Contains("Feuille 1"));
+                Assert.Contains(fenetres, t => t.Contains("Feuille 2"));
+            });
+        }
     }
 }

@@ -61,6 +61,9 @@ namespace AlvaVio
                     m_lstInfos.Add(info);
                 }
             }
+            // Sans courbe à proposer, la fenêtre (sans case de fermeture) ne pourrait pas se fermer :
+            // la première courbe reste choisie.
+            if (m_lstInfos.Count == 0) return 0;
             ShowDialog();
             // m_retour indexes the filtered list, so Adresse maps it back to the signal number; it
             // keeps its value from earlier calls.
