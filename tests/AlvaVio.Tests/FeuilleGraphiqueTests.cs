@@ -142,6 +142,8 @@ namespace AlvaVio.Tests
                 for (int i = 0; i < N; i++) signal.m_InitTab.Add(new PointF((float)(i * DT), (float)fonctions[k](i * DT)));
                 ClsVariables.Courbes.Signal[s] = signal;
             }
+            // fréquence d'échantillonnage des filtres, fixée par InterfaceGTI2 à la configuration
+            FuncMaths.Filtres.FILTRE_FREQUENCE = (float)(1 / DT);
             gData.TraitementDonnees(-1);
             // fin d'acquisition : les commandes de la fenêtre principale sont rendues
             typeof(MDIGTI2).GetMethod("EnableControlesAcqui", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(MDIGTI2.Default, new object[] { true });
@@ -313,7 +315,7 @@ namespace AlvaVio.Tests
         /// L'utilisateur ajoute une grandeur calculée (bouton de la liste des signaux) : nom, unité,
         /// formule, lissage éventuel, puis OK. Rend l'index du nouveau signal.
         /// </summary>
-        static int GrandeurCalculee(string nom, string formule, int lissage)
+        static int GrandeurCalculee(string nom, string formule, int lissage, Action<FrmModifCapteurVIRT> reglages = null)
         {
             RepondA<FrmModifCapteurVIRT>(d =>
             {
@@ -321,6 +323,7 @@ namespace AlvaVio.Tests
                 d.TextBox6.Text = formule;
                 d.chkMoy.Checked = lissage > 0;
                 if (lissage > 0) ((HScrollBar)d.Controls.Find("hScrollBar1", true)[0]).Value = lissage;
+                if (reglages != null) reglages(d);
                 d.OK_Button.PerformClick();
             });
             Control bouton = MDIGTI2.Default.Controls.Find("btADDVirtuel", true)[0];
@@ -333,16 +336,24 @@ namespace AlvaVio.Tests
         }
 
         [Fact]
-        public void Grandeurs_calculees_par_formule_et_lissage()
+        public void Grandeurs_calculees_par_formule_derivee_et_filtres()
         {
             SurFilUI(() =>
             {
                 Func<double, double> sinus = t => 2 * Math.Sin(2 * Math.PI * 5 * t);
-                FeuilleAvec(sinus, t => 3 * t);
-                int p = GrandeurCalculee("P", "2*{EA0}+{EA1}", 0);
+                FeuilleAvec(sinus, t => 3 * t, t => 1 + Math.Sin(2 * Math.PI * 50 * t));
+                int p = GrandeurCalculee("P", "2*{EA0}+{EA1}", 0, d =>
+                {
+                    // axes de la grandeur réglés à la main
+                    d.checkBox1.Checked = true;
+                    d.txt_MAX.Text = "20";
+                    d.txt_MIN.Text = "-20";
+                });
                 int q = GrandeurCalculee("Q", "{__TEMP}*{EA1}", 0);
+                int v = GrandeurCalculee("V", "DERIV({EA1})", 0);
                 int l = GrandeurCalculee("L", "{EA0}", 10);
-                List<PointF> P = ClsVariables.Courbes.Signal[p].m_ActuTab, Q = ClsVariables.Courbes.Signal[q].m_ActuTab, L = ClsVariables.Courbes.Signal[l].m_ActuTab;
+                int r = GrandeurCalculee("R", "{EA2}", 0, d => d.chk50Hz.Checked = true);
+                List<PointF> P = ClsVariables.Courbes.Signal[p].m_ActuTab, Q = ClsVariables.Courbes.Signal[q].m_ActuTab;
                 Assert.Equal(N, P.Count);
                 foreach (int i in new[] { 0, 130, 500, 1000 })
                 {
@@ -351,13 +362,24 @@ namespace AlvaVio.Tests
                     Assert.Equal(2 * sinus(t) + 3 * t, P[i].Y, 3);
                     Assert.Equal(3 * t * t, Q[i].Y, 3);
                 }
+                Assert.Equal(3, ClsVariables.Courbes.Signal[v].m_ActuTab[500].Y, 2);
                 // lissage : moyenne glissante des 10 derniers points
                 foreach (int i in new[] { 130, 500 })
                 {
                     double moyenne = 0;
                     for (int k = 0; k < 10; k++) moyenne += sinus((i - k) * DT) / 10;
-                    Assert.Equal(moyenne, L[i].Y, 3);
+                    Assert.Equal(moyenne, ClsVariables.Courbes.Signal[l].m_ActuTab[i].Y, 3);
                 }
+                // réjection du 50 Hz : il ne reste que la composante continue
+                for (int i = 500; i < 520; i++) Assert.InRange(ClsVariables.Courbes.Signal[r].m_ActuTab[i].Y, 0.85, 1.15);
+                // la feuille de P suit les axes réglés dans la fenêtre
+                MDIGTI2.Default.AJOUTE_GRAPH(p, false);
+                FrmGraphPlus f = (FrmGraphPlus)MDIGTI2.Default.ActiveMdiChild;
+                f.WindowState = FormWindowState.Maximized;
+                Attend(600);
+                Outils outil = TraceOutil(f, MDIGTI2.Default.toolOutils13, X(f, 0.1), 300, X(f, 0.9), 300);
+                Assert.Equal(20, outil._GraphAxeY.Max);
+                Assert.Equal(-20, outil._GraphAxeY.Min);
             });
         }
 
