@@ -251,8 +251,7 @@ namespace XVideo
          #region SAMPLE GRABBER
          object obj = null;
          obj = new SampleGrabber();
-         // The grabber asks for 24-bit RGB video. A missing registration fails here rather than
-         // later during rendering.
+         // The grabber asks for 24-bit RGB video.
          sampGrabber = (ISampleGrabber)obj; obj = null;
 
          AMMediaType mediaType = new AMMediaType();
