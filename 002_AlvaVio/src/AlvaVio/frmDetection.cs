@@ -113,6 +113,8 @@ namespace AlvaVio
             // All three connections are closed before probing so each pass starts with no port
             // open.
             InterfaceCAPTO2ALL.Disconnect();
+            // une ORPHY LAB passée à 115200 bauds revient à 9600, la vitesse du balayage (Relancer)
+            InterfaceORPHYLAB.ChangeVitesse(false);
             InterfaceORPHYLAB.Disconnect();
             InterfaceMOrphy.Disconnect();
 
@@ -274,8 +276,8 @@ namespace AlvaVio
 
         private void Bt_CONTINUER_Click(object sender, EventArgs e)
         {
-            // Ends the dialog with _VALRET left at 0.
-            Dispose();
+            // Ends the dialog with _VALRET left at 0 (Close: under Mono, Dispose left ShowDialog running).
+            Close();
         }
 
         /// <summary>
