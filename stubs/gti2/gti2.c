@@ -60,6 +60,7 @@ static int est_ouvert(int h) { return ouvert && h == HANDLE_BOITIER; }
 
 /* ---------------------------------------------------------------- générateur */
 static struct { int en_cours; DATA_GENERATEUR g; double t0; } gene;
+static double echelle_y0 = 15; /* pleine échelle de l'entrée Y0 (V) au calibre demandé */
 
 static double cadence_gene(void)
 {
@@ -82,8 +83,10 @@ static int valeur_rapide(int c, int64_t n, double fe)
 	{
 		int nb = gene.g.nbreData > 16000 ? 16000 : gene.g.nbreData;
 		int64_t i = (int64_t)floor(n / fe * cadence_gene()) % nb;
-		/* CNA 14 bits inversé (8192 = 0 V, +-10 V) -> entrée 12 bits (2048 = 0 V, +-10 V) */
-		int v = (16384 - gene.g.BufferOut[i < 0 ? i + nb : i]) / 4;
+		/* CNA 14 bits inversé (8192 = 0 V, +-10 V) -> entrée 12 bits (2048 = 0 V, +-15 V ou
+		   +-7,5 V au calibre 1, comme DB15.XML) */
+		double volts = (8192 - gene.g.BufferOut[i < 0 ? i + nb : i]) * 20.0 / 16384;
+		int v = (int)lround(2048 + volts * 2048 / echelle_y0);
 		return v < 0 ? 0 : (v > 0xfff ? 0xfff : v);
 	}
 	return sinus(c, (double)n);
@@ -117,6 +120,7 @@ static int lance_rapide(int h, DATA_ACQUISITION *cfg)
 	static const double horloges[3] = { 6e6, 2e6, 10e6 };
 	if (!est_ouvert(h) || cfg == NULL) return 0;
 	rap.cfg = *cfg;
+	echelle_y0 = cfg->voie[0][1] ? 7.5 : 15;
 	int bt = cfg->Config.BaseDeTemps <= 2 ? cfg->Config.BaseDeTemps : 2;
 	int div = (0x100 - cfg->Config.Reload) * (cfg->Config.UnsurN > 0 ? cfg->Config.UnsurN : 1);
 	rap.fe = horloges[bt] / (div > 0 ? div : 1);

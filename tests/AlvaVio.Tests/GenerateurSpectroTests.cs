@@ -76,22 +76,6 @@ namespace AlvaVio.Tests
         }
 
         /// <summary>
-        /// L'entrée rapide Y0 du GTI2 (RECO 244) telle que DB15.XML la décrit quand il est lu :
-        /// ±10 V sur 12 bits, 2048 = 0 V.
-        /// </summary>
-        static void EntreeY0DansLaBase()
-        {
-            ClBD._DB15[] db = ClsVariables.Courbes.CapteurDB15;
-            if (db.Any(c => c.RECO == 244)) return;
-            Array.Resize(ref ClsVariables.Courbes.CapteurDB15, db.Length + 1);
-            ClsVariables.Courbes.CapteurDB15[db.Length] = new ClBD._DB15
-            {
-                RECO = 244, Nom = "Y0", Unite1 = "V", RESOL = 4096, PleineEchelle = 1,
-                Maxi = 10, Mini = -10, VMAX = 10, VMIN = -10, GAIN = 1, LIMITE_BASSE = 123456789
-            };
-        }
-
-        /// <summary>
         /// Le générateur de la fenêtre principale réglé au clavier (sinus, 50 Hz, 2 V) part au
         /// pilote ; l'acquisition de l'entrée Y0, où le stand-in reboucle la sortie, montre un
         /// sinus de 50 Hz et de 2 V d'amplitude.
@@ -126,8 +110,9 @@ namespace AlvaVio.Tests
                     Assert.False(Orphys.GBFsys.ChangeForme);
 
                     // acquisition de Y0 : 1000 points en 100 ms, sans synchro
+                    // liste des signaux vidée comme le fait la page d'accueil, base DB15.XML du GTI2 lue
+                    ClsVariables.Courbes.Clear();
                     ClsVariables.Courbes.Initialise();
-                    EntreeY0DansLaBase();
                     gData.AjouteCapteurDansListe(244, 0, 0, 255);
                     mdi.ConfigNbPointsTxt.Text = "1000";
                     mdi.ConfigUnitCmb.SelectedItem = "100 ms";
@@ -151,7 +136,7 @@ namespace AlvaVio.Tests
                 {
                     Orphys.StopGenerateur();
                     Orphys.Deconnexion();
-                    ClsVariables.Courbes.Initialise();
+                    ClsVariables.Courbes.Clear();
                     hote.Dispose();
                     mdi.Dispose();
                 }
