@@ -77,72 +77,102 @@ namespace AlvaVio.Tests
 
         /// <summary>
         /// Le générateur de la fenêtre principale réglé au clavier (sinus, 50 Hz, 2 V) part au
-        /// pilote ; l'acquisition de l'entrée Y0, où le stand-in reboucle la sortie, montre un
-        /// sinus de 50 Hz et de 2 V d'amplitude.
+        /// pilote du boîtier déjà connecté ; l'acquisition de la voie du capteur reco (prise
+        /// prise), où le boîtier reboucle la sortie, montre un sinus de 50 Hz et de 2 V
+        /// d'amplitude. parTimer3 : le GTI2 envoie le signal hors de ConfigAcqui (timer3 de la
+        /// fenêtre principale ou boucle d'acquisition), l'ORPHY LAB dans ConfigAcqui.
+        /// </summary>
+        static void GenerateurRevientSurLEntree(VisuControls.CtrlGenerateur.eTypeInterfaceGenerateur type, short reco, byte prise, bool parTimer3)
+        {
+            MDIGTI2 mdi = MDIGTI2.Default;
+            VisuControls.CtrlGenerateur gene = mdi.ctrlGenerateur1;
+            Form hote = new Form();
+            try
+            {
+                // ce que MDIGTI_Load règle pour cette interface
+                gene.TypeGenerateur = type;
+                hote.Controls.Add(gene);
+                hote.Show();
+                Application.DoEvents();
+                ((RadioButton)Cherche(gene, "OptSinus")).Checked = true;
+                Saisie(gene, "BtFreq", "50");
+                Saisie(gene, "BtAmp", "2");
+                Assert.Equal(2, Orphys.GBFsys.Forme);
+                Assert.Equal(50f, Orphys.GBFsys.ValFreq);
+                Assert.Equal(2f, Orphys.GBFsys.amplitude);
+                Assert.True(Orphys.GBFsys.ChangeForme);
+                // ce que fait le timer3 de la fenêtre principale (EnvoiMaterielUSB_Bis)
+                if (parTimer3) Orphys.GenereSignal();
+
+                // acquisition : 1000 points en 100 ms, sans synchro ; base des capteurs de
+                // l'interface lue comme au démarrage, liste des signaux vidée comme le fait la
+                // page d'accueil
+                Fichiers.LectureFichierDB15("");
+                ClsVariables.Courbes.Clear();
+                gData.AjouteCapteurDansListe(reco, 0, 0, prise);
+                mdi.ConfigNbPointsTxt.Text = "1000";
+                mdi.ConfigUnitCmb.SelectedItem = "100 ms";
+                mdi.ConfigSynch.SelectedItem = "Sans";
+                Assert.True(Orphys.ConfigAcqui());
+                Assert.False(Orphys.GBFsys.ChangeForme);
+                Orphys.LanceAcquiModeTemporel();
+                long debut = Environment.TickCount;
+                while (ClsVariables.Courbes.Signal[0].m_InitTab.Count < 1000 && Environment.TickCount - debut < 5000)
+                {
+                    Orphys.DonwloadDATA_1();
+                    Orphys.DonwloadDATA_2();
+                    Thread.Sleep(20);
+                }
+                Orphys.StopAcqui();
+                List<PointF> entree = ClsVariables.Courbes.Signal[0].m_InitTab;
+                Assert.True(entree.Count >= 1000, entree.Count + " points");
+                Assert.InRange(Frequence(entree), 49.0, 51.0);
+                Assert.InRange(entree.Max(p => p.Y) - entree.Min(p => p.Y), 3.8f, 4.2f);
+            }
+            finally
+            {
+                Orphys.StopGenerateur();
+                Orphys.Deconnexion();
+                ClsVariables.Courbes.Clear();
+                hote.Dispose();
+                mdi.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// GTI2 (stand-in stubs/gti2) : la sortie revient sur l'entrée rapide Y0.
         /// </summary>
         [Fact]
-        public void Generateur_regle_au_clavier_revient_sur_l_entree_bouclee()
+        public void Generateur_GTI2_regle_au_clavier_revient_sur_l_entree_bouclee()
         {
             SurFilSTA(() =>
             {
                 string port = "";
                 Orphys.TYPE_INTERFACE = 0;
                 Assert.True(Orphys.IsConnected(ref port, true));
-                MDIGTI2 mdi = MDIGTI2.Default;
-                VisuControls.CtrlGenerateur gene = mdi.ctrlGenerateur1;
-                Form hote = new Form();
-                try
-                {
-                    // ce que MDIGTI_Load règle pour un GTI2
-                    gene.TypeGenerateur = VisuControls.CtrlGenerateur.eTypeInterfaceGenerateur.GTI2_G0;
-                    hote.Controls.Add(gene);
-                    hote.Show();
-                    Application.DoEvents();
-                    ((RadioButton)Cherche(gene, "OptSinus")).Checked = true;
-                    Saisie(gene, "BtFreq", "50");
-                    Saisie(gene, "BtAmp", "2");
-                    Assert.Equal(2, Orphys.GBFsys.Forme);
-                    Assert.Equal(50f, Orphys.GBFsys.ValFreq);
-                    Assert.Equal(2f, Orphys.GBFsys.amplitude);
-                    Assert.True(Orphys.GBFsys.ChangeForme);
-                    // ce que fait le timer3 de la fenêtre principale (EnvoiMaterielUSB_Bis)
-                    Orphys.GenereSignal();
-                    Assert.False(Orphys.GBFsys.ChangeForme);
-
-                    // acquisition de Y0 : 1000 points en 100 ms, sans synchro
-                    // liste des signaux vidée comme le fait la page d'accueil, base DB15.XML du GTI2 lue
-                    ClsVariables.Courbes.Clear();
-                    ClsVariables.Courbes.Initialise();
-                    gData.AjouteCapteurDansListe(244, 0, 0, 255);
-                    mdi.ConfigNbPointsTxt.Text = "1000";
-                    mdi.ConfigUnitCmb.SelectedItem = "100 ms";
-                    mdi.ConfigSynch.SelectedItem = "Sans";
-                    Assert.True(Orphys.ConfigAcqui());
-                    Orphys.LanceAcquiModeTemporel();
-                    long debut = Environment.TickCount;
-                    while (ClsVariables.Courbes.Signal[0].m_InitTab.Count < 1000 && Environment.TickCount - debut < 5000)
-                    {
-                        Orphys.DonwloadDATA_1();
-                        Orphys.DonwloadDATA_2();
-                        Thread.Sleep(20);
-                    }
-                    Orphys.StopAcqui();
-                    List<PointF> y0 = ClsVariables.Courbes.Signal[0].m_InitTab;
-                    Assert.True(y0.Count >= 1000, y0.Count + " points");
-                    Assert.InRange(Frequence(y0), 49.0, 51.0);
-                    Assert.InRange(y0.Max(p => p.Y) - y0.Min(p => p.Y), 3.8f, 4.2f);
-                }
-                finally
-                {
-                    Orphys.StopGenerateur();
-                    Orphys.Deconnexion();
-                    ClsVariables.Courbes.Clear();
-                    hote.Dispose();
-                    mdi.Dispose();
-                }
+                GenerateurRevientSurLEntree(VisuControls.CtrlGenerateur.eTypeInterfaceGenerateur.GTI2_G0, 244, 255, true);
             });
         }
-    
+
+        /// <summary>
+        /// ORPHY LAB simulé (stubs/serial, ZGENE rebouclé sur EA1) : un voltmètre sur la prise C2
+        /// voit la sortie dès la première acquisition.
+        /// </summary>
+        [Fact]
+        public void Generateur_ORPHY_LAB_simule_revient_sur_la_voie_bouclee()
+        {
+            using (new SimulateurSerie("orphylab.py", "/dev/ttyUSB4", "--capteurs", "0,1", "--boucle", "1"))
+            {
+                SurFilSTA(() =>
+                {
+                    string port = "";
+                    Orphys.TYPE_INTERFACE = 1;
+                    InterfaceORPHYLAB.ComSerie = "/dev/ttyUSB4";
+                    Assert.True(Orphys.IsConnected(ref port, true));
+                    GenerateurRevientSurLEntree(VisuControls.CtrlGenerateur.eTypeInterfaceGenerateur.OrphyLAB, 1001, 1, false);
+                });
+            }
+        }
 
         /// <summary>
         /// Réglages du spectro (FrmSpectro) : noir puis blanc pris en changeant ce que le stand-in
