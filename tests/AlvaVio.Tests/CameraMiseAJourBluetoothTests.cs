@@ -85,7 +85,8 @@ namespace AlvaVio.Tests
         }
 
         /// <summary>
-        /// Lance un programme de stubs/ (simulateur, serveur) et attend sa première ligne.
+        /// Lance le serveur de mise à jour (python3 -m http.server sur ce dossier) et attend sa
+        /// première ligne.
         /// </summary>
         static System.Diagnostics.Process Lance(string dossier, string arguments)
         {
@@ -101,8 +102,7 @@ namespace AlvaVio.Tests
 
         static void Arrete(System.Diagnostics.Process p)
         {
-            // SIGTERM : le simulateur arrête aussi son socat
-            System.Diagnostics.Process.Start("kill", "-TERM " + p.Id).WaitForExit();
+            p.Kill();
             p.WaitForExit(5000);
         }
 
@@ -115,7 +115,7 @@ namespace AlvaVio.Tests
         {
             string textes = "";
             bool bouton = false;
-            System.Diagnostics.Process boitier = Lance(Path.Combine(Racine, "stubs", "serial"), "orphylab.py --port /dev/ttyUSB6 " + simulateur);
+            using (new SimulateurSerie("orphylab.py", "/dev/ttyUSB6", simulateur))
             try
             {
                 Thread fil = new Thread(() =>
@@ -143,8 +143,9 @@ namespace AlvaVio.Tests
             }
             finally
             {
+                // la boîte filaire sur secteur est passée à 115200 bauds : retour à la vitesse du démarrage
+                InterfaceORPHYLAB.ChangeVitesse(false);
                 InterfaceORPHYLAB.Disconnect();
-                Arrete(boitier);
             }
             nouvelleVersion = bouton;
             return textes;
