@@ -142,7 +142,11 @@ namespace AlvaVio.Tests
                 for (int i = 0; i < N; i++) signal.m_InitTab.Add(new PointF((float)(i * DT), (float)fonctions[k](i * DT)));
                 ClsVariables.Courbes.Signal[s] = signal;
             }
+            // fréquence d'échantillonnage des filtres, fixée par InterfaceGTI2 à la configuration
+            FuncMaths.Filtres.FILTRE_FREQUENCE = (float)(1 / DT);
             gData.TraitementDonnees(-1);
+            // fin d'acquisition : les commandes de la fenêtre principale sont rendues
+            typeof(MDIGTI2).GetMethod("EnableControlesAcqui", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(MDIGTI2.Default, new object[] { true });
             MDIGTI2.Default.MiseAjourListeSignal(true);
             MDIGTI2.Default.AJOUTE_GRAPH(0, false);
             FrmGraphPlus feuille = (FrmGraphPlus)MDIGTI2.Default.ActiveMdiChild;
@@ -304,6 +308,146 @@ namespace AlvaVio.Tests
                 Assert.InRange(Valeur(e2.strLegende, "a"), 2.85, 3.05);
                 Assert.InRange(Valeur(e2.strLegende, "Offset"), 0.95, 1.05);
                 Assert.InRange(Valeur(e2.strLegende, "b"), 0.18, 0.4);
+            });
+        }
+
+        /// <summary>
+        /// L'utilisateur ajoute une grandeur calculée (bouton de la liste des signaux) : nom, unité,
+        /// formule, lissage éventuel, puis OK. Rend l'index du nouveau signal.
+        /// </summary>
+        static int GrandeurCalculee(string nom, string formule, int lissage, Action<FrmModifCapteurVIRT> reglages = null)
+        {
+            RepondA<FrmModifCapteurVIRT>(d =>
+            {
+                d.TextBox1.Text = nom;
+                d.TextBox6.Text = formule;
+                d.chkMoy.Checked = lissage > 0;
+                if (lissage > 0) ((HScrollBar)d.Controls.Find("hScrollBar1", true)[0]).Value = lissage;
+                if (reglages != null) reglages(d);
+                d.OK_Button.PerformClick();
+            });
+            Control bouton = MDIGTI2.Default.Controls.Find("btADDVirtuel", true)[0];
+            // la fenêtre principale reste désactivée après la page d'accueil du GTI2 (voir le
+            // compte rendu) : le clic passe par l'événement du bouton
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bouton, new object[] { EventArgs.Empty });
+            for (int i = 0; i < ClsVariables.Courbes.Signal.Count; i++)
+                if (ClsVariables.Courbes.Signal[i].Info.NomSignal == nom) return i;
+            throw new Exception(nom + " n'a pas été créée");
+        }
+
+        [Fact]
+        public void Grandeurs_calculees_par_formule_derivee_et_filtres()
+        {
+            SurFilUI(() =>
+            {
+                Func<double, double> sinus = t => 2 * Math.Sin(2 * Math.PI * 5 * t);
+                FeuilleAvec(sinus, t => 3 * t, t => 1 + Math.Sin(2 * Math.PI * 50 * t));
+                int p = GrandeurCalculee("P", "2*{EA0}+{EA1}", 0, d =>
+                {
+                    // axes de la grandeur réglés à la main
+                    d.checkBox1.Checked = true;
+                    d.txt_MAX.Text = "20";
+                    d.txt_MIN.Text = "-20";
+                });
+                int q = GrandeurCalculee("Q", "{__TEMP}*{EA1}", 0);
+                int v = GrandeurCalculee("V", "DERIV({EA1})", 0);
+                int l = GrandeurCalculee("L", "{EA0}", 10);
+                int r = GrandeurCalculee("R", "{EA2}", 0, d => d.chk50Hz.Checked = true);
+                List<PointF> P = ClsVariables.Courbes.Signal[p].m_ActuTab, Q = ClsVariables.Courbes.Signal[q].m_ActuTab;
+                Assert.Equal(N, P.Count);
+                foreach (int i in new[] { 0, 130, 500, 1000 })
+                {
+                    double t = i * DT;
+                    Assert.Equal(t, P[i].X, 4);
+                    Assert.Equal(2 * sinus(t) + 3 * t, P[i].Y, 3);
+                    Assert.Equal(3 * t * t, Q[i].Y, 3);
+                }
+                Assert.Equal(3, ClsVariables.Courbes.Signal[v].m_ActuTab[500].Y, 2);
+                // lissage : moyenne glissante des 10 derniers points
+                foreach (int i in new[] { 130, 500 })
+                {
+                    double moyenne = 0;
+                    for (int k = 0; k < 10; k++) moyenne += sinus((i - k) * DT) / 10;
+                    Assert.Equal(moyenne, ClsVariables.Courbes.Signal[l].m_ActuTab[i].Y, 3);
+                }
+                // réjection du 50 Hz : il ne reste que la composante continue
+                for (int i = 500; i < 520; i++) Assert.InRange(ClsVariables.Courbes.Signal[r].m_ActuTab[i].Y, 0.85, 1.15);
+                // la feuille de P suit les axes réglés dans la fenêtre
+                MDIGTI2.Default.AJOUTE_GRAPH(p, false);
+                FrmGraphPlus f = (FrmGraphPlus)MDIGTI2.Default.ActiveMdiChild;
+                f.WindowState = FormWindowState.Maximized;
+                Attend(600);
+                Outils outil = TraceOutil(f, MDIGTI2.Default.toolOutils13, X(f, 0.1), 300, X(f, 0.9), 300);
+                Assert.Equal(20, outil._GraphAxeY.Max);
+                Assert.Equal(-20, outil._GraphAxeY.Min);
+            });
+        }
+
+        /// <summary>
+        /// Clic droit sur la feuille puis clic sur l'entrée du menu contextuel (chemin de textes).
+        /// </summary>
+        static void MenuContextuel(FrmGraphPlus feuille, params string[] chemin)
+        {
+            Cursor.Position = feuille.Picture1.PointToScreen(new Point(300, 300));
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(feuille.Picture1, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 300, 300, 0) });
+            ContextMenuStrip menu = (ContextMenuStrip)typeof(FrmGraphPlus).GetField("contextMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(feuille);
+            ToolStripItemCollection items = menu.Items;
+            ToolStripItem item = null;
+            foreach (string texte in chemin)
+            {
+                item = items.Cast<ToolStripItem>().First(i => i.Text == texte);
+                if (item is ToolStripMenuItem) items = ((ToolStripMenuItem)item).DropDownItems;
+            }
+            item.PerformClick();
+            menu.Close();
+            Attend(400);
+        }
+
+        [Fact]
+        public void Feuille_zoom_superposition_choix_de_courbe_informations_et_menu_fenetres()
+        {
+            SurFilUI(() =>
+            {
+                FrmGraphPlus f = FeuilleAvec(t => 2 * Math.Sin(2 * Math.PI * 5 * t), t => 2 * t + 1);
+                MDIGTI2 m = MDIGTI2.Default;
+                // zoom x 2 : la largeur de la feuille montre la première demi-seconde
+                MenuContextuel(f, "Zooms", "x 2");
+                Outils largeur = TraceOutil(f, m.toolOutils5, X(f, 0), Y(f, 0, 2, 5), X(f, 1), Y(f, 0, 2, 5));
+                Assert.InRange(Nombre(largeur.strLegende), 497, 503);
+                MenuContextuel(f, "Zooms", "1/1");
+                // courbes superposées : l'outil se pose sur la courbe choisie dans FrmSelectCourbe
+                MenuContextuel(f, "Afficher séparément");
+                Assert.False(f._separe);
+                List<string> proposees = new List<string>();
+                RepondA<FrmSelectCourbe>(d =>
+                {
+                    ListBox liste = (ListBox)d.Controls.Find("lstSignaux", true)[0];
+                    foreach (object o in liste.Items) proposees.Add(o.ToString());
+                    liste.SelectedIndex = 1;
+                    typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(liste, new object[] { EventArgs.Empty });
+                });
+                Outils surEA1 = TraceOutil(f, m.toolOutils7, X(f, 0.1), 300, X(f, 0.9), 300);
+                Assert.Equal(new[] { "EA0", "EA1" }, proposees.ToArray());
+                Assert.Equal(1, surEA1._NumZone);
+                Assert.Equal(2, Valeur(surEA1.strLegende, "a"), 3);
+                // une feuille sans courbe ne propose rien : pas de fenêtre bloquante
+                Assert.Equal(0, new FrmSelectCourbe().ShowD(99));
+                // informations de la courbe EA0
+                ToolStripItem infos = m.MenuStrip.Items.Cast<ToolStripItem>().Concat(m.Controls.OfType<ToolStrip>().SelectMany(b => b.Items.Cast<ToolStripItem>())).First(i => i.Text == "Informations Courbe");
+                infos.PerformClick();
+                gData._Config_Logiciel._config_decimal = 2;   // décimales affichées (réglage des options)
+                m.cmbStatsSignaux.SelectedIndex = 0;
+                Attend(600);
+                Assert.InRange(Nombre(m.txtStatsEff.Text), 1.40, 1.43);
+                Assert.InRange(Nombre(m.txtStatFreq.Text), 4.9, 5.1);
+                // une deuxième feuille apparaît dans le menu Fenêtres
+                m.AJOUTE_GRAPH(1, true);
+                m.WindowsMenu.ShowDropDown();
+                Attend(300);
+                string[] fenetres = m.WindowsMenu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
+                m.WindowsMenu.HideDropDown();
+                Assert.Contains(fenetres, t => t.Contains("Feuille 1"));
+                Assert.Contains(fenetres, t => t.Contains("Feuille 2"));
             });
         }
     }
