@@ -77,13 +77,6 @@ namespace AlvaVio.Tests
         }
         static readonly string Racine = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(CameraMiseAJourBluetoothTests).Assembly.Location), "..", "..", "..", ".."));
 
-        static string Textes(Control parent)
-        {
-            string s = "";
-            foreach (Control c in parent.Controls) s += c.Text + "\n" + Textes(c);
-            return s;
-        }
-
         /// <summary>
         /// Lance le serveur de mise à jour (python3 -m http.server sur ce dossier) et attend sa
         /// première ligne.
@@ -125,7 +118,7 @@ namespace AlvaVio.Tests
                     utilisateur.Interval = 300;
                     utilisateur.Tick += (s, e) =>
                     {
-                        textes = Textes(detection);
+                        textes = DemarrageTests.Textes(detection);
                         if (detection.Bt_QUITTER.Enabled)
                         {
                             utilisateur.Stop();
