@@ -9,9 +9,13 @@ dotnet build tests/AlvaVio.Tests/AlvaVio.Tests.csproj -c Release -nologo -v q ||
 # lanceur copié à côté des tests (AlvaVio.Tests.csproj) : le programme y trouve ses fichiers de données
 runner="tests/AlvaVio.Tests/bin/Release/xunit.console.exe"
 out=$(mktemp)
-# libptyshim.so : Mono ouvre les pseudo-terminaux des simulateurs de boîtiers série (stubs/serial)
-xvfb-run -a env LD_PRELOAD="$PWD/tests/AlvaVio.Tests/bin/Release/libptyshim.so" mono "$runner" tests/AlvaVio.Tests/bin/Release/AlvaVio.Tests.dll -noshadow -parallel none | tee "$out"
-rc=${PIPESTATUS[0]}
+# une classe de tests par processus : chacune part d'un programme neuf (gData, Orphys, MDIGTI2 sont statiques)
+rc=0
+for classe in $(grep -ho 'public class [A-Za-z]*Tests' tests/AlvaVio.Tests/*.cs | awk '{print $3}' | sort); do
+  # libptyshim.so : Mono ouvre les pseudo-terminaux des simulateurs de boîtiers série (stubs/serial)
+  xvfb-run -a env LD_PRELOAD="$PWD/tests/AlvaVio.Tests/bin/Release/libptyshim.so" mono "$runner" tests/AlvaVio.Tests/bin/Release/AlvaVio.Tests.dll -noshadow -parallel none -class "AlvaVio.Tests.$classe" | tee -a "$out"
+  [ "${PIPESTATUS[0]}" -eq 0 ] || rc=1
+done
 total=$(grep -oE 'Total: [0-9]+' "$out" | awk '{s+=$2} END {print s+0}')
 failed=$(grep -oE 'Failed: [0-9]+' "$out" | awk '{s+=$2} END {print s+0}')
 errors=$(grep -oE 'Errors: [0-9]+' "$out" | awk '{s+=$2} END {print s+0}')
