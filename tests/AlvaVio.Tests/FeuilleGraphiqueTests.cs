@@ -199,6 +199,7 @@ namespace AlvaVio.Tests
             Souris(feuille.Picture1, "MouseDown", x1, y1);
             Cursor.Position = feuille.Picture1.PointToScreen(new Point(x2, y2));
             Souris(feuille.Picture1, "MouseMove", x2, y2);
+            Attend(300);
             Souris(feuille.Picture1, "MouseUp", x2, y2);
             Attend(600);
             return feuille.listeObjetsLines[feuille.listeObjetsLines.Count - 1];
@@ -380,6 +381,57 @@ namespace AlvaVio.Tests
                 Outils outil = TraceOutil(f, MDIGTI2.Default.toolOutils13, X(f, 0.1), 300, X(f, 0.9), 300);
                 Assert.Equal(20, outil._GraphAxeY.Max);
                 Assert.Equal(-20, outil._GraphAxeY.Min);
+            });
+        }
+
+        static void Saisit(InputBox d, string texte)
+        {
+            d.Controls.OfType<TextBox>().First().Text = texte;
+            ((Button)d.AcceptButton).PerformClick();
+        }
+
+        [Fact]
+        public void Marqueur_legende_fleche_double_tangente_et_sinus_poses_sur_la_courbe()
+        {
+            SurFilUI(() =>
+            {
+                FrmGraphPlus f = FeuilleAvec(t => 2 * Math.Sin(2 * Math.PI * 5 * t), t => 2 * t + 1);
+                MDIGTI2 m = MDIGTI2.Default;
+                // le marqueur demande son texte dès le clic
+                RepondA<InputBox>(d => Saisit(d, "crête"));
+                Outils marqueur = TraceOutil(f, m.toolOutils4, X(f, 0.05), Y(f, 0, 2, 2), X(f, 0.05), Y(f, 0, 2, 2));
+                Assert.Equal(3, marqueur.Type);
+                Assert.Equal("crête", marqueur.strLegende);
+                Assert.Equal(0.05, marqueur._PT1.X, 2);
+                Assert.InRange(marqueur._PT1.Y, 1.8, 2.2);
+                // la légende demande son texte au relâcher
+                RepondA<InputBox>(d => Saisit(d, "droite"));
+                Outils legende = TraceOutil(f, m.toolOutils2, X(f, 0.5), Y(f, 1, 2, 5), X(f, 0.7), Y(f, 1, 2, 8));
+                Assert.Equal(2, legende.Type);
+                Assert.Equal("droite", legende.strLegende);
+                Outils fleche = TraceOutil(f, m.toolOutils1, X(f, 0.2), Y(f, 1, 2, -5), X(f, 0.4), Y(f, 1, 2, 1.8));
+                Assert.Equal(1, fleche.Type);
+                Assert.Equal(0.4, fleche._PT2.X, 2);
+                Assert.InRange(fleche._PT2.Y, 1.6, 2.0);
+                // double tangente : la deuxième tangente part parallèle à la première
+                Outils tangentes = TraceOutil(f, m.toolOutils10, X(f, 0.2), Y(f, 1, 2, 1.4), X(f, 0.8), Y(f, 1, 2, 2.6));
+                Assert.Equal(7, tangentes.Type);
+                Assert.Equal(tangentes._PT2.Y - tangentes._PT1.Y, tangentes._PT6.Y - tangentes._PT4.Y, 3);
+                // sinus simple posé sur une période (0,05 s à 0,25 s) : T = 0,2 s
+                Outils sinus = TraceOutil(f, m.toolOutilsM15, X(f, 0.05), Y(f, 0, 2, -8), X(f, 0.25), Y(f, 0, 2, -8));
+                Assert.Equal(16, sinus.Type);
+                Assert.InRange(sinus._para1[2].Value * 3.14, 0.197, 0.203);
+                Assert.InRange(sinus._PT3.Y, 1.95, 2.05);
+                // sinus amorti linéaire : réglage à la main de ses cinq paramètres
+                Outils amorti = TraceOutil(f, m.toolOutilsM13, X(f, 0.1), Y(f, 0, 2, -5), X(f, 0.9), Y(f, 0, 2, -5));
+                Assert.Equal(15, amorti.Type);
+                FrmAjusteSinusAmorti reglage = null;
+                RepondA<FrmAjusteSinusAmorti>(d => reglage = d);
+                DoubleClic(f, X(f, 0.5), Y(f, 0, 2, -5));
+                Attend(400);
+                Assert.NotNull(reglage);
+                Assert.Equal(new[] { "a", "T", "Phi", "C", "D" }, new[] { "label1", "label2", "label3", "label4", "label5" }.Select(n => reglage.Controls.Find(n, true)[0].Text).ToArray());
+                reglage.Close();
             });
         }
 
