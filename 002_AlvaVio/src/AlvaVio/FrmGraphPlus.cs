@@ -1224,6 +1224,13 @@ public class FrmGraphPlus : Form
         ZoneX.Width = m_Ecran.Left;
         ZoneX.Left = Picture1.Width - ZoneX.Width;
         chkSUPER.Left = Picture1.Width - chkSUPER.Width - 10;
+        // Under Mono a Graphics taken from a window keeps the window's size at that time, so the
+        // drawing surface is taken again at the new size (a sheet maximized after Load).
+        if (m_Ecran.GRAPHIC_ZONE != null)
+        {
+            m_Ecran.GRAPHIC_ZONE.Dispose();
+            m_Ecran.GRAPHIC_ZONE = Graphics.FromHwnd(Picture1.Handle);
+        }
         // Mouse presses, moves and the wheel are ignored until Timer2 fires 500 ms later and
         // clears the flag.
         m_Config.ATTENTE_RESIZE = true;
