@@ -60,9 +60,10 @@ namespace AlvaVio.Tests
         internal static void Demarre(params Func<MDIGTI2, bool>[] etapes)
         {
             gData.strServeurDownlad = "http://127.0.0.1:9/";
-            // sans fichier en argument, comme Program.Main
+            // sans fichier en argument, comme Program.Main ; pas de courbes d'un test précédent
             gData.FICHIER_TP = "";
             gData.PATH_TP = "";
+            ClsVariables.Courbes.Clear();
             Exception erreur = null;
             int etape = 0;
             Thread fil = new Thread(() =>
@@ -113,6 +114,9 @@ namespace AlvaVio.Tests
                 try { Application.Run(principale); }
                 catch (ObjectDisposedException) { }
                 utilisateur.Dispose();
+                // le serveur DDE de la fenêtre finit avec le processus du programme : ici avec le test
+                IDisposable serveurDDE = (IDisposable)typeof(MDIGTI2).GetField("m_ServeurDDE", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(principale);
+                if (serveurDDE != null) serveurDDE.Dispose();
             });
             fil.SetApartmentState(ApartmentState.STA);
             fil.Start();
@@ -257,36 +261,24 @@ namespace AlvaVio.Tests
         [Fact]
         public void Aide_Information_Capteurs_liste_la_base_du_boitier()
         {
-            // base du GTI2 à côté de l'exécutable ; tant qu'elle n'est pas livrée, une petite base du test
+            // base du GTI2 livrée à côté de l'exécutable (002_AlvaVio/Donnees)
             string baseGTI2 = Path.Combine(Application.StartupPath, "DB15.XML");
-            bool baseDuTest = !File.Exists(baseGTI2);
-            if (baseDuTest)
-                File.WriteAllText(baseGTI2, "<DB15><CAPTEUR><RECO>244</RECO><GAMME>0</GAMME><Nom>Y0</Nom><Designation>Tension</Designation>"
-                    + "<Unite1>V</Unite1><Mini>-15</Mini><Maxi>15</Maxi></CAPTEUR><CAPTEUR><RECO>1030</RECO><GAMME>0</GAMME><Nom>Fréquencemètre</Nom>"
-                    + "<Designation>Fréquence</Designation><Unite1>Hz</Unite1><Mini>0</Mini><Maxi>10000</Maxi></CAPTEUR></DB15>");
             System.Xml.XmlDocument attendu = new System.Xml.XmlDocument();
             attendu.Load(baseGTI2);
             System.Xml.XmlNodeList noms = attendu.SelectNodes("//CAPTEUR/Nom");
             string[] lignes = null;
-            try
+            Demarre(m =>
             {
-                Demarre(m =>
-                {
-                    m.ContentsToolStripMenuItem.PerformClick();
-                    return true;
-                }, m =>
-                {
-                    FrmCAPTEURS capteurs = Ouverte<FrmCAPTEURS>();
-                    if (capteurs == null) return false;
-                    lignes = capteurs.Controls.OfType<ListView>().First().Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
-                    capteurs.Close();
-                    return true;
-                });
-            }
-            finally
+                m.ContentsToolStripMenuItem.PerformClick();
+                return true;
+            }, m =>
             {
-                if (baseDuTest) File.Delete(baseGTI2);
-            }
+                FrmCAPTEURS capteurs = Ouverte<FrmCAPTEURS>();
+                if (capteurs == null) return false;
+                lignes = capteurs.Controls.OfType<ListView>().First().Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                capteurs.Close();
+                return true;
+            });
             Assert.Equal(noms.Count, lignes.Length);
             Assert.Equal(noms[0].InnerText, lignes[0]);
         }

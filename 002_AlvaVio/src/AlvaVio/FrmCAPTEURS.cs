@@ -1,5 +1,5 @@
-// Aide : liste des capteurs de la base de l'interface (DB15.XML pour le GTI2, CAPS.XML, CAPTO.XML...)
-// avec leur grandeur, leur unité et leur calibre.
+// Aide : liste des capteurs de la base de l'interface, lue au démarrage (DB15.XML pour le GTI2,
+// CAPS.XML, CAPTO.XML...), avec leur grandeur, leur unité et leur calibre.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -33,9 +33,6 @@ namespace AlvaVio
         private void FrmCAPTEURS_Load(object sender, EventArgs e)
         {
             lstCapteurs.Items.Clear();
-            // La base n'est lue qu'au chargement d'un TP : elle est relue ici pour l'interface en cours
-            try { Fichiers.LectureFichierDB15(""); }
-            catch (Exception ex) { Text += " : " + ex.Message; }
             for (int i = 0; i < ClsVariables.Courbes.CapteurDB15.Length; i++)
             {
                 ClBD._DB15 capteur = ClsVariables.Courbes.CapteurDB15[i];
