@@ -48,7 +48,7 @@ namespace AlvaVio
 
 				// grafx is disposed here because Dispose(bool) below releases only components.
 				grafx.Dispose();
-				this.Dispose();
+				this.Close();   // Mono : Dispose() après la boîte Ouvrir fait échouer ShowDialog de l'appelant
 
 			}
 		}

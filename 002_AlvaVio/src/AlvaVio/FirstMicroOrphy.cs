@@ -2497,13 +2497,12 @@ namespace AlvaVio
 				gData.PATH_TP = "";
 				return;
 			}
-			// This is set before disposal, so FirstPage_FormClosed, if raised, leaves the
-			// application running.
+			// This is set before closing, so FirstPage_FormClosed leaves the application running.
 			CLOSE_FOR_ACQUI = true;
 			gData.FirstPageIsFormGENE = false;
 			StopConnexion();
 			grafx.Dispose();
-			base.Dispose();
+			base.Close();   // Mono : Dispose() après la boîte Ouvrir fait échouer ShowDialog de l'appelant
 		}
 
 		private void Bt_ACQUISITION_Click(object sender, EventArgs e)

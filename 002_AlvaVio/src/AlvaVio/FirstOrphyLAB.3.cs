@@ -770,7 +770,7 @@ namespace AlvaVio
                 SaveEtatGenerateur();
                 StopConnexion();
                 this.grafx.Dispose();
-                this.Dispose();
+                this.Close();   // Mono : Dispose() après la boîte Ouvrir fait échouer ShowDialog de l'appelant
 			}
 		}
 

@@ -724,14 +724,14 @@ namespace AlvaVio
 					gData.PATH_TP = "";
 					return;
 				}
-				// CLOSE_FOR_ACQUI is set before disposing, so the FormClosed handler skips its
+				// CLOSE_FOR_ACQUI is set before closing, so the FormClosed handler skips its
 				// shutdown path and the application keeps running.
 				this.CLOSE_FOR_ACQUI = true;
 				gData.FirstPageIsFormGENE = false;
 				Fichiers.SaveConfigGenerateur();
 				this.StopConnexion();
 				this.grafx.Dispose();
-				base.Dispose();
+				base.Close();   // Mono : Dispose() après la boîte Ouvrir fait échouer ShowDialog de l'appelant
 			}
 		}
 
