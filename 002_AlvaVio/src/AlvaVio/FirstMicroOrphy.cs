@@ -2497,12 +2497,13 @@ namespace AlvaVio
 				gData.PATH_TP = "";
 				return;
 			}
-			// This is set before closing, so FirstPage_FormClosed leaves the application running.
+			// This is set before disposal, so FirstPage_FormClosed, if raised, leaves the
+			// application running.
 			CLOSE_FOR_ACQUI = true;
 			gData.FirstPageIsFormGENE = false;
 			StopConnexion();
 			grafx.Dispose();
-			base.Close();   // Mono : Dispose() après la boîte Ouvrir fait échouer ShowDialog de l'appelant
+			base.Close(); // Close, pas Dispose : sous Mono une page modale libérée laisse ShowDialog tourner et la fenêtre principale désactivée
 		}
 
 		private void Bt_ACQUISITION_Click(object sender, EventArgs e)
@@ -2512,7 +2513,7 @@ namespace AlvaVio
 			gData.m_APPLICATION_RUN = 1;
 			StopConnexion();
 			grafx.Dispose();
-			base.Dispose();
+			base.Close(); // Close, pas Dispose : sous Mono une page modale libérée laisse ShowDialog tourner et la fenêtre principale désactivée
 		}
 
 		/// <summary>
