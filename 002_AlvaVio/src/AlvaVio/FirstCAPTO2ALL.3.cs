@@ -48,7 +48,7 @@ namespace AlvaVio
 
 				// grafx is disposed here because Dispose(bool) below releases only components.
 				grafx.Dispose();
-				this.Close(); // Close, pas Dispose : sous Mono une page modale libérée laisse ShowDialog tourner et la fenêtre principale désactivée
+				this.Dispose();
 
 			}
 		}
@@ -64,7 +64,7 @@ namespace AlvaVio
 			StopConnexion();
 
 			grafx.Dispose();
-			this.Close(); // Close, pas Dispose : sous Mono une page modale libérée laisse ShowDialog tourner et la fenêtre principale désactivée
+			this.Dispose();
 
 
 		}
@@ -287,7 +287,7 @@ namespace AlvaVio
 
 			gData.m_APPLICATION_RUN = 1;
 			grafx.Dispose();
-			this.Close(); // Close, pas Dispose : sous Mono une page modale libérée laisse ShowDialog tourner et la fenêtre principale désactivée
+			this.Dispose();
 
 
 		}

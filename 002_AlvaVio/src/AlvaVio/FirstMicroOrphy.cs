@@ -2503,7 +2503,7 @@ namespace AlvaVio
 			gData.FirstPageIsFormGENE = false;
 			StopConnexion();
 			grafx.Dispose();
-			base.Close(); // Close, pas Dispose : sous Mono une page modale libérée laisse ShowDialog tourner et la fenêtre principale désactivée
+			base.Dispose();
 		}
 
 		private void Bt_ACQUISITION_Click(object sender, EventArgs e)
@@ -2513,7 +2513,7 @@ namespace AlvaVio
 			gData.m_APPLICATION_RUN = 1;
 			StopConnexion();
 			grafx.Dispose();
-			base.Close(); // Close, pas Dispose : sous Mono une page modale libérée laisse ShowDialog tourner et la fenêtre principale désactivée
+			base.Dispose();
 		}
 
 		/// <summary>

@@ -770,7 +770,7 @@ namespace AlvaVio
                 SaveEtatGenerateur();
                 StopConnexion();
                 this.grafx.Dispose();
-                this.Close(); // Close, pas Dispose : sous Mono une page modale libérée laisse ShowDialog tourner et la fenêtre principale désactivée
+                this.Dispose();
 			}
 		}
 
@@ -787,7 +787,7 @@ namespace AlvaVio
             gData.m_APPLICATION_RUN = 1; // acquisition connectee
             StopConnexion();
             this.grafx.Dispose();
-			this.Close(); // Close, pas Dispose : sous Mono une page modale libérée laisse ShowDialog tourner et la fenêtre principale désactivée
+			this.Dispose();
 		}
 
 		private void button2_Click(System.Object sender, System.EventArgs e)
