@@ -33,9 +33,12 @@ namespace AlvaVio.Tests
                         try { if (!f.IsDisposed) utilisateur(f); } catch (Exception ex) { erreur = ex; }
                 };
                 t.Start();
-                try { Application.Run(MDIGTI2.Default); }
+                MDIGTI2 fenetre = MDIGTI2.Default;
+                try { Application.Run(fenetre); }
                 catch (ObjectDisposedException) { }
                 t.Dispose();
+                // le serveur DDE du programme, qui ne s'arrête qu'avec le processus
+                ((IDisposable)typeof(MDIGTI2).GetField("m_ServeurDDE", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(fenetre))?.Dispose();
             });
             fil.SetApartmentState(ApartmentState.STA);
             fil.Start();
@@ -66,7 +69,7 @@ namespace AlvaVio.Tests
         }
 
         /// <summary>
-        /// Les courbes et la base des capteurs chargées par le programme ne restent pas aux tests suivants.
+        /// Les courbes, la base des capteurs et le fichier chargés par le programme ne restent pas aux tests suivants.
         /// </summary>
         static void SansTrace(Action corps)
         {
@@ -76,6 +79,10 @@ namespace AlvaVio.Tests
             {
                 ClsVariables.Courbes.Clear();
                 ClsVariables.Courbes.CapteurDB15 = capteurs;
+                // fichier ouvert et type qu'il a imposé : le lancement suivant part de zéro
+                gData.FICHIER_TP = "";
+                gData.PATH_TP = "";
+                Orphys.TYPE_INTERFACE = 254;
             }
         }
 
