@@ -177,7 +177,16 @@ namespace NDde.Server
                     string command;
                     while ((command = lecture.ReadLine()) != null)
                     {
-                        switch (OnExecute(conversation, command))
+                        ExecuteResult resultat;
+                        try
+                        {
+                            resultat = OnExecute(conversation, command);
+                        }
+                        catch (Exception)
+                        {
+                            resultat = ExecuteResult.NotProcessed;      // le serveur n'a pas pu la traiter
+                        }
+                        switch (resultat)
                         {
                             case ExecuteResult.Processed: ecriture.WriteLine(0); break;
                             case ExecuteResult.TooBusy: ecriture.WriteLine(0x4001); break;       // DMLERR_BUSY

@@ -69,6 +69,10 @@ namespace AlvaVio.Tests
                 try { travail(); }
                 catch (Exception ex) { erreur = ex; }
                 minuterie.Dispose();
+                // rien ne reste aux tests suivants : la fenêtre principale que les feuilles ont
+                // créée sur ce fil, les courbes posées
+                MDIGTI2.Default.Dispose();
+                ClsVariables.Courbes = new ClBD();
             });
             fil.SetApartmentState(ApartmentState.STA);
             fil.Start();
@@ -95,10 +99,12 @@ namespace AlvaVio.Tests
             return File.ReadAllLines(fichier, System.Text.Encoding.GetEncoding(1252)).ToList();
         }
 
-        static string Valeur(int signal, int k, bool Y)
+        /// <summary>
+        /// Valeur écrite comme le fait le programme (culture du poste).
+        /// </summary>
+        static string Texte(float valeur)
         {
-            PointF p = ClsVariables.Courbes.Signal[signal].m_ActuTab[k];
-            return (Y ? p.Y : p.X).ToString();
+            return valeur.ToString();
         }
 
         [Fact]
@@ -137,15 +143,15 @@ namespace AlvaVio.Tests
             int debut = r.FindIndex(l => l.StartsWith("&"));
             Assert.Equal("&20 VALEUR VAR", r[debut]);
             for (int k = 0; k < 20; k++)
-                Assert.Equal((Valeur(1, k, true) + " " + Valeur(2, k, true) + " ").Replace(",", "."), r[debut + 1 + k]);
+                Assert.Equal((Texte(k * 0.5f) + " " + Texte(k * k) + " ").Replace(",", "."), r[debut + 1 + k]);
 
             // tableur : sans colonne du temps quand une courbe est en abscisse, avec sinon
             Assert.Equal("UB\tUC\t", t7[0]);
             for (int k = 0; k < 20; k++)
-                Assert.Equal(Valeur(1, k, true) + "\t" + Valeur(2, k, true) + "\t", t7[2 + k]);
+                Assert.Equal(Texte(k * 0.5f) + "\t" + Texte(k * k) + "\t", t7[2 + k]);
             Assert.Equal("t\tUA\t", t8[0]);
             for (int k = 0; k < 20; k++)
-                Assert.Equal(Valeur(0, k, false) + "\t" + Valeur(0, k, true) + "\t", t8[2 + k]);
+                Assert.Equal(Texte(k * 0.25f) + "\t" + Texte(2 * k + 1) + "\t", t8[2 + k]);
         }
 
         /// <summary>
@@ -198,16 +204,19 @@ namespace AlvaVio.Tests
                 FrmGraphPlus feuille = Feuille(7);
                 Menu(feuille, "Copier dans presse-Papier");
                 taille = feuille.Controls.Find("Picture1", true)[0].Size;
-                // un autre programme lit le presse-papier de l'écran X
-                ProcessStartInfo xclip = new ProcessStartInfo("timeout", "10 xclip -selection clipboard -t image/png -o");
-                xclip.UseShellExecute = false;
-                xclip.RedirectStandardOutput = true;
-                using (Process lecteur = Process.Start(xclip))
+                // un autre programme lit le presse-papier de l'écran X (xclip le sert dès qu'il l'a pris)
+                for (int essai = 0; essai < 5 && image == null; essai++)
                 {
-                    MemoryStream png = new MemoryStream();
-                    lecteur.StandardOutput.BaseStream.CopyTo(png);
-                    lecteur.WaitForExit();
-                    if (png.Length > 0) image = new Bitmap(png);
+                    ProcessStartInfo xclip = new ProcessStartInfo("timeout", "3 xclip -selection clipboard -t image/png -o");
+                    xclip.UseShellExecute = false;
+                    xclip.RedirectStandardOutput = true;
+                    using (Process lecteur = Process.Start(xclip))
+                    {
+                        MemoryStream png = new MemoryStream();
+                        lecteur.StandardOutput.BaseStream.CopyTo(png);
+                        lecteur.WaitForExit();
+                        if (png.Length > 0) image = new Bitmap(png);
+                    }
                 }
                 // le presse-papier repris, xclip s'arrête
                 Clipboard.SetText("fin");
@@ -229,16 +238,18 @@ namespace AlvaVio.Tests
         }
 
         /// <summary>
-        /// Attend un fichier que cups-pdf écrit pour une impression, absent avant elle, le prend
-        /// (déplacé : une autre impression de la machine ne le prend pas aussi), le lit et l'efface.
+        /// Attend un fichier que cups-pdf écrit pour une impression (écrit depuis debut, cups-pdf
+        /// reprend le même nom), le prend (déplacé : une autre impression de la machine ne le prend
+        /// pas aussi), le lit et l'efface.
         /// </summary>
-        static string PDFImprime(string[] avant)
+        static string PDFImprime(DateTime debut)
         {
             for (int essai = 0; essai < 60; essai++)
             {
                 Thread.Sleep(500);
-                foreach (string pdf in Directory.Exists(DossierPDF()) ? Directory.GetFiles(DossierPDF(), "*.pdf").Except(avant) : new string[0])
+                foreach (string pdf in Directory.Exists(DossierPDF()) ? Directory.GetFiles(DossierPDF(), "*.pdf") : new string[0])
                 {
+                    if (File.GetLastWriteTimeUtc(pdf) < debut) continue;
                     Thread.Sleep(500);
                     string pris = Path.Combine(DossierPDF(), Path.GetRandomFileName() + ".pris");
                     try { File.Move(pdf, pris); }
@@ -271,7 +282,7 @@ namespace AlvaVio.Tests
         public void Impression_de_la_feuille_sur_la_file_PDF()
         {
             Courbes();
-            string[] avant = Directory.Exists(DossierPDF()) ? Directory.GetFiles(DossierPDF(), "*.pdf") : new string[0];
+            DateTime debut = DateTime.UtcNow.AddSeconds(-1);
             string[] pdf = new string[2];
             CommeUtilisateur(() =>
             {
@@ -279,7 +290,7 @@ namespace AlvaVio.Tests
                 for (int i = 0; i < 2; i++)
                 {
                     Menu(feuille, "Imprimer");
-                    pdf[i] = PDFImprime(avant);
+                    pdf[i] = PDFImprime(debut);
                 }
                 feuille.Destruction();
             }, f =>
@@ -303,9 +314,10 @@ namespace AlvaVio.Tests
         }
 
         /// <summary>
-        /// Un autre programme (DdeExec, comme l'explorateur pour un fichier associé) envoie
-        /// [open("...")] au serveur DDE "ALVAVIO"/"System" de la fenêtre principale, qui ouvre
-        /// le fichier de mesures enregistré.
+        /// Le programme lancé sur le GTI2 (stubs/gti2) fait une acquisition temporelle et enregistre
+        /// les mesures ; un autre programme (DdeExec, comme l'explorateur pour un fichier associé)
+        /// envoie alors [open("...")] au service DDE "ALVAVIO"/"System", et le programme rouvre le
+        /// fichier : les mêmes points.
         /// </summary>
         [Fact]
         public void Commande_DDE_d_un_autre_programme_ouvre_un_fichier()
@@ -313,52 +325,84 @@ namespace AlvaVio.Tests
             string Dossier = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(Dossier);
             string fichier = Path.Combine(Dossier, "mesures.SNx");
+            ClBD._DB15[] capteurs = ClsVariables.Courbes.CapteurDB15;
+            List<PointF> enregistres = null, rouverts = null;
+            Process expediteur = null;
             string reponse = "";
-            Orphys.InitVariables(0);
-            BindingFlags prive = BindingFlags.NonPublic | BindingFlags.Instance;
-            CommeUtilisateur(() =>
+            int etape = 0;
+            gData.strServeurDownlad = "http://127.0.0.1:9/";
+            gData.FICHIER_TP = "";
+            ClsVariables.Courbes.Clear();
+            try
             {
-                MDIGTI2 fenetre = MDIGTI2.Default;
-                IntPtr poignee = fenetre.Handle;
-                typeof(MDIGTI2).GetMethod("InitServeurDDE", prive).Invoke(fenetre, null);
-                IDisposable serveur = (IDisposable)typeof(MDIGTI2).GetField("m_ServeurDDE", prive).GetValue(fenetre);
-                try
+                FichiersTests.Lance(f =>
                 {
-                    // des mesures enregistrées par le programme, puis effacées
-                    Courbes();
-                    gData.FICHIER_TP = fichier;
-                    fenetre.SaveFileTP(true);
-                    ClsVariables.Courbes.Clear();
-                    gData.FICHIER_TP = "";
-
-                    ProcessStartInfo dde = new ProcessStartInfo("mono", "DdeExec.exe ALVAVIO System \"[open(\\\"" + fichier + "\\\")]\"");
-                    dde.UseShellExecute = false;
-                    dde.RedirectStandardOutput = true;
-                    dde.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
-                    using (Process expediteur = Process.Start(dde))
+                    if (f is FrmShareware) DemarrageTests.Clique(f, "Continuer");
+                    else if (f is frmDetection && DemarrageTests.Textes(f).Contains("Aucune interface détectée"))
                     {
+                        Orphys.TYPE_INTERFACE = 0;      // le GTI2, comme sur un poste 32 bits
+                        f.Close();
+                    }
+                    else if (f is FirstPageGTI2 && etape == 0 && DemarrageTests.Textes(f).Contains("Acquisition"))
+                    {
+                        if (ClsVariables.Courbes.Signal.Count == 0) gData.AjouteCapteurDansListe(245, 0, 0, 255);
+                        if (DemarrageTests.Clique(f, "Acquisition")) etape = 1;
+                    }
+                    else if (f is MDIGTI2 && f.Enabled && etape == 1)
+                    {
+                        etape = 2;
+                        ((MDIGTI2)f).ConfigNbPointsTxt.Text = "200";
+                        FichiersTests.Menu(f, m => m.ToolStripRun);
+                    }
+                    else if (f is MDIGTI2 && etape == 2 && !((MDIGTI2)f).ToolStripRun.Visible) etape = 3;
+                    else if (f is MDIGTI2 && etape == 3 && ((MDIGTI2)f).ToolStripRun.Visible)
+                    {
+                        etape = 4;
+                        FichiersTests.Menu(f, m => m.SaveAlltoolStripMenu);
+                    }
+                    else if (etape == 4 && FichiersTests.ChoisitFichier(f, fichier)) etape = 5;
+                    else if (f is MDIGTI2 && etape == 5 && File.Exists(fichier))
+                    {
+                        etape = 6;
+                        enregistres = new List<PointF>(ClsVariables.Courbes.Signal[0].m_InitTab);
+                        ProcessStartInfo dde = new ProcessStartInfo("mono", "DdeExec.exe ALVAVIO System \"[open(\\\"" + fichier + "\\\")]\"");
+                        dde.UseShellExecute = false;
+                        dde.RedirectStandardOutput = true;
+                        dde.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
+                        expediteur = Process.Start(dde);
+                    }
+                    else if (f is MDIGTI2 && etape == 6 && expediteur.HasExited)
+                    {
+                        etape = 7;
                         reponse = expediteur.StandardOutput.ReadToEnd().Trim();
-                        expediteur.WaitForExit();
                     }
-                    for (int essai = 0; essai < 50 && gData.FICHIER_TP == ""; essai++)
+                    else if (f is MDIGTI2 && etape == 7 && gData.FICHIER_TP.Contains("_tmp") && ClsVariables.Courbes.Signal.Count > 0
+                             && ClsVariables.Courbes.Signal[0].m_InitTab.Count == enregistres.Count)
                     {
-                        Application.DoEvents();
-                        Thread.Sleep(100);
+                        etape = 8;
+                        rouverts = new List<PointF>(ClsVariables.Courbes.Signal[0].m_InitTab);
                     }
-                }
-                finally
-                {
-                    serveur.Dispose();
-                    fenetre.Dispose();
-                }
-            }, f =>
+                    // Quitter, redemandé tant que le chargement (qui laisse passer les messages) n'a
+                    // pas rendu la main
+                    else if (f is MDIGTI2 && etape >= 8 && etape++ % 10 == 8) FichiersTests.Menu(f, m => m.ExitToolStripMenuItem);
+                });
+            }
+            finally
             {
-                if (f.GetType().Name == "MessageBoxForm") f.Close();
-            });
-            Directory.Delete(Dossier, true);
-            // la commande est traitée et le programme ouvre ce fichier (ChargeFichier)
+                ClsVariables.Courbes.Clear();
+                ClsVariables.Courbes.CapteurDB15 = capteurs;
+                Directory.Delete(Dossier, true);
+            }
+            Assert.True(etape >= 8, "étape " + etape);
             Assert.Equal("0", reponse);
-            Assert.EndsWith("mesures.SNx", gData.FICHIER_TP);
+            Assert.True(enregistres.Count > 100, enregistres.Count + " points");
+            // les mêmes points, aux décimales écrites dans le fichier près
+            Assert.Equal(enregistres.Count, rouverts.Count);
+            for (int k = 0; k < enregistres.Count; k++)
+            {
+                Assert.InRange(rouverts[k].X - enregistres[k].X, -1e-6f, 1e-6f);
+                Assert.InRange(rouverts[k].Y - enregistres[k].Y, -1e-3f, 1e-3f);
+            }
         }
     }
 }

@@ -20,7 +20,7 @@ namespace AlvaVio.Tests
         /// Lance le programme comme Program.Main ; à chaque tick (300 ms), "utilisateur" voit
         /// chaque fenêtre ouverte et y répond. Les boîtes modales s'ouvrent hors du tick (BeginInvoke).
         /// </summary>
-        static void Lance(Action<Form> utilisateur)
+        internal static void Lance(Action<Form> utilisateur)
         {
             Exception erreur = null;
             Thread fil = new Thread(() =>
@@ -46,7 +46,7 @@ namespace AlvaVio.Tests
         /// <summary>
         /// Répond à une boîte Ouvrir / Enregistrer de Mono : nom du fichier, puis son bouton de validation.
         /// </summary>
-        static bool ChoisitFichier(Form f, string fichier)
+        internal static bool ChoisitFichier(Form f, string fichier)
         {
             ComboBox nom = f.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
             if (f is MDIGTI2 || nom == null || !(f.AcceptButton is Button)) return false;
@@ -55,7 +55,7 @@ namespace AlvaVio.Tests
             return true;
         }
 
-        static void Menu(Form f, Func<MDIGTI2, ToolStripItem> item)
+        internal static void Menu(Form f, Func<MDIGTI2, ToolStripItem> item)
         {
             f.BeginInvoke(new Action(() => item((MDIGTI2)f).PerformClick()));
         }

@@ -3938,7 +3938,8 @@ namespace AlvaVio
 
         /// <summary>
         /// Arrête l'acquisition et les timers, sauvegarde la configuration, arrête les feuilles
-        /// graphiques puis déconnecte l'interface.
+        /// graphiques, déconnecte l'interface et retire le service DDE (il passait ses commandes à
+        /// cette fenêtre).
         /// </summary>
         private void MDIGTI2_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -3949,6 +3950,7 @@ namespace AlvaVio
             Fichiers.SaveConfigGenerateur();
             DeleteAllGraph();
             Orphys.Deconnexion();
+            if (m_ServeurDDE != null) m_ServeurDDE.Dispose();
         }
 
         private void MDIGTI_Resize(object sender, EventArgs e)
