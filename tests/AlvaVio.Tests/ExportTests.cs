@@ -72,7 +72,7 @@ namespace AlvaVio.Tests
                 // rien ne reste aux tests suivants : la fenêtre principale que les feuilles ont
                 // créée sur ce fil, les courbes posées
                 MDIGTI2.Default.Dispose();
-                ClsVariables.Courbes = new ClBD();
+                ClsVariables.Courbes.Clear();
             });
             fil.SetApartmentState(ApartmentState.STA);
             fil.Start();
