@@ -332,6 +332,9 @@ namespace AlvaVio.Tests
             int etape = 0;
             gData.strServeurDownlad = "http://127.0.0.1:9/";
             gData.FICHIER_TP = "";
+            // dossiers de l'utilisateur, créés par Program.Main
+            Directory.CreateDirectory(gData.strPATH_TEMPORAIRE);
+            Directory.CreateDirectory(gData.strPATH_DOCS + "\\MESURES");
             ClsVariables.Courbes.Clear();
             try
             {
