@@ -108,6 +108,8 @@ namespace AlvaVio.Tests
         {
             string textes = "";
             bool bouton = false;
+            // dossiers de l'utilisateur, comme Program.Main (la mise à jour écrit _tmp/_net.cfg)
+            Directory.CreateDirectory(gData.strPATH_TEMPORAIRE);
             using (new SimulateurSerie("orphylab.py", "/dev/ttyUSB6", simulateur))
             try
             {

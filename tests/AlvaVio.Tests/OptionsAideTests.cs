@@ -60,6 +60,9 @@ namespace AlvaVio.Tests
         internal static void Demarre(params Func<MDIGTI2, bool>[] etapes)
         {
             gData.strServeurDownlad = "http://127.0.0.1:9/";
+            // dossiers de l'utilisateur, comme Program.Main
+            Directory.CreateDirectory(gData.strPATH_TEMPORAIRE);
+            Directory.CreateDirectory(gData.strPATH_DOCS + "\\MESURES");
             // sans fichier en argument, comme Program.Main ; pas de courbes d'un test précédent
             gData.FICHIER_TP = "";
             gData.PATH_TP = "";
@@ -250,7 +253,7 @@ namespace AlvaVio.Tests
             finally
             {
                 gData.ListStringTP.Clear();
-                Directory.Delete(dossier, true);
+                if (Directory.Exists(dossier)) Directory.Delete(dossier, true);
             }
             Assert.True(visible);
             // l'image est mise à l'échelle de la zone, proportions gardées (4/3)
