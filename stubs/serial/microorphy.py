@@ -77,7 +77,8 @@ class MicroOrphy(Boitier):
         if self.config is None:
             return
         trame, periode, par_trame = self.config
-        self.lance(trame, periode, total, par_trame)
+        # ZAPL8 : le compte demandé est en valeurs des 8 voies, chaque trame en porte 16
+        self.lance(trame, periode, total * 2 if par_trame == 16 else total, par_trame)
 
     def texte(self, ligne):
         mots = ligne.split()
