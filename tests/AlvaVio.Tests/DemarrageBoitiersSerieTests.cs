@@ -47,7 +47,8 @@ namespace AlvaVio.Tests
         static Vu Demarre(int nbCapteurs)
         {
             Vu vu = new Vu();
-            bool demo = false, detection = false, page = false;
+            bool demo = false, detection = false, page = false, prete = false;
+            Exception erreur = null;
             gData.strServeurDownlad = "http://127.0.0.1:9/";
             // comme Program.Main, sur un poste neuf : réglages par défaut (reconnaissance des capteurs)
             gData.FICHIER_TP = "";
@@ -89,7 +90,7 @@ namespace AlvaVio.Tests
                             }
                             page = DemarrageTests.Clique(f, "Acquisition");
                         }
-                        else if (f is MDIGTI2 && page && f.Visible && vu.Titre == "")
+                        else if (f is MDIGTI2 && page && prete && vu.Titre == "")
                         {
                             vu.Titre = f.Text;
                             foreach (object o in MDIGTI2.Default.ListBoxPlus1.Items) vu.Signaux.Add(o.ToString());
@@ -99,8 +100,11 @@ namespace AlvaVio.Tests
                 };
                 utilisateur.Start();
                 MDIGTI2 fenetre = MDIGTI2.Default;
+                // la fenêtre principale est prête quand son Load (démarrage) est fini
+                fenetre.Shown += (s, e) => prete = true;
                 try { Application.Run(fenetre); }
                 catch (ObjectDisposedException) { }
+                catch (Exception ex) { erreur = ex; }
                 utilisateur.Dispose();
                 // le serveur DDE du programme, qui ne s'arrête qu'avec le processus
                 ((IDisposable)Champ(fenetre, "m_ServeurDDE"))?.Dispose();
@@ -108,6 +112,7 @@ namespace AlvaVio.Tests
             fil.SetApartmentState(ApartmentState.STA);
             fil.Start();
             Assert.True(fil.Join(TimeSpan.FromMinutes(3)), "le programme ne s'est pas terminé");
+            if (erreur != null) throw new Exception("démarrage", erreur);
             return vu;
         }
 
