@@ -1875,7 +1875,7 @@ namespace AlvaVio
 						return false;
 					}
 
-					if ((m_CmdLente1.Length == 0))
+					if (string.IsNullOrEmpty(m_CmdLente1))
 					{
 						MessageBox.Show("Temps d'acquistion mal dimensionné \n    ('trop long' ou 'trop court')", "Erreur configuration");
 						return false;

@@ -205,7 +205,7 @@ namespace AlvaVio
 						value.NbData = this.m_LONG_NB_DATA;
 						// The time coordinate is the point index times the period divided by 1000;
 						// for example, point 10 at 500 gives 5.
-						value.m_InitTab.Add(new PointF((float)(this.m_LONG_NB_DATA * this.m_LONG_TECH / 1000), m_valeur));
+						value.m_InitTab.Add(new PointF((float)(this.m_LONG_NB_DATA * this.m_LONG_TECH / 1000f), m_valeur));
 						ClsVariables.Courbes.Signal[i] = value;
 					}
 				}
@@ -224,7 +224,7 @@ namespace AlvaVio
 					}
 					value2.MultimetreActu = m_valeur;
 					value2.NbData = this.m_LONG_NB_DATA;
-					value2.m_InitTab.Add(new PointF((float)(this.m_LONG_NB_DATA * this.m_LONG_TECH / 1000), m_valeur));
+					value2.m_InitTab.Add(new PointF((float)(this.m_LONG_NB_DATA * this.m_LONG_TECH / 1000f), m_valeur));
 					ClsVariables.Courbes.Signal[0] = value2;
 				}
 				// TraitementDonnees is called with -1 before the point counter advances and again

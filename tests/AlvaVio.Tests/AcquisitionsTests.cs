@@ -1,0 +1,163 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace AlvaVio.Tests
+{
+    /// <summary>
+    /// Acquisitions lancées comme l'utilisateur : mode choisi dans la fenêtre principale, puis
+    /// « Lancer l'acquisition » (ToolStripRUN_Click) ; l'ORPHY LAB simulé (stubs/serial) porte un
+    /// voltmètre sur ses prises C1 et C2, et ses voies EA0, EA1 les signaux demandés.
+    /// </summary>
+    public class AcquisitionsTests
+    {
+        /// <summary>
+        /// Lance l'acquisition du mode choisi sur l'ORPHY LAB simulé ; pendant la course, le
+        /// minuteur de l'utilisateur appelle geste (numéro du tic, fenêtre) toutes les 200 ms.
+        /// Rend les points de chaque voie, tels que la feuille les a.
+        /// </summary>
+        static List<PointF>[] Acquisition(string sinus, Action<MDIGTI2> reglages, Func<int, MDIGTI2, bool> geste)
+        {
+            List<PointF>[] voies = null;
+            using (new SimulateurSerie("orphylab.py", "/dev/ttyUSB5", "--capteurs", "1,1", "--sinus", sinus))
+            {
+                Exception erreur = null;
+                Thread fil = new Thread(() =>
+                {
+                    MDIGTI2 mdi = MDIGTI2.Default;
+                    System.Windows.Forms.Timer utilisateur = new System.Windows.Forms.Timer();
+                    try
+                    {
+                        string port = "";
+                        Orphys.TYPE_INTERFACE = 1;
+                        InterfaceORPHYLAB.ComSerie = "/dev/ttyUSB5";
+                        Assert.True(Orphys.IsConnected(ref port, true));
+                        // base des capteurs lue comme au démarrage, voltmètres glissés sur l'axe
+                        Fichiers.LectureFichierDB15("");
+                        ClsVariables.Courbes.Clear();
+                        gData.AjouteCapteurDansListe(1001, 0, 0, 0);
+                        gData.AjouteCapteurDansListe(1001, 0, 0, 1);
+                        mdi.RadioModeTemporel.Checked = mdi.RadioModeTemporelLong.Checked = mdi.RadioModePaPas.Checked = mdi.RadioModeManuel.Checked = false;
+                        mdi.ConfigNbPointsTxt.Text = "1000";
+                        mdi.ConfigUnitCmb.SelectedItem = "100 ms";
+                        mdi.ConfigSynch.SelectedItem = "Sans";
+                        reglages(mdi);
+                        int tic = 0;
+                        utilisateur.Interval = 200;
+                        utilisateur.Tick += (s, e) => { if (!geste(tic++, mdi)) utilisateur.Stop(); };
+                        utilisateur.Start();
+                        mdi.ToolStripRUN_Click(mdi.ToolStripRun, EventArgs.Empty);
+                        // la feuille de l'acquisition montre les deux voies
+                        FrmGraphPlus feuille = mdi.MdiChildren.OfType<FrmGraphPlus>().Single();
+                        bool axeY = false;
+                        Assert.True(gData.IsFicheDansGraph(0, feuille.NumFiche, ref axeY) && gData.IsFicheDansGraph(1, feuille.NumFiche, ref axeY));
+                        voies = ClsVariables.Courbes.Signal.Select(v => v.m_InitTab.ToList()).ToArray();
+                    }
+                    catch (Exception ex) { erreur = ex; }
+                    finally
+                    {
+                        utilisateur.Dispose();
+                        foreach (Form f in Application.OpenForms.OfType<FrmSaisieManuelle>().ToList()) f.Dispose();
+                        Orphys.Deconnexion();
+                        ClsVariables.Courbes.Clear();
+                        mdi.Dispose();
+                    }
+                });
+                fil.SetApartmentState(ApartmentState.STA);
+                fil.Start();
+                Assert.True(fil.Join(TimeSpan.FromMinutes(2)), "l'acquisition ne s'est pas terminée");
+                if (erreur != null) throw new Exception(erreur.Message, erreur);
+            }
+            return voies;
+        }
+
+        /// <summary>
+        /// Fréquence d'une courbe (temps, valeur) par ses passages montants par la moyenne.
+        /// </summary>
+        static double Frequence(List<PointF> points)
+        {
+            double moyenne = points.Average(p => p.Y);
+            List<double> passages = new List<double>();
+            for (int i = 1; i < points.Count; i++)
+                if (points[i - 1].Y < moyenne && points[i].Y >= moyenne) passages.Add(points[i].X);
+            Assert.True(passages.Count >= 3, "trop peu de périodes : " + passages.Count);
+            return (passages.Count - 1) / (passages.Last() - passages.First());
+        }
+
+        /// <summary>
+        /// Temporel : 1000 points en 100 ms, sans synchro ; la course finit seule et la feuille a
+        /// les sinus du simulateur (2 V à 50 Hz, 1 V à 100 Hz).
+        /// </summary>
+        [Fact]
+        public void Temporel_deux_voies_les_sinus_du_simulateur_dans_la_feuille()
+        {
+            List<PointF>[] voies = Acquisition("2:50,1:100", mdi =>
+            {
+                mdi.RadioModeTemporel.Checked = true;
+            }, (tic, mdi) => false);
+            // 1000 intervalles : les points de 0 à 100 ms
+            Assert.Equal(new[] { 1001, 1001 }, voies.Select(v => v.Count));
+            Assert.InRange(voies[0].Last().X, 0.0999f, 0.1001f);
+            Assert.InRange(Frequence(voies[0]), 49.0, 51.0);
+            Assert.InRange(voies[0].Max(p => p.Y) - voies[0].Min(p => p.Y), 3.8f, 4.2f);
+            Assert.InRange(Frequence(voies[1]), 99.0, 101.0);
+            Assert.InRange(voies[1].Max(p => p.Y) - voies[1].Min(p => p.Y), 1.8f, 2.2f);
+        }
+
+        /// <summary>
+        /// Longue durée : un point toutes les 0,5 s pendant 2 s, soit 5 points aux temps 0 ; 0,5 ;
+        /// 1 ; 1,5 ; 2 (la division entière donnait 0 ; 0 ; 1 ; 1 ; 2), chacun à la tension de la
+        /// voie (continu de 1,5 V et de -0,5 V).
+        /// </summary>
+        [Fact]
+        public void Longue_duree_periode_d_une_demi_seconde()
+        {
+            List<PointF>[] voies = Acquisition("0:1:1.5,0:1:-0.5", mdi =>
+            {
+                mdi.RadioModeTemporelLong.Checked = true;
+                mdi.txtLongPointValue.Text = "0,5";
+                mdi.cmbLongPointUnit.SelectedItem = "s";
+                mdi.txtLongDureeVal.Text = "2";
+                mdi.cmbLongDureeUnit.SelectedItem = "s";
+            }, (tic, mdi) => false);
+            Assert.Equal(new[] { 0f, 0.5f, 1f, 1.5f, 2f }, voies[0].Select(p => p.X));
+            Assert.All(voies[0], p => Assert.InRange(p.Y, 1.45f, 1.55f));
+            Assert.All(voies[1], p => Assert.InRange(p.Y, -0.55f, -0.45f));
+        }
+
+        /// <summary>
+        /// Saisie manuelle (burette) : à chaque pas, les voies sont lues et la valeur tapée dans
+        /// FrmSaisieManuelle validée ; deux valeurs tapées puis « Arrêter ». Chaque voie a deux
+        /// points, les voltmètres la tension de leur voie, le signal clavier les valeurs tapées.
+        /// </summary>
+        [Fact]
+        public void Pas_a_pas_deux_valeurs_tapees_au_clavier()
+        {
+            string[] tapees = { "1,5", "3.25" };
+            int pas = 0;
+            List<PointF>[] voies = Acquisition("0:1:1.5,0:1:-0.5", mdi => mdi.RadioModeManuel.Checked = true, (tic, mdi) =>
+            {
+                FrmSaisieManuelle saisie = Application.OpenForms.OfType<FrmSaisieManuelle>().FirstOrDefault();
+                if (saisie == null) return true;
+                if (pas < tapees.Length)
+                {
+                    saisie.Controls.OfType<TextBox>().Single().Text = tapees[pas++];
+                    saisie.Controls.OfType<Button>().Single().PerformClick();
+                    return true;
+                }
+                ((ToolStripButton)typeof(MDIGTI2).GetField("ToolStripSTOP", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(mdi)).PerformClick();
+                return false;
+            });
+            Assert.Equal(3, voies.Length);
+            Assert.Equal(new[] { 0f, 1f }, voies[2].Select(p => p.X));
+            Assert.Equal(new[] { 1.5f, 3.25f }, voies[2].Select(p => p.Y));
+            Assert.Equal(2, voies[0].Count);
+            Assert.All(voies[0], p => Assert.InRange(p.Y, 1.45f, 1.55f));
+            Assert.All(voies[1], p => Assert.InRange(p.Y, -0.55f, -0.45f));
+        }
+    }
+}
