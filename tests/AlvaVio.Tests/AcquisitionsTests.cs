@@ -25,8 +25,7 @@ namespace AlvaVio.Tests
             List<PointF>[] voies = null;
             using (new SimulateurSerie("orphylab.py", "/dev/ttyUSB5", "--capteurs", "1,1", "--sinus", sinus))
             {
-                Exception erreur = null;
-                Thread fil = new Thread(() =>
+                GenerateurSpectroTests.SurFilSTA(() =>
                 {
                     MDIGTI2 mdi = MDIGTI2.Default;
                     System.Windows.Forms.Timer utilisateur = new System.Windows.Forms.Timer();
@@ -57,7 +56,6 @@ namespace AlvaVio.Tests
                         Assert.True(gData.IsFicheDansGraph(0, feuille.NumFiche, ref axeY) && gData.IsFicheDansGraph(1, feuille.NumFiche, ref axeY));
                         voies = ClsVariables.Courbes.Signal.Select(v => v.m_InitTab.ToList()).ToArray();
                     }
-                    catch (Exception ex) { erreur = ex; }
                     finally
                     {
                         utilisateur.Dispose();
@@ -67,10 +65,6 @@ namespace AlvaVio.Tests
                         mdi.Dispose();
                     }
                 });
-                fil.SetApartmentState(ApartmentState.STA);
-                fil.Start();
-                Assert.True(fil.Join(TimeSpan.FromMinutes(2)), "l'acquisition ne s'est pas terminée");
-                if (erreur != null) throw new Exception(erreur.Message, erreur);
             }
             return voies;
         }
@@ -158,6 +152,47 @@ namespace AlvaVio.Tests
             Assert.Equal(2, voies[0].Count);
             Assert.All(voies[0], p => Assert.InRange(p.Y, 1.45f, 1.55f));
             Assert.All(voies[1], p => Assert.InRange(p.Y, -0.55f, -0.45f));
+        }
+
+        /// <summary>
+        /// Tableau manuel (bouton « Tableau Manuel ») : nom, unité et valeurs tapés dans ses
+        /// cellules vont aux signaux du tableau, que sa feuille trace.
+        /// </summary>
+        [Fact]
+        public void Tableau_manuel_valeurs_tapees_dans_les_cellules()
+        {
+            GenerateurSpectroTests.SurFilSTA(() =>
+            {
+                MDIGTI2 mdi = MDIGTI2.Default;
+                try
+                {
+                    ClsVariables.TabManuel.Initialise(10);
+                    mdi.toolStripButton3.PerformClick();
+                    FrmGraphPlus tableau = mdi.MdiChildren.OfType<FrmGraphPlus>().Single(f => f.NumFiche == 50000);
+                    DataGridView grille = (DataGridView)typeof(FrmGraphPlus).GetField("dgv", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(tableau);
+                    string[,] tape = { { "V", "mL", "0", "5", "10" }, { "pH", "", "3.5", "4,25", "7" } };
+                    for (int col = 0; col < 2; col++)
+                        for (int ligne = 0; ligne < 5; ligne++)
+                        {
+                            grille.CurrentCell = grille.Rows[ligne].Cells[col];
+                            grille.BeginEdit(true);
+                            grille.EditingControl.Text = tape[col, ligne];
+                            grille.EndEdit();
+                        }
+                    ClBD._AFFICHE_SIGNAL_N volume = ClsVariables.TabManuel.Signal[0], ph = ClsVariables.TabManuel.Signal[1];
+                    Assert.Equal("V", volume.Info.NomSignalComplet);
+                    Assert.Equal("mL", volume.Info.Unite);
+                    Assert.Equal(new[] { new PointF(0, 0), new PointF(1, 5), new PointF(2, 10) }, volume.m_InitTab);
+                    Assert.Equal("pH", ph.Info.NomSignalComplet);
+                    Assert.Equal(new[] { new PointF(0, 3.5f), new PointF(1, 4.25f), new PointF(2, 7) }, ph.m_InitTab);
+                    Assert.Equal(ph.m_InitTab, ph.m_ActuTab);
+                }
+                finally
+                {
+                    ClsVariables.TabManuel.Initialise(10);
+                    mdi.Dispose();
+                }
+            });
         }
     }
 }

@@ -18,7 +18,7 @@ namespace AlvaVio.Tests
         /// <summary>
         /// Lance corps sur un fil STA (formulaires), comme Program.Main.
         /// </summary>
-        static void SurFilSTA(Action corps)
+        internal static void SurFilSTA(Action corps)
         {
             Exception erreur = null;
             Thread fil = new Thread(() => { try { corps(); } catch (Exception ex) { erreur = ex; } });
