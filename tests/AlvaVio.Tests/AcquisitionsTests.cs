@@ -23,7 +23,7 @@ namespace AlvaVio.Tests
         static List<PointF>[] Acquisition(string sinus, Action<MDIGTI2> reglages, Func<int, MDIGTI2, bool> geste)
         {
             List<PointF>[] voies = null;
-            using (new SimulateurSerie("orphylab.py", "/dev/ttyUSB5", "--capteurs", "1,1", "--sinus", sinus))
+            using (new SimulateurSerie("orphylab.py", "/dev/ttyUSB5", "--capteurs", "1,1", "--sinus", sinus, "--boucle", "7"))
             {
                 GenerateurSpectroTests.SurFilSTA(() =>
                 {
