@@ -12,6 +12,8 @@ namespace AlvaVio.Tests
     sealed class SimulateurSerie : IDisposable
     {
         readonly Process m_Process;
+        /// <summary>ce que le simulateur écrit sur stderr (commandes reçues avec --trace)</summary>
+        public readonly System.Text.StringBuilder Trace = new System.Text.StringBuilder();
 
         /// <param name="script">microorphy.py, multimex.py ou orphylab.py</param>
         /// <param name="port">lien créé pour le programme, /dev/ttyUSBn</param>
@@ -22,7 +24,10 @@ namespace AlvaVio.Tests
             ProcessStartInfo info = new ProcessStartInfo("python3", "\"" + Path.Combine(dossier, script) + "\" --port " + port + " " + string.Join(" ", options));
             info.UseShellExecute = false;
             info.RedirectStandardOutput = true;
+            info.RedirectStandardError = true;
             m_Process = Process.Start(info);
+            m_Process.ErrorDataReceived += (s, e) => { lock (Trace) Trace.AppendLine(e.Data); };
+            m_Process.BeginErrorReadLine();
             // le simulateur écrit une ligne quand le port existe
             if (m_Process.StandardOutput.ReadLine() == null || !File.Exists(port))
                 throw new InvalidOperationException("le simulateur " + script + " n'a pas créé " + port);

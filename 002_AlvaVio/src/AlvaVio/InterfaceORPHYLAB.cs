@@ -30,6 +30,7 @@ namespace AlvaVio
 		private static string m_CmdSynchro = "";
 		private static string m_strCmdLance = "";
 		private static string m_strCmdRecupere = "";
+		private static string m_strCmdStimulation = "";
 		private static string BUFFER_H8 = "";
 		private static int SYS_ACTU_L = 0;
 		private static short[] TabAddr = new short[20];   // ordre d'acquisition -> index du signal
@@ -457,6 +458,11 @@ namespace AlvaVio
 			else
 				m_strCmdLance = "ZGOI\r";
 			m_strCmdRecupere = "ZRESUL! 0 " + (LONG_GTI2LENT * _SYS_NBVoiesL) + "\r";
+			// stimulateur (FrmStimulation) : la commande de stimulation remplace celle de lancement, comme chez les boîtiers voisins
+			if (Orphys.m_Stimulation.enable)
+				m_strCmdStimulation = "ZGENEACQUI " + (Orphys.m_Stimulation.voie - PREMIERE_VOIE) + " " + Orphys.m_Stimulation.NB + " " + Orphys.m_Stimulation.N2 + " " + Orphys.m_Stimulation.N3 + " " + Orphys.m_Stimulation.N1 + "\r";
+			else
+				m_strCmdStimulation = "";
 
 			for (int i = 0; i < ClsVariables.Courbes.Signal.Count; i++)
 			{
@@ -479,7 +485,7 @@ namespace AlvaVio
 			xFuncEnvoiCommande(m_CmdConfig);
 			if (m_CmdSynchro.Length != 0)
 				xFuncEnvoiCommande(m_CmdSynchro);
-			xFuncEnvoiCommande(m_strCmdLance);
+			xFuncEnvoiCommande(Orphys.m_Stimulation.enable ? m_strCmdStimulation : m_strCmdLance);
 			xFuncEnvoiCommande(m_strCmdRecupere);
 			gData.RUN_VIDEO = true;
 		}

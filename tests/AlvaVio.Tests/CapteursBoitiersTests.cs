@@ -1,0 +1,146 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace AlvaVio.Tests
+{
+    /// <summary>
+    /// Capteurs des boîtiers série simulés (stubs/serial), depuis la page d'accueil du boîtier ou la
+    /// fenêtre principale : étalonnage, zéro, sonde à oxygène, stimulation, mémoire du Multimex.
+    /// </summary>
+    public class CapteursBoitiersTests
+    {
+        static object Champ(object o, string nom)
+        {
+            return o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        static object Appelle(object o, string methode, params object[] args)
+        {
+            return o.GetType().GetMethod(methode, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(o, args);
+        }
+
+        /// <summary>
+        /// Démarre le programme comme Program.Main sur un poste neuf ; la démonstration et la
+        /// détection sont passées par Continuer ; puis, à chaque tick (300 ms), "utilisateur" voit
+        /// chaque autre fenêtre ouverte et y répond (les boîtes modales s'ouvrent par BeginInvoke).
+        /// </summary>
+        static void Lance(Action<Form> utilisateur)
+        {
+            Exception erreur = null;
+            gData.strServeurDownlad = "http://127.0.0.1:9/";
+            gData.FICHIER_TP = "";
+            gData.PATH_TP = "";
+            Orphys.TYPE_INTERFACE = 0;
+            System.IO.Directory.CreateDirectory(gData.strPATH_TEMPORAIRE);
+            System.IO.File.Delete(gData.strPATH_DOCS + "\\Config.cfg");
+            ClsVariables.Courbes.Clear();
+            Thread fil = new Thread(() =>
+            {
+                System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+                t.Interval = 300;
+                t.Tick += (s, e) =>
+                {
+                    foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
+                        try
+                        {
+                            if (f.IsDisposed) continue;
+                            if (f is FrmShareware) DemarrageTests.Clique(f, "Continuer");
+                            else if (f is frmDetection) { if (DemarrageTests.Textes(f).Contains("détectée")) DemarrageTests.Clique(f, "Continuer"); }
+                            else utilisateur(f);
+                        }
+                        catch (Exception ex) { erreur = erreur ?? ex; }
+                };
+                t.Start();
+                MDIGTI2 fenetre = MDIGTI2.Default;
+                try { Application.Run(fenetre); }
+                catch (ObjectDisposedException) { }
+                t.Dispose();
+                // le serveur DDE du programme, qui ne s'arrête qu'avec le processus
+                ((IDisposable)Champ(fenetre, "m_ServeurDDE"))?.Dispose();
+            });
+            fil.SetApartmentState(ApartmentState.STA);
+            fil.Start();
+            Assert.True(fil.Join(TimeSpan.FromMinutes(3)), "le programme ne s'est pas terminé");
+            ClsVariables.Courbes.Clear();
+            if (erreur != null) throw new Exception(erreur.Message, erreur);
+        }
+
+        /// <summary>
+        /// Glisse la prise (capteur reconnu) sur l'axe Y de la page : clic sur la prise, pointeur
+        /// sur l'axe, dépôt.
+        /// </summary>
+        static void GlisseSurAxeY(Form page, string prise)
+        {
+            Appelle(page, "Controls_MouseDown", Champ(page, prise), new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Control axe = (Control)Champ(page, "PictAxeY");
+            Cursor.Position = axe.PointToScreen(new Point(axe.Width / 2, axe.Height / 2));
+            Appelle(page, "FirstPage_DragDrop", page, null);
+        }
+
+        static void Quitte(Form f)
+        {
+            f.BeginInvoke(new Action(() => ((MDIGTI2)f).ExitToolStripMenuItem.PerformClick()));
+        }
+
+        /// <summary>
+        /// ORPHY LAB avec un voltmètre (C1) et le stimulateur (80, RECO 1080, C2) : « Lancer
+        /// l'acquisition » ouvre FrmStimulation ; les réglages tapés (5 impulsions, retard 2,048 ms,
+        /// largeur 1,024 ms, période 5,12 ms, en pas de 0,512 ms) partent au boîtier par ZGENEACQUI
+        /// à la place du lancement, et l'acquisition revient.
+        /// </summary>
+        [Fact]
+        public void Stimulation_ORPHY_LAB_les_reglages_arrivent_au_boitier()
+        {
+            using (SimulateurSerie boitier = new SimulateurSerie("orphylab.py", "/dev/ttyUSB3", "--capteurs", "1,80", "--gammes", "0,1", "--trace"))
+            {
+                int etape = 0, points = 0;
+                Lance(f =>
+                {
+                    if (f is FirstOrphyLAB && etape == 0 && ((Label)Champ(f, "Zone_EA1")).Text == "Stimulateur")
+                    {
+                        GlisseSurAxeY(f, "Zone_EA0");
+                        GlisseSurAxeY(f, "Zone_EA1");
+                        if (DemarrageTests.Clique(f, "Acquisition")) etape = 1;
+                    }
+                    else if (f is MDIGTI2 && f.Enabled && f.Visible && etape == 1)
+                    {
+                        etape = 2;
+                        MDIGTI2 m = (MDIGTI2)f;
+                        m.ConfigUnitCmb.SelectedItem = "100 ms";
+                        m.ConfigNbPointsTxt.Text = "100";
+                        m.ConfigSynch.SelectedItem = "Sans";
+                        f.BeginInvoke(new Action(() => m.ToolStripRun.PerformClick()));
+                    }
+                    else if (f is FrmStimulation && etape == 2)
+                    {
+                        etape = 3;
+                        FrmStimulation s = (FrmStimulation)f;
+                        s.txtSA1_n0.Text = "5";
+                        s.txt_n1.Text = "2,048";
+                        s.txt_n2.Text = "1,024";
+                        s.txt_n3.Text = "5,12";
+                        ((Button)Champ(f, "OK_Button")).PerformClick();
+                    }
+                    else if (f is MDIGTI2 && etape == 3 && ((MDIGTI2)f).ToolStripRun.Visible)
+                    {
+                        etape = 4;
+                        points = ClsVariables.Courbes.Signal[0].m_InitTab.Count;
+                        Quitte(f);
+                    }
+                });
+                Assert.Equal(4, etape);
+                Assert.True(points > 50, points + " points");
+                string trace;
+                lock (boitier.Trace) trace = boitier.Trace.ToString();
+                Assert.Contains("ZGENEACQUI 1 5 2 10 4\\r", trace);
+                Assert.DoesNotContain("ZGOI", trace);
+            }
+        }
+    }
+}
