@@ -142,5 +142,59 @@ namespace AlvaVio.Tests
                 Assert.DoesNotContain("ZGOI", trace);
             }
         }
+            /// <summary>
+        /// Valeur affichée dans une cellule ("1,23 V" : nombre puis unité).
+        /// </summary>
+        static double Nombre(object cellule)
+        {
+            return double.Parse(System.Text.RegularExpressions.Regex.Match(cellule.ToString(), @"-?[0-9]+([,.][0-9]+)?").Value.Replace('.', ','), new System.Globalization.CultureInfo("fr-FR"));
+        }
+
+        /// <summary>
+        /// Multimex (voltmètre, sinus de 2 V à 0,25 Hz sur EA0) qui enregistre seul une mesure par
+        /// seconde : TERRAIN de la page d'accueil ouvre FrmMEMO ; « Chargement » lit la mémoire par
+        /// ZMEMO et le tableau montre, sous le nom du capteur, les mesures enregistrées à 0, 1, 2
+        /// et 3 s : 0, 2, 0, -2 V.
+        /// </summary>
+        [Fact]
+        public void Memoire_du_Multimex_lue_dans_FrmMEMO()
+        {
+            using (new SimulateurSerie("multimex.py", "/dev/ttyUSB3", "--capteurs", "1", "--sinus", "2:0.25", "--memo", "4", "--memo-periode", "1"))
+            {
+                Thread.Sleep(4000);
+                int etape = 0;
+                List<string> colonnes = new List<string>();
+                List<double> valeurs = new List<double>();
+                Lance(f =>
+                {
+                    if (f is FirstCAPTO2ALL && etape == 0 && ((Label)Champ(f, "Zone_EA0")).Text == "Voltmètre" && ((Button)Champ(f, "BtTerrain")).Visible)
+                    {
+                        etape = 1;
+                        f.BeginInvoke(new Action(() => ((Button)Champ(f, "BtTerrain")).PerformClick()));
+                    }
+                    else if (f is FrmMEMO && etape == 1)
+                    {
+                        etape = 2;
+                        DemarrageTests.Clique(f, "Chargement");
+                        DataGridView table = (DataGridView)Champ(f, "TABLE1");
+                        foreach (DataGridViewColumn c in table.Columns) colonnes.Add(c.Name);
+                        foreach (DataGridViewRow r in table.Rows) valeurs.Add(Nombre(r.Cells[1].Value));
+                        DemarrageTests.Clique(f, "Fermer");
+                    }
+                    else if (f is FirstCAPTO2ALL && etape == 2 && DemarrageTests.Clique(f, "Acquisition")) etape = 3;
+                    else if (f is MDIGTI2 && f.Enabled && f.Visible && etape == 3)
+                    {
+                        etape = 4;
+                        Quitte(f);
+                    }
+                });
+                Assert.Equal(4, etape);
+                Assert.Equal(new[] { "Point", "Voltmètre" }, colonnes);
+                Assert.Equal(4, valeurs.Count);
+                double[] attendu = { 0, 2, 0, -2 };
+                for (int i = 0; i < 4; i++)
+                    Assert.True(Math.Abs(valeurs[i] - attendu[i]) < 0.05, "mesure " + i + " : " + valeurs[i]);
+            }
+        }
     }
 }
