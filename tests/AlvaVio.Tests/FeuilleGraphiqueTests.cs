@@ -56,6 +56,14 @@ namespace AlvaVio.Tests
             gData.PATH_TP = "";
             System.IO.Directory.CreateDirectory(gData.strPATH_TEMPORAIRE);
             System.IO.Directory.CreateDirectory(gData.strPATH_DOCS + "\\MESURES");
+            // l'utilisateur a décoché « Moyennage par defaut sur les capteurs » dans les options
+            // (réglé par défaut) : les voies gardent les valeurs connues, sans moyenne glissante
+            string cfg = gData.strPATH_DOCS + "\\Config.cfg";
+            string cfgAvant = System.IO.File.Exists(cfg) ? System.IO.File.ReadAllText(cfg) : null;
+            gData._Config_Logiciel.Initialize();
+            Fichiers.LireConfigLogiciel();
+            gData._Config_Logiciel.StartMoyenne = false;
+            Fichiers.SaveConfigLogiciel();
             Thread fil = new Thread(() =>
             {
                 System.Windows.Forms.Timer utilisateur = new System.Windows.Forms.Timer();
@@ -91,7 +99,11 @@ namespace AlvaVio.Tests
             });
             fil.SetApartmentState(ApartmentState.STA);
             fil.Start();
-            Assert.True(fil.Join(TimeSpan.FromMinutes(3)), "le programme ne s'est pas terminé");
+            bool fini = fil.Join(TimeSpan.FromMinutes(3));
+            // réglages de l'utilisateur rendus tels qu'avant le test
+            if (cfgAvant != null) System.IO.File.WriteAllText(cfg, cfgAvant);
+            else System.IO.File.Delete(cfg);
+            Assert.True(fini, "le programme ne s'est pas terminé");
             Assert.True(joue, "la fenêtre principale n'a pas fini son chargement");
             if (erreur != null) throw new Exception(erreur.ToString());
         }
