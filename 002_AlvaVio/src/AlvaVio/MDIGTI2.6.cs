@@ -3949,6 +3949,7 @@ namespace AlvaVio
             Fichiers.SaveConfigGenerateur();
             DeleteAllGraph();
             Orphys.Deconnexion();
+            gData.m_ComReseau.DisconnectALL(ref m_ServeurUDP);   // sans quoi le fil d'écoute garde le programme ouvert
         }
 
         private void MDIGTI_Resize(object sender, EventArgs e)

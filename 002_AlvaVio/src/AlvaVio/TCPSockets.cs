@@ -96,8 +96,8 @@ namespace AlvaVio
         /// </summary>
         private void ConnexionClient()
         {
-            //demarre le service
-            myListener = new TcpListener(AdresseLocale, Port);
+            //demarre le service, sur toutes les adresses du poste (réseau de la classe et 127.0.0.1)
+            myListener = new TcpListener(IPAddress.Any, Port);
             try 
             {
                 myListener.Start();
