@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("AlvaVio.Tests")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Eleve")]
 
 namespace AlvaVio
 {
