@@ -3951,6 +3951,7 @@ namespace AlvaVio
             DeleteAllGraph();
             Orphys.Deconnexion();
             if (m_ServeurDDE != null) m_ServeurDDE.Dispose();
+            gData.m_ComReseau.DisconnectALL(ref m_ServeurUDP);   // sans quoi le fil d'écoute garde le programme ouvert
         }
 
         private void MDIGTI_Resize(object sender, EventArgs e)
