@@ -308,7 +308,7 @@ namespace AlvaVio
 				m_Signal.Virtuel.strUnite = "%";
 			}
 			m_retour = true;
-			base.Dispose();
+			Close(); // Close, pas Dispose : sous Mono une fenêtre modale libérée laisse ShowDialog tourner (ShowD la libère ensuite)
 		}
 
 		protected override void Dispose(bool disposing)
