@@ -15,7 +15,7 @@ namespace AlvaVio.Tests
     /// </summary>
     public class CapteursBoitiersTests
     {
-        static object Champ(object o, string nom)
+        internal static object Champ(object o, string nom)
         {
             return o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
         }
@@ -30,7 +30,7 @@ namespace AlvaVio.Tests
         /// détection sont passées par Continuer ; puis, à chaque tick (300 ms), "utilisateur" voit
         /// chaque autre fenêtre ouverte et y répond (les boîtes modales s'ouvrent par BeginInvoke).
         /// </summary>
-        static void Lance(Action<Form> utilisateur)
+        internal static void Lance(Action<Form> utilisateur)
         {
             Exception erreur = null;
             gData.strServeurDownlad = "http://127.0.0.1:9/";
@@ -75,7 +75,7 @@ namespace AlvaVio.Tests
         /// Glisse la prise (capteur reconnu) sur l'axe Y de la page : clic sur la prise, pointeur
         /// sur l'axe, dépôt.
         /// </summary>
-        static void GlisseSurAxeY(Form page, string prise)
+        internal static void GlisseSurAxeY(Form page, string prise)
         {
             Appelle(page, "Controls_MouseDown", Champ(page, prise), new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
             Control axe = (Control)Champ(page, "PictAxeY");
@@ -83,7 +83,7 @@ namespace AlvaVio.Tests
             Appelle(page, "FirstPage_DragDrop", page, null);
         }
 
-        static void Quitte(Form f)
+        internal static void Quitte(Form f)
         {
             f.BeginInvoke(new Action(() => ((MDIGTI2)f).ExitToolStripMenuItem.PerformClick()));
         }
@@ -143,56 +143,6 @@ namespace AlvaVio.Tests
             }
         }
             /// <summary>
-        /// ORPHY LAB avec la sonde à oxygène (96, RECO 1096, gamme 1) sur C1, qui lit 5 V (code
-        /// 3071 sur 12 bits, plage ±10 V) et sa température sur EA4 : l'étalonnage de la page
-        /// d'accueil ouvre FrmMETTLER, qui prend la mesure dans l'air (21 %) et pose le gain
-        /// 21 / (3071 × 15 / 4096) sur le signal.
-        /// </summary>
-        [Fact]
-        public void Sonde_a_oxygene_etalonnee_dans_FrmMETTLER()
-        {
-            using (new SimulateurSerie("orphylab.py", "/dev/ttyUSB3", "--capteurs", "96", "--gammes", "1", "--sinus", "0:1:5,0:1:0,0:1:0,0:1:0,0:1:5"))
-            {
-                int etape = 0;
-                string etat = "";
-                float gain = 0;
-                Lance(f =>
-                {
-                    if (f is FirstOrphyLAB && etape == 0 && ((Label)Champ(f, "Zone_EA0")).Text == "Oxymètre")
-                    {
-                        etape = 1;
-                        GlisseSurAxeY(f, "Zone_EA0");
-                    }
-                    else if (f is FirstOrphyLAB && etape == 1 && ((Button)Champ(f, "btCalibre1")).Visible)
-                    {
-                        etape = 2;
-                        f.BeginInvoke(new Action(() => ((Button)Champ(f, "btCalibre1")).PerformClick()));
-                    }
-                    else if (f is FrmMETTLER && etape == 2 && ((Button)Champ(f, "Bt_RUN")).Enabled)
-                    {
-                        etape = 3;
-                        etat = ((Label)Champ(f, "label1")).Text;
-                        ((Button)Champ(f, "Bt_QUITTER")).PerformClick();
-                    }
-                    else if (f is FirstOrphyLAB && etape == 3 && ClsVariables.Courbes.Signal[0].Virtuel.strUnite == "%")
-                    {
-                        // FrmMETTLER refermée : le signal porte l'étalonnage
-                        gain = ClsVariables.Courbes.Signal[0].Virtuel.fGain;
-                        if (DemarrageTests.Clique(f, "Acquisition")) etape = 4;
-                    }
-                    else if (f is MDIGTI2 && f.Enabled && f.Visible && etape == 4)
-                    {
-                        etape = 5;
-                        Quitte(f);
-                    }
-                });
-                Assert.Equal(5, etape);
-                Assert.Equal("Capteur Etalonné", etat);
-                Assert.Equal(21 / (3071 * 15 / 4096f), gain, 3);
-            }
-        }
-
-        /// <summary>
         /// Valeur affichée dans une cellule ("1,23 V" : nombre puis unité).
         /// </summary>
         static double Nombre(object cellule)

@@ -1,0 +1,65 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace AlvaVio.Tests
+{
+    /// <summary>
+    /// Sonde à oxygène sur un boîtier série simulé (stubs/serial), dans son propre processus : une
+    /// page ORPHY LAB ouverte après celle-ci, dans le même processus, tombe dans RefreshEcran
+    /// (tampon graphique nul), défaut non résolu.
+    /// </summary>
+    public class SondeOxygeneTests
+    {
+        /// <summary>
+        /// ORPHY LAB avec la sonde à oxygène (96, RECO 1096, gamme 1) sur C1, qui lit 5 V (code
+        /// 3071 sur 12 bits, plage ±10 V) et sa température sur EA4 : l'étalonnage de la page
+        /// d'accueil ouvre FrmMETTLER, qui prend la mesure dans l'air (21 %) et pose le gain
+        /// 21 / (3071 × 15 / 4096) sur le signal.
+        /// </summary>
+        [Fact]
+        public void Sonde_a_oxygene_etalonnee_dans_FrmMETTLER()
+        {
+            using (new SimulateurSerie("orphylab.py", "/dev/ttyUSB3", "--capteurs", "96", "--gammes", "1", "--sinus", "0:1:5,0:1:0,0:1:0,0:1:0,0:1:5"))
+            {
+                int etape = 0;
+                string etat = "";
+                float gain = 0;
+                CapteursBoitiersTests.Lance(f =>
+                {
+                    if (f is FirstOrphyLAB && etape == 0 && ((Label)CapteursBoitiersTests.Champ(f, "Zone_EA0")).Text == "Oxymètre")
+                    {
+                        etape = 1;
+                        CapteursBoitiersTests.GlisseSurAxeY(f, "Zone_EA0");
+                    }
+                    else if (f is FirstOrphyLAB && etape == 1 && ((Button)CapteursBoitiersTests.Champ(f, "btCalibre1")).Visible)
+                    {
+                        etape = 2;
+                        f.BeginInvoke(new Action(() => ((Button)CapteursBoitiersTests.Champ(f, "btCalibre1")).PerformClick()));
+                    }
+                    else if (f is FrmMETTLER && etape == 2 && ((Button)CapteursBoitiersTests.Champ(f, "Bt_RUN")).Enabled)
+                    {
+                        etape = 3;
+                        etat = ((Label)CapteursBoitiersTests.Champ(f, "label1")).Text;
+                        ((Button)CapteursBoitiersTests.Champ(f, "Bt_QUITTER")).PerformClick();
+                    }
+                    else if (f is FirstOrphyLAB && etape == 3 && ClsVariables.Courbes.Signal[0].Virtuel.strUnite == "%")
+                    {
+                        // FrmMETTLER refermée : le signal porte l'étalonnage
+                        gain = ClsVariables.Courbes.Signal[0].Virtuel.fGain;
+                        if (DemarrageTests.Clique(f, "Acquisition")) etape = 4;
+                    }
+                    else if (f is MDIGTI2 && f.Enabled && f.Visible && etape == 4)
+                    {
+                        etape = 5;
+                        CapteursBoitiersTests.Quitte(f);
+                    }
+                });
+                Assert.Equal(5, etape);
+                Assert.Equal("Capteur Etalonné", etat);
+                Assert.Equal(21 / (3071 * 15 / 4096f), gain, 3);
+            }
+        }
+    }
+}
