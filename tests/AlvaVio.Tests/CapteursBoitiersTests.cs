@@ -15,7 +15,7 @@ namespace AlvaVio.Tests
     /// </summary>
     public class CapteursBoitiersTests
     {
-        static object Champ(object o, string nom)
+        internal static object Champ(object o, string nom)
         {
             return o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
         }
@@ -30,7 +30,7 @@ namespace AlvaVio.Tests
         /// détection sont passées par Continuer ; puis, à chaque tick (300 ms), "utilisateur" voit
         /// chaque autre fenêtre ouverte et y répond (les boîtes modales s'ouvrent par BeginInvoke).
         /// </summary>
-        static void Lance(Action<Form> utilisateur)
+        internal static void Lance(Action<Form> utilisateur)
         {
             Exception erreur = null;
             gData.strServeurDownlad = "http://127.0.0.1:9/";
@@ -75,7 +75,7 @@ namespace AlvaVio.Tests
         /// Glisse la prise (capteur reconnu) sur l'axe Y de la page : clic sur la prise, pointeur
         /// sur l'axe, dépôt.
         /// </summary>
-        static void GlisseSurAxeY(Form page, string prise)
+        internal static void GlisseSurAxeY(Form page, string prise)
         {
             Appelle(page, "Controls_MouseDown", Champ(page, prise), new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
             Control axe = (Control)Champ(page, "PictAxeY");
@@ -83,7 +83,7 @@ namespace AlvaVio.Tests
             Appelle(page, "FirstPage_DragDrop", page, null);
         }
 
-        static void Quitte(Form f)
+        internal static void Quitte(Form f)
         {
             f.BeginInvoke(new Action(() => ((MDIGTI2)f).ExitToolStripMenuItem.PerformClick()));
         }
