@@ -40,6 +40,9 @@ namespace AlvaVio.Tests
                         ClsVariables.Courbes.Clear();
                         gData.AjouteCapteurDansListe(1001, 0, 0, 0);
                         gData.AjouteCapteurDansListe(1001, 0, 0, 1);
+                        // liste des signaux et voies de synchro de la fenêtre principale, comme au
+                        // retour de la page d'accueil
+                        mdi.MiseAjourListeSignal(true);
                         mdi.RadioModeTemporel.Checked = mdi.RadioModeTemporelLong.Checked = mdi.RadioModePaPas.Checked = mdi.RadioModeManuel.Checked = false;
                         mdi.ConfigNbPointsTxt.Text = "1000";
                         mdi.ConfigUnitCmb.SelectedItem = "100 ms";
@@ -136,7 +139,8 @@ namespace AlvaVio.Tests
             List<PointF>[] voies = Acquisition("0:1:1.5,0:1:-0.5", mdi => mdi.RadioModeManuel.Checked = true, (tic, mdi) =>
             {
                 FrmSaisieManuelle saisie = Application.OpenForms.OfType<FrmSaisieManuelle>().FirstOrDefault();
-                if (saisie == null) return true;
+                // fenêtre ouverte, et le pas précédent pris par la boucle d'acquisition
+                if (saisie == null || mdi.ACQUI_PP_VALIDE) return true;
                 if (pas < tapees.Length)
                 {
                     saisie.Controls.OfType<TextBox>().Single().Text = tapees[pas++];
