@@ -73,19 +73,6 @@ namespace AlvaVio.Tests
         }
 
         /// <summary>
-        /// Fréquence d'une courbe (temps, valeur) par ses passages montants par la moyenne.
-        /// </summary>
-        static double Frequence(List<PointF> points)
-        {
-            double moyenne = points.Average(p => p.Y);
-            List<double> passages = new List<double>();
-            for (int i = 1; i < points.Count; i++)
-                if (points[i - 1].Y < moyenne && points[i].Y >= moyenne) passages.Add(points[i].X);
-            Assert.True(passages.Count >= 3, "trop peu de périodes : " + passages.Count);
-            return (passages.Count - 1) / (passages.Last() - passages.First());
-        }
-
-        /// <summary>
         /// Temporel : 1000 points en 100 ms, sans synchro ; la course finit seule et la feuille a
         /// les sinus du simulateur (2 V à 50 Hz, 1 V à 100 Hz).
         /// </summary>
@@ -99,9 +86,9 @@ namespace AlvaVio.Tests
             // 1000 intervalles : les points de 0 à 100 ms
             Assert.Equal(new[] { 1001, 1001 }, voies.Select(v => v.Count));
             Assert.InRange(voies[0].Last().X, 0.0999f, 0.1001f);
-            Assert.InRange(Frequence(voies[0]), 49.0, 51.0);
+            Assert.InRange(GenerateurSpectroTests.Frequence(voies[0]), 49.0, 51.0);
             Assert.InRange(voies[0].Max(p => p.Y) - voies[0].Min(p => p.Y), 3.8f, 4.2f);
-            Assert.InRange(Frequence(voies[1]), 99.0, 101.0);
+            Assert.InRange(GenerateurSpectroTests.Frequence(voies[1]), 99.0, 101.0);
             Assert.InRange(voies[1].Max(p => p.Y) - voies[1].Min(p => p.Y), 1.8f, 2.2f);
         }
 

@@ -65,7 +65,7 @@ namespace AlvaVio.Tests
         /// <summary>
         /// Fréquence d'une courbe (temps, valeur) par ses passages montants par la moyenne.
         /// </summary>
-        static double Frequence(List<PointF> points)
+        internal static double Frequence(List<PointF> points)
         {
             double moyenne = points.Average(p => p.Y);
             List<double> passages = new List<double>();
