@@ -156,7 +156,7 @@ namespace AlvaVio.Tests
         /// ZMEMO et le tableau montre, sous le nom du capteur, les mesures enregistrées à 0, 1, 2
         /// et 3 s : 0, 2, 0, -2 V.
         /// </summary>
-        [Fact(Skip = "sous Mono, la page d'accueil Multimex libérée par Dispose à la sortie vers l'acquisition fait tomber son minuteur RefreshEcran : à reprendre avec la sortie des pages (Close/Dispose)")]
+        [Fact]
         public void Memoire_du_Multimex_lue_dans_FrmMEMO()
         {
             using (new SimulateurSerie("multimex.py", "/dev/ttyUSB3", "--capteurs", "1", "--sinus", "2:0.25", "--memo", "4", "--memo-periode", "1"))
@@ -179,9 +179,11 @@ namespace AlvaVio.Tests
                         DataGridView table = (DataGridView)Champ(f, "TABLE1");
                         foreach (DataGridViewColumn c in table.Columns) colonnes.Add(c.Name);
                         foreach (DataGridViewRow r in table.Rows) valeurs.Add(Nombre(r.Cells[1].Value));
-                        DemarrageTests.Clique(f, "Fermer");
+                        // fermée après ce tour : la page ne se quitte qu'une fois FrmMEMO revenue
+                        f.BeginInvoke(new Action(() => DemarrageTests.Clique(f, "Fermer")));
                     }
-                    else if (f is FirstCAPTO2ALL && etape == 2 && DemarrageTests.Clique(f, "Acquisition")) etape = 3;
+                    // la page quittée une fois sa liaison reprise (minuteur relancé par Connexion)
+                    else if (f is FirstCAPTO2ALL && etape == 2 && ((System.Windows.Forms.Timer)Champ(f, "timer1")).Enabled && DemarrageTests.Clique(f, "Acquisition")) etape = 3;
                     else if (f is MDIGTI2 && f.Enabled && f.Visible && etape == 3)
                     {
                         etape = 4;

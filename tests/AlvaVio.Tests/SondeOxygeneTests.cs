@@ -18,7 +18,7 @@ namespace AlvaVio.Tests
         /// d'accueil ouvre FrmMETTLER, qui prend la mesure dans l'air (21 %) et pose le gain
         /// 21 / (3071 × 15 / 4096) sur le signal.
         /// </summary>
-        [Fact(Skip = "sous Mono, la page d'accueil ORPHY LAB libérée par Dispose à la sortie vers l'acquisition fait tomber son minuteur RefreshEcran : à reprendre avec la sortie des pages (Close/Dispose)")]
+        [Fact]
         public void Sonde_a_oxygene_etalonnee_dans_FrmMETTLER()
         {
             using (new SimulateurSerie("orphylab.py", "/dev/ttyUSB3", "--capteurs", "96", "--gammes", "1", "--sinus", "0:1:5,0:1:0,0:1:0,0:1:0,0:1:5"))
@@ -42,11 +42,12 @@ namespace AlvaVio.Tests
                     {
                         etape = 3;
                         etat = ((Label)CapteursBoitiersTests.Champ(f, "label1")).Text;
-                        ((Button)CapteursBoitiersTests.Champ(f, "Bt_QUITTER")).PerformClick();
+                        // fermée après ce tour : la page ne se quitte qu'une fois FrmMETTLER revenue
+                        f.BeginInvoke(new Action(() => ((Button)CapteursBoitiersTests.Champ(f, "Bt_QUITTER")).PerformClick()));
                     }
-                    else if (f is FirstOrphyLAB && etape == 3 && ClsVariables.Courbes.Signal[0].Virtuel.strUnite == "%")
+                    else if (f is FirstOrphyLAB && etape == 3 && ClsVariables.Courbes.Signal[0].Virtuel.strUnite == "%" && ((System.Windows.Forms.Timer)CapteursBoitiersTests.Champ(f, "timer1")).Enabled)
                     {
-                        // FrmMETTLER refermée : le signal porte l'étalonnage
+                        // FrmMETTLER refermée et la liaison reprise : le signal porte l'étalonnage
                         gain = ClsVariables.Courbes.Signal[0].Virtuel.fGain;
                         if (DemarrageTests.Clique(f, "Acquisition")) etape = 4;
                     }
