@@ -194,6 +194,20 @@ class Boitier:
             self.decalage = (n + phase) / f
         self.depart = time.time() + (self.decalage - t)
 
+    def declenche_seuil(self, valeur, niveau, sens, periode):
+        """Départ au premier échantillon (un toutes les periode s) où valeur(t) passe le niveau en
+        montant (M) ou en descendant (D) ; sans passage dans les 10 s (200000 points), départ immédiat."""
+        t = self.maintenant()
+        self.decalage = t
+        avant = valeur(t)
+        for k in range(1, min(200000, int(10 / periode)) if periode > 0 else 0):
+            v = valeur(t + k * periode)
+            if (avant < niveau <= v) if sens == "M" else (avant > niveau >= v):
+                self.decalage = t + k * periode
+                break
+            avant = v
+        self.depart = time.time() + (self.decalage - t)
+
     def demarre(self):
         self.decalage = self.maintenant()
         self.depart = time.time()

@@ -54,12 +54,22 @@ class OrphyLAB(Boitier):
             voies = [int(v) for v in mots[3:]]
             self.config = (lambda t: [self.brute(v, t) for v in voies], float(mots[2]) * 1e-6, len(voies))
         elif nom == "ZCONFEF" and len(mots) > 2:
-            self.sens[int(mots[1])] = mots[2]
+            # entrée front EFs ; avec un niveau (12 bits) : seuil sur la voie analogique n
+            self.sens[int(mots[1])] = (mots[2], int(mots[3]) if len(mots) > 3 else None)
         elif nom in ("ZGOI", "ZGENEACQUI"):
             self.demarre()
         elif nom == "ZGOF" and len(mots) > 1:
             s = int(mots[1])
-            self.declenche(s, self.sens.get(s, "M"))
+            sens, niveau = self.sens.get(s, ("M", None))
+            periode = self.config[1] if self.config else 0.0
+            if niveau is None:
+                self.declenche(s, sens)
+            else:
+                self.declenche_seuil(lambda t: self.brute(s, t), niveau, sens, periode)
+            # PreTRIG : les points d'avant le déclenchement
+            avant = int(mots[2]) if len(mots) > 2 else 0
+            self.decalage -= avant * periode
+            self.depart -= avant * periode
         elif nom == "ZRESUL!" and len(mots) > 2 and self.config is not None:
             trame, periode, par_trame = self.config
             self.lance(trame, periode, int(mots[2]), par_trame)

@@ -17,10 +17,11 @@ namespace AlvaVio.Tests
     {
         /// <summary>
         /// Lance l'acquisition du mode choisi sur l'ORPHY LAB simulé ; pendant la course, le
-        /// minuteur de l'utilisateur appelle geste (numéro du tic, fenêtre) toutes les 200 ms.
+        /// minuteur de l'utilisateur appelle geste (numéro du tic, fenêtre) toutes les 200 ms ;
+        /// bouton : celui qui lance (« Lancer l'acquisition » sans lui).
         /// Rend les points de chaque voie, tels que la feuille les a.
         /// </summary>
-        static List<PointF>[] Acquisition(string sinus, Action<MDIGTI2> reglages, Func<int, MDIGTI2, bool> geste)
+        internal static List<PointF>[] Acquisition(string sinus, Action<MDIGTI2> reglages, Func<int, MDIGTI2, bool> geste, Func<MDIGTI2, ToolStripItem> bouton = null)
         {
             List<PointF>[] voies = null;
             using (new SimulateurSerie("orphylab.py", "/dev/ttyUSB5", "--capteurs", "1,1", "--sinus", sinus, "--boucle", "7"))
@@ -52,7 +53,7 @@ namespace AlvaVio.Tests
                         utilisateur.Interval = 200;
                         utilisateur.Tick += (s, e) => { if (!geste(tic++, mdi)) utilisateur.Stop(); };
                         utilisateur.Start();
-                        mdi.ToolStripRUN_Click(mdi.ToolStripRun, EventArgs.Empty);
+                        mdi.ToolStripRUN_Click(bouton != null ? bouton(mdi) : mdi.ToolStripRun, EventArgs.Empty);
                         // la feuille de l'acquisition montre les deux voies
                         FrmGraphPlus feuille = mdi.MdiChildren.OfType<FrmGraphPlus>().Single();
                         bool axeY = false;

@@ -441,19 +441,35 @@ namespace AlvaVio
 			periode = (float)Math.Round(periode, 0);
 			fEch = 1000000f / periode;
 
-			// mémoire de la boîte partagée entre les voies
-			if (MDIGTI2.Default.toolProlonger.Visible)
+			// seuil sur une voie analogique (le signal que CalculSeuil a trouvé) : la boîte déclenche au
+			// passage du niveau du curseur (12 bits), avancé de 50 points vers le front sans PreTRIG
+			// comme le GTI2, pour que TraitementTRIG trouve le passage exact dans les points reçus
+			string strSynchro = MDIGTI2.Default.ConfigSynch.Text.ToUpper();
+			int voieSeuil = -1;
+			for (int i = 0; i < ClsVariables.Courbes.LenNormal && voieSeuil < 0 && MDIGTI2.Default.ConfigSynch.SelectedIndex > 0 && MDIGTI2.Default.ConfigScrollSeuil.Enabled; i++)
+				if (strSynchro.Contains(ClsVariables.Courbes.Signal[i].Info.NomSignalComplet.ToUpper()))
+					voieSeuil = ClsVariables.Courbes.Signal[i].Numserie - PREMIERE_VOIE;
+			int seuil = MDIGTI2.Default.ConfigScrollSeuil.Value + (MDIGTI2.Default.chkPRETRIG.Checked ? 0 : MDIGTI2.Default.optTrigH.Checked ? -50 : 50);
+			int preTrig = MDIGTI2.Default.chkPRETRIG.Checked ? (int)MDIGTI2.Default.sK_Preacq.Value * _SYS_NBDATA / 100 : 0;
+
+			// mémoire de la boîte partagée entre les voies ; avec une synchro, TraitementTRIG retire les
+			// points d'avant le front : la boîte envoie jusqu'à l'arrêt
+			if (MDIGTI2.Default.toolProlonger.Visible || strSynchro != "SANS")
 				LONG_GTI2LENT = NB_MAX_DATA / _SYS_NBVoiesL;
 			else
 				LONG_GTI2LENT = Math.Min(_SYS_NBDATA, NB_MAX_DATA / _SYS_NBVoiesL);
 
 			m_CmdConfig = "ZAPL " + LONG_GTI2LENT + " " + (long)periode + strVoies + "\r";
-			string strSynchro = MDIGTI2.Default.ConfigSynch.Text.ToUpper();
-			if (strSynchro != "SANS" && strSynchro.Length > 2 && char.IsDigit(strSynchro[2]))
+			if (voieSeuil >= 0)
+			{
+				m_CmdSynchro = "ZCONFEF " + voieSeuil + (MDIGTI2.Default.optTrigH.Checked ? " M " : " D ") + Math.Max(0, Math.Min(4095, seuil)) + "\r";
+				m_strCmdLance = "ZGOF " + voieSeuil + " " + preTrig + "\r";
+			}
+			else if (strSynchro != "SANS" && strSynchro.Length > 2 && char.IsDigit(strSynchro[2]))
 			{
 				// synchro sur une entrée : front montant (M) ou descendant (D)
 				m_CmdSynchro = "ZCONFEF " + strSynchro[2] + (MDIGTI2.Default.optTrigH.Checked ? " M" : " D") + "\r";
-				m_strCmdLance = "ZGOF " + strSynchro[2] + "\r";
+				m_strCmdLance = "ZGOF " + strSynchro[2] + " " + preTrig + "\r";
 			}
 			else
 				m_strCmdLance = "ZGOI\r";
