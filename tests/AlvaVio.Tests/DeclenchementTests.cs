@@ -52,27 +52,23 @@ namespace AlvaVio.Tests
         }
 
         /// <summary>
-        /// Thermomètre sur C2 (-20..110 °C pour -10..10 V ; EA1 : sinus de 2 V à 100 Hz, soit
-        /// 45 ± 13 °C), seuil de 51,5 °C (1 V) en descendant : la voie C2 part de 51,5 °C en
-        /// descendant, la boîte ayant déclenché sur C2 et non sur C1.
+        /// Seuil de 0,5 V en descendant sur le second « Voltmètre » de la liste (C2 : sinus de 1 V
+        /// à 100 Hz ; C1 : 2 V à 30 Hz) : C2 part de 0,5 V en descendant. Les deux entrées portant
+        /// le même nom, le déclenchement se faisait sur C1.
         /// </summary>
         [Fact]
-        public void Seuil_descendant_sur_la_seconde_voie()
+        public void Seuil_descendant_sur_le_second_voltmetre()
         {
-            List<PointF>[] voies = AcquisitionsTests.Acquisition("2:50,2:100", mdi =>
+            List<PointF>[] voies = AcquisitionsTests.Acquisition("2:30,1:100", mdi =>
             {
-                ClsVariables.Courbes.Clear();
-                gData.AjouteCapteurDansListe(1001, 0, 0, 0);
-                gData.AjouteCapteurDansListe(1002, 0, 0, 1);
-                mdi.MiseAjourListeSignal(true);
-                Seuil(mdi, 2, 2253, false);
-                Assert.Equal(51.5f, mdi._SEUIL_TRIG);
+                Seuil(mdi, 2, 2150, false);
+                Assert.Equal(0.5f, mdi._SEUIL_TRIG);
             }, (tic, mdi) => false);
             Assert.Equal(1001, voies[1].Count);
-            Assert.InRange(voies[1][0].Y, 51.1f, 51.9f);
+            Assert.InRange(voies[1][0].Y, 0.45f, 0.55f);
             Assert.True(voies[1][1].Y < voies[1][0].Y);
             Assert.InRange(GenerateurSpectroTests.Frequence(voies[1]), 99.0, 101.0);
-            Assert.InRange(voies[1].Max(p => p.Y) - voies[1].Min(p => p.Y), 25f, 27f);
+            Assert.InRange(voies[1].Max(p => p.Y) - voies[1].Min(p => p.Y), 1.8f, 2.2f);
         }
 
         /// <summary>

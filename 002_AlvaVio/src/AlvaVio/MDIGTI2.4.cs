@@ -301,6 +301,10 @@ namespace AlvaVio
 				// Read before Items.Clear() below, because clearing the combo also drops its
 				// current text.
 				string voieCourante = ConfigSynch.Text;
+				// rang de l'entrée choisie parmi celles du même nom (deux voltmètres), gardé à la reconstruction
+				int rang = 0;
+				for (int j = 1; j < ConfigSynch.SelectedIndex; j++)
+					if (ConfigSynch.Items[j].ToString() == voieCourante) rang++;
 				short nbVoies = 0;
 				// Stays 0, which selects "Sans", when the current channel is no longer in the
 				// rebuilt list.
@@ -430,7 +434,7 @@ namespace AlvaVio
 						nbVoies++;
 						string nomVoie = ClsVariables.Courbes.Signal[i].Info.NomSignalComplet;
 						list.Add(nomVoie);
-						if (voieCourante.ToUpper() == ClsVariables.Courbes.Signal[i].Info.NomSignalComplet.ToUpper())
+						if (voieCourante.ToUpper() == ClsVariables.Courbes.Signal[i].Info.NomSignalComplet.ToUpper() && rang-- == 0)
 						{
 							indexSelection = nbVoies;
 						}
@@ -479,9 +483,14 @@ namespace AlvaVio
 			// Takes the first signal whose full name appears in the channel text, compared
 			// case-insensitively. The EF entries match no signal and end up in the "Synchro Front"
 			// branch.
+			// un nom répété dans la liste (deux voltmètres) : la n-ième entrée est le n-ième signal de ce nom
+			int rang = 0;
+			for (int j = 1; j < ConfigSynch.SelectedIndex; j++)
+				if (ConfigSynch.Items[j].ToString().ToUpper() == voie) rang++;
+			int repetitions = rang;
 			while (indexSignal < ClsVariables.Courbes.Signal.Count)
 			{
-				if (voie.Contains(ClsVariables.Courbes.Signal[indexSignal].Info.NomSignalComplet.ToUpper()))
+				if (voie.Contains(ClsVariables.Courbes.Signal[indexSignal].Info.NomSignalComplet.ToUpper()) && rang-- == 0)
 				{
 					break;
 				}
@@ -523,7 +532,8 @@ namespace AlvaVio
 				seuil += cMIN;
 				seuil = (float)Math.Round(seuil, 1);
 				_SEUIL_TRIG = seuil;
-				_VOIE_TRIG = ConfigSynch.Text.ToUpper();
+				// nom répété : le nom court du signal (C2), que TraitementTRIG cherche d'abord
+				_VOIE_TRIG = (repetitions > 0 ? ClsVariables.Courbes.Signal[indexSignal].Info.NomSignal : ConfigSynch.Text).ToUpper();
 				string unite = "";
 				unite = ((ClsVariables.Courbes.Signal[indexSignal].Info.Calibre != 0) ? ClsVariables.Courbes.Signal[indexSignal].Info.Unite2 : ClsVariables.Courbes.Signal[indexSignal].Info.Unite);
 				// After rounding to one decimal, any non-zero value below 1 is a multiple of 0.1,
