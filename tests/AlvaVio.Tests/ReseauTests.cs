@@ -29,8 +29,9 @@ namespace AlvaVio.Tests
         }
 
         /// <summary>
-        /// Le professeur (GTI2, voie Y0) sert sa courbe ; l'élève lance l'acquisition et la reçoit
-        /// point par point, avec sa feuille.
+        /// Le professeur, lancé comme l'utilisateur sur l'ORPHY LAB simulé (voltmètre sur C1, sinus
+        /// de 2 V à 50 Hz sur EA0), dépose le voltmètre sur l'axe, fait une acquisition temporelle
+        /// et sert sa courbe ; l'élève lance l'acquisition et la reçoit point par point, avec sa feuille.
         /// </summary>
         [Fact]
         public void Reseau_la_courbe_du_professeur_arrive_chez_l_eleve()
@@ -41,53 +42,72 @@ namespace AlvaVio.Tests
             libre.Stop();
             string homeEleve = Path.Combine(Path.GetTempPath(), "alvavio-eleve-" + port);
             Directory.CreateDirectory(homeEleve);
-            Directory.CreateDirectory(gData.strPATH_TEMPORAIRE);
-
-            // professeur : Y0 du GTI2 déposé sur l'axe Y (fiche du capteur : DB15.XML n'est pas livré),
-            // et la courbe qu'une acquisition temporelle y laisse (posée ici : l'acquisition passe par la page d'accueil)
-            gData.m_ComReseau.RESEAU_SERVEUR = true;
-            Orphys.TYPE_INTERFACE = 0;
-            ClsVariables.Courbes.Clear();
-            ClsVariables.Courbes.Signal.Clear();
-            ClsVariables.Courbes.CapteurDB15[0] = new ClBD._DB15 { RECO = 244, Nom = "Y0", Unite1 = "V", Designation = "Tension", Maxi = 10, Mini = -10 };
-            gData.AjouteCapteurDansListe(244, 0, 0, 255);
-            List<string> courbe = new List<string>();
-            for (int i = 0; i < 200; i++)
-            {
-                System.Drawing.PointF p = new System.Drawing.PointF(i * 0.005f, (float)(5 * Math.Sin(2 * Math.PI * i / 50.0)));
-                ClsVariables.Courbes.Signal[0].m_InitTab.Add(p);
-                courbe.Add(p.X + " " + p.Y);
-            }
-            // fiche de Y0 que lit le poste élève (la base DB15.XML n'est pas encore livrée)
-            string db15 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DB15.XML");
-            bool ficheEcrite = !File.Exists(db15);
-            if (ficheEcrite) File.WriteAllText(db15, "<DB15><CAPTEUR><RECO>244</RECO><GAMME>0</GAMME><Nom>Y0</Nom><Unite1>V</Unite1></CAPTEUR></DB15>");
-            ConfigProfesseur(true, port);
-            string recu;
+            List<System.Drawing.PointF> courbe = null;
+            string nom = "", recu = "";
+            int etape = 0;
+            Process eleve = null;
+            System.Threading.Tasks.Task<string> sortie = null;
+            DateTime fin = DateTime.MaxValue;
             try
             {
-                ProcessStartInfo lancement = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Eleve.exe") + "\" " + port);
-                lancement.UseShellExecute = false;
-                lancement.RedirectStandardOutput = true;
-                lancement.EnvironmentVariables["HOME"] = homeEleve;
-                using (Process eleve = Process.Start(lancement))
+                using (new SimulateurSerie("orphylab.py", "/dev/ttyUSB7", "--capteurs", "1", "--sinus", "2:50", "--boucle", "7"))
                 {
-                    System.Threading.Tasks.Task<string> sortie = eleve.StandardOutput.ReadToEndAsync();
-                    if (!eleve.WaitForExit(120000)) eleve.Kill();
-                    recu = sortie.Result;
+                    CapteursBoitiersTests.Lance(f =>
+                    {
+                        MDIGTI2 m = f as MDIGTI2;
+                        if (f is FirstOrphyLAB && etape == 0 && ((Label)CapteursBoitiersTests.Champ(f, "Zone_EA0")).Text == "Voltmètre")
+                        {
+                            CapteursBoitiersTests.GlisseSurAxeY(f, "Zone_EA0");
+                            if (DemarrageTests.Clique(f, "Acquisition")) etape = 1;
+                        }
+                        else if (m != null && m.Enabled && m.Visible && etape == 1)
+                        {
+                            // acquisition temporelle de 200 intervalles en 100 ms
+                            etape = 2;
+                            m.ConfigUnitCmb.SelectedItem = "100 ms";
+                            m.ConfigNbPointsTxt.Text = "200";
+                            m.ConfigSynch.SelectedItem = "Sans";
+                            m.BeginInvoke(new Action(() => m.ToolStripRun.PerformClick()));
+                        }
+                        else if (m != null && etape == 2 && m.ToolStripRun.Visible && ClsVariables.Courbes.Signal.Count > 0 && ClsVariables.Courbes.Signal[0].m_InitTab.Count == 201)
+                        {
+                            // course finie : Options > Réseau du professeur, puis l'élève
+                            etape = 3;
+                            nom = ClsVariables.Courbes.Signal[0].Info.NomSignal;
+                            courbe = ClsVariables.Courbes.Signal[0].m_InitTab.ToList();
+                            ConfigProfesseur(true, port);
+                            ProcessStartInfo lancement = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Eleve.exe") + "\" " + port);
+                            lancement.UseShellExecute = false;
+                            lancement.RedirectStandardOutput = true;
+                            lancement.EnvironmentVariables["HOME"] = homeEleve;
+                            // poste élève sans boîtier : il n'ouvre pas le port du simulateur
+                            lancement.EnvironmentVariables.Remove("LD_PRELOAD");
+                            eleve = Process.Start(lancement);
+                            sortie = eleve.StandardOutput.ReadToEndAsync();
+                            fin = DateTime.Now.AddSeconds(90);
+                        }
+                        else if (m != null && etape == 3 && (eleve.HasExited || DateTime.Now > fin))
+                        {
+                            etape = 4;
+                            ConfigProfesseur(false, port);
+                            CapteursBoitiersTests.Quitte(f);
+                        }
+                    });
                 }
             }
             finally
             {
-                ConfigProfesseur(false, port);
+                if (eleve != null && !eleve.HasExited) eleve.Kill();
+                if (sortie != null) recu = sortie.Result;
                 Directory.Delete(homeEleve, true);
-                if (ficheEcrite) File.Delete(db15);
-                MDIGTI2.Default.Dispose();
             }
+            Assert.Equal(4, etape);
+            // la course a donné le sinus du boîtier : 201 points de 0 à 100 ms, à 50 Hz
+            Assert.InRange(GenerateurSpectroTests.Frequence(courbe), 49.0, 51.0);
             string[] lignes = recu.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
             Assert.True(lignes.Length > courbe.Count + 1, recu);
-            Assert.Equal("signal Y0", lignes[0]);
-            Assert.Equal(courbe, lignes.Skip(1).Take(courbe.Count));
+            Assert.Equal("signal " + nom, lignes[0]);
+            Assert.Equal(courbe.Select(p => p.X + " " + p.Y), lignes.Skip(1).Take(courbe.Count));
             Assert.Equal("feuilles 1", lignes[courbe.Count + 1]);
         }
     }
