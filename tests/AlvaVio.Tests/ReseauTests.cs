@@ -109,6 +109,8 @@ namespace AlvaVio.Tests
             Assert.Equal("signal " + nom, lignes[0]);
             Assert.Equal(courbe.Select(p => p.X + " " + p.Y), lignes.Skip(1).Take(courbe.Count));
             Assert.Equal("feuilles 1", lignes[courbe.Count + 1]);
+            // acquisition temporelle : les feuilles de l'élève ont l'axe des temps
+            Assert.Contains("acquisition -1", lignes);
         }
     }
 }

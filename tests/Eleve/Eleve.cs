@@ -9,7 +9,7 @@ namespace AlvaVio.Tests
     /// Poste élève du test du réseau de classe, dans son propre processus (argument : le port du
     /// poste professeur sur 127.0.0.1). Il fait ce que fait l'élève : "Continuer", "Réseau" dans
     /// la détection, Options > Réseau, "Lancer l'acquisition" ; puis il écrit sur sa sortie les
-    /// signaux reçus, un point "x y" par ligne, et quitte.
+    /// signaux reçus, un point "x y" par ligne, le nombre de feuilles et le type d'acquisition, et quitte.
     /// </summary>
     static class Eleve
     {
@@ -78,6 +78,7 @@ namespace AlvaVio.Tests
                         foreach (System.Drawing.PointF p in signal.m_InitTab) Console.WriteLine(p.X + " " + p.Y);
                     }
                     Console.WriteLine("feuilles " + fenetre.NombrFeuilles());
+                    Console.WriteLine("acquisition " + gData.TYPE_ACQUI);
                     fenetre.Close();
                 }
             };

@@ -577,12 +577,15 @@ namespace AlvaVio
                 cmbLongDureeUnit.SelectedIndex = Fichiers.TP.Acqui.unitTimeLong;
                 grpTemporelLong.IsCollapse = XPGroupBox.GroupBoxState.Expanded;
                 RadioModeTemporelLong.Checked = true;
+                gData.TYPE_ACQUI = (int)gData.eTypeAcqui.LNG;
             }
             else
             {
                 GrpTemporel.IsCollapse = XPGroupBox.GroupBoxState.Expanded;
                 ConfigScrollSeuil.Value = Fichiers.TP.Acqui.Seuil;
                 RadioModeTemporel.Checked = true;
+                // le type d'acquisition (axe des temps des feuilles) : le poste élève ne reçoit pas CONFIG_SYSTEME
+                gData.TYPE_ACQUI = (int)gData.eTypeAcqui.TMP;
                 // The trigger data is adjusted before the trigger channel index is set, and the
                 // threshold is recomputed only after both are in place.
                 AjusteDonneeTRIG();
