@@ -1735,7 +1735,7 @@ namespace AlvaVio
                     case 247: strNomSignal = "Y3 : "; break;
                 }
             }
-            else if (Orphys.IsOrphyLAB())
+            else if (Orphys.IsOrphyLAB() || Orphys.IsMORPHY())
             {
                 switch (dest.Numserie)
                 {
