@@ -26,7 +26,7 @@ namespace AlvaVio.Tests
         static List<PointF>[] Temporel(Type page, Func<Form, bool> pret, params string[] zones)
         {
             List<PointF>[] voies = null;
-            int etape = 0;
+            int etape = 0, feuilles = 0;
             gData.strServeurDownlad = "http://127.0.0.1:9/";
             gData.FICHIER_TP = "";
             gData.PATH_TP = "";
@@ -67,7 +67,7 @@ namespace AlvaVio.Tests
                     {
                         MDIGTI2 m = (MDIGTI2)f;
                         etape = 4;
-                        Assert.Single(f.MdiChildren.OfType<FrmGraphPlus>());
+                        feuilles = f.MdiChildren.OfType<FrmGraphPlus>().Count();
                         // Multimex : dans l'ordre des adresses des boîtiers (la prise C1 est le premier boîtier qui a répondu)
                         voies = ClsVariables.Courbes.Signal.OrderBy(v => v.EcaptooCOM).Select(v => v.m_InitTab.ToList()).ToArray();
                         s_Liste = m.ListBoxPlus1.Items.Cast<object>().Select(o => o.ToString()).ToList();
@@ -81,6 +81,7 @@ namespace AlvaVio.Tests
                 Orphys.TYPE_INTERFACE = 254;
             }
             Assert.Equal(4, etape);
+            Assert.Equal(1, feuilles);   // la feuille de l'acquisition
             return voies;
         }
 
