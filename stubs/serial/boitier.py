@@ -204,7 +204,7 @@ class Boitier:
 
     def tourne(self):
         # lancé par Mono (tests), le processus hérite de signaux bloqués
-        signal.pthread_sigmask(signal.SIG_UNBLOCK, [signal.SIGTERM, signal.SIGINT, signal.SIGUSR1])
+        signal.pthread_sigmask(signal.SIG_UNBLOCK, [signal.SIGTERM, signal.SIGINT, signal.SIGUSR1, signal.SIGUSR2])
         bout = "/tmp/simul-%d-%s" % (os.getpid(), os.path.basename(self.args.port))
         socat = subprocess.Popen(["socat", "pty,raw,echo=0,link=" + self.args.port,
                                   "pty,raw,echo=0,link=" + bout])

@@ -27,10 +27,11 @@ namespace AlvaVio.Tests
 
         /// <summary>
         /// Démarre le programme comme Program.Main sur un poste neuf ; la démonstration et la
-        /// détection sont passées par Continuer ; puis, à chaque tick (300 ms), "utilisateur" voit
-        /// chaque autre fenêtre ouverte et y répond (les boîtes modales s'ouvrent par BeginInvoke).
+        /// détection sont passées par Continuer (ou le bouton "detection") ; puis, à chaque tick
+        /// (300 ms), "utilisateur" voit chaque autre fenêtre ouverte et y répond (les boîtes modales
+        /// s'ouvrent par BeginInvoke).
         /// </summary>
-        internal static void Lance(Action<Form> utilisateur)
+        internal static void Lance(Action<Form> utilisateur, string detection = "Continuer")
         {
             Exception erreur = null;
             gData.strServeurDownlad = "http://127.0.0.1:9/";
@@ -51,7 +52,7 @@ namespace AlvaVio.Tests
                         {
                             if (f.IsDisposed) continue;
                             if (f is FrmShareware) DemarrageTests.Clique(f, "Continuer");
-                            else if (f is frmDetection) { if (DemarrageTests.Textes(f).Contains("détectée")) DemarrageTests.Clique(f, "Continuer"); }
+                            else if (f is frmDetection) { if (DemarrageTests.Textes(f).Contains("détectée")) DemarrageTests.Clique(f, detection); }
                             else utilisateur(f);
                         }
                         catch (Exception ex) { erreur = erreur ?? ex; }

@@ -314,8 +314,10 @@ namespace VisuControls.XPGroupBox
 
             // Header height is one and a half times the measured height of "I" in the header font,
             // truncated; a 14.2px line gives 21px. The handle is recreated only when the height
-            // changes, so a repeated call with the same font costs just a measurement.
-            var actualHeight = (int) (CreateGraphics().MeasureString("I", font).Height*1.5);
+            // changes, so a repeated call with the same font costs just a measurement. La mesure
+            // passe par l'écran et non par CreateGraphics, qui créerait la fenêtre du groupe avant
+            // son parent : sous Mono, elle resterait dans la fenêtre de parcage, jamais affichée.
+            var actualHeight = (int) (Graphics.FromHwnd(IntPtr.Zero).MeasureString("I", font).Height*1.5);
             if (actualHeight != headerHeight)
             {
                 headerHeight = actualHeight;

@@ -323,9 +323,9 @@ namespace AlvaVio
                     {
                         for (int alpha = 0; alpha < _buffer.Length; alpha++)
                         {
-                            // Natural log of white / (dark - sample). A zero or negative
+                            // Decimal log of white / (dark - sample). A zero or negative
                             // denominator yields infinity or NaN in the output.
-                            _buffer[alpha] = (float)Math.Log(Variables.BLANC[alpha] / (Variables.ZERO[alpha] - _buffer[alpha]));
+                            _buffer[alpha] = (float)Math.Log10(Variables.BLANC[alpha] / (Variables.ZERO[alpha] - _buffer[alpha]));
                         }
                     }
 
@@ -604,7 +604,7 @@ namespace AlvaVio
             {
                 for (int alpha = 0; alpha < _Buffer.Length; alpha++)
                 {
-                    _Buffer[alpha] = (float)Math.Log(Variables.BLANC[alpha] / (Variables.ZERO[alpha] - _Buffer[alpha]));
+                    _Buffer[alpha] = (float)Math.Log10(Variables.BLANC[alpha] / (Variables.ZERO[alpha] - _Buffer[alpha]));
                 }
                 //  recentre le spectre
                 if (Variables.Offset < 0)
@@ -640,7 +640,7 @@ namespace AlvaVio
             {
                 for (int alpha = 0; alpha < _Buffer.Length; alpha++)
                 {
-                    _Buffer[alpha] = (float)Math.Log(Variables.BLANC[alpha] / (Variables.ZERO[alpha] - _Buffer[alpha]));
+                    _Buffer[alpha] = (float)Math.Log10(Variables.BLANC[alpha] / (Variables.ZERO[alpha] - _Buffer[alpha]));
                 }
                 //  recentre le spectre
                 if (Variables.Offset < 0)
@@ -677,7 +677,7 @@ namespace AlvaVio
 
                 for (int alpha = 0; alpha < _Buffer.Length; alpha++)
                 {
-                    _Buffer[alpha] = (float)Math.Log(Variables.BLANC[alpha] / (Variables.ZERO[alpha] - _in[alpha].Y));
+                    _Buffer[alpha] = (float)Math.Log10(Variables.BLANC[alpha] / (Variables.ZERO[alpha] - _in[alpha].Y));
                 }
                 //  recentre le spectre
                 if (Variables.Offset < 0)

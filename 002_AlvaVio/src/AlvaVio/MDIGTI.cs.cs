@@ -542,7 +542,10 @@ namespace AlvaVio
 
         private void GrpXPResize(object sender, System.EventArgs e)
         {
-            this.ResizeForms();
+            // Sous Mono, un groupe déplacé pendant son propre changement de taille garde sa fenêtre
+            // à l'ancienne place : la mise en page attend la fin du message en cours.
+            if (this.IsHandleCreated) this.BeginInvoke((MethodInvoker)this.ResizeForms);
+            else this.ResizeForms();
         }
 
         private void ResizeForms()
