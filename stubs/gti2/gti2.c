@@ -11,7 +11,8 @@
  *    WVERSION, WPE (configuration / arrêt), départs WGOR, WGOSR, WGOAR, WAPREAC, WGOFR,
  *    WFPREAC, WGENEACQUI, codeur WCODINC / WCIRESUL / WSCODINC, WSPECTRO (spectre d'une lampe à
  *    travers une bande d'absorption, voir spectre()), générateur lent
- *    WSYNTH / WTELE / WDAC ; les données sont des mots 16 bits petit-boutistes entrelacés ;
+ *    WSYNTH / WTELE / WDAC (sorties SA0 et SA1 rebouclées sur les entrées lentes EA6 et EA7,
+ *    voir entree_lente()) ; les données sont des mots 16 bits petit-boutistes entrelacés ;
  *  - multimètre (Multimetres) : valeurs lentes instantanées, aucun capteur identifié.
  * Les conventions cdecl et stdcall sont les mêmes sous Linux x86-64. Les chaînes Unicode
  * arrivent en UTF-16 (2 octets par caractère).
@@ -327,6 +328,12 @@ static struct
 	int64_t origine, attente, livres;
 } lente = { ARRET, 1, 500, 1e-3, 0, 0, 0, 0 };
 static int synth_en_cours = 0, dac[2];
+/* Générateurs lents : WTELE n puis n octets (la table), puis WSYNTH 0 (SA0) ou 1 (SA1) et le pas
+   en µs ; la table reçue est jouée en boucle, un octet par pas */
+#define TAILLE_TABLE 16000
+static uint8_t table_recue[TAILLE_TABLE];
+static int nb_recus = 0;
+static struct { int nb; double pas; uint8_t table[TAILLE_TABLE]; } sa[2];
 
 static void raz_lente(void)
 {
@@ -348,6 +355,20 @@ static void ajoute_mot(int v)
 }
 
 static int valeur_lente(int c, int64_t n, double fe) { (void)fe; return sinus(c, (double)n); }
+
+/* Mot de l'entrée lente 'canal' (numéro matériel de la liste WPE, rang 'rang') à l'échantillon n
+   (instant t) : EA6 reçoit SA0 (octet 0..255 = 0..5 V), EA7 reçoit SA1 (127,5 = 0 V, +-5 V) quand
+   leur table est programmée ; entrée 12 bits, 2048 = 0 V, +-10 V (DB15.XML) ; les autres voies
+   gardent leur sinus */
+static int entree_lente(int canal, int rang, int64_t n, double t)
+{
+	int k = canal - 6;
+	if (k < 0 || k > 1 || sa[k].nb <= 0) return sinus(rang, (double)n);
+	int64_t i = sa[k].pas > 0 ? (int64_t)floor(t / sa[k].pas) % sa[k].nb : 0;
+	double volts = k == 0 ? sa[k].table[i] * 5.0 / 255 : (sa[k].table[i] - 127.5) * 10.0 / 255;
+	int v = (int)lround(2048 + volts * 2048 / 10);
+	return v < 0 ? 0 : (v > 0xfff ? 0xfff : v);
+}
 
 static void depart_lent(int mode)
 {
@@ -432,8 +453,17 @@ static void commande(char *cmd)
 	else if (!strcmp(mot, "WCIRESUL")) depart_lent(CODEUR);
 	else if (!strcmp(mot, "WSCODINC")) lente.mode = ARRET;
 	else if (!strcmp(mot, "WSPECTRO") && sscanf(cmd, "WSPECTRO %d %d", &a, &b) == 2) spectre(a, b);
-	else if (!strcmp(mot, "WTELE") && sscanf(cmd, "WTELE %d", &a) == 1) table_restante = a > 0 ? a : 0;
-	else if (!strcmp(mot, "WSYNTH") && sscanf(cmd, "WSYNTH %d", &a) == 1) synth_en_cours = (a == 0 || a == 1);
+	else if (!strcmp(mot, "WTELE") && sscanf(cmd, "WTELE %d", &a) == 1) { table_restante = a > 0 ? a : 0; nb_recus = 0; }
+	else if (!strcmp(mot, "WSYNTH") && sscanf(cmd, "WSYNTH %d %lf", &a, &per) >= 1)
+	{
+		synth_en_cours = (a == 0 || a == 1);
+		if (synth_en_cours)
+		{
+			sa[a].nb = nb_recus;
+			sa[a].pas = per * 1e-6;
+			memcpy(sa[a].table, table_recue, nb_recus);
+		}
+	}
 	else if (!strcmp(mot, "WDAC") && sscanf(cmd, "WDAC %d %d", &a, &b) == 2 && a >= 0 && a < 2) dac[a] = b;
 	/* WBIN, WRPOSITION, WCODINC, WRESUL : rien à répondre */
 }
@@ -442,7 +472,12 @@ static void recoit(const uint8_t *src, int n)
 {
 	for (int i = 0; i < n; i++)
 	{
-		if (table_restante > 0) { table_restante--; continue; } /* échantillons du générateur lent */
+		if (table_restante > 0) /* échantillons du générateur lent */
+		{
+			table_restante--;
+			if (nb_recus < TAILLE_TABLE) table_recue[nb_recus++] = src[i];
+			continue;
+		}
 		if (src[i] == '\r')
 		{
 			ligne[nb_ligne] = 0;
@@ -479,7 +514,8 @@ static void produit_lent(void)
 	if (dus > lente.points) dus = lente.points;
 	while (lente.livres < dus && nb_sortie + 2 * lente.nb_voies <= TAILLE_SORTIE)
 	{
-		for (int c = 0; c < lente.nb_voies; c++) ajoute_mot(sinus(c, (double)(lente.origine + lente.livres)));
+		int64_t n = lente.origine + lente.livres;
+		for (int c = 0; c < lente.nb_voies; c++) ajoute_mot(entree_lente(voies_wpe[c], c, n, n * lente.periode));
 		lente.livres++;
 	}
 	if (lente.livres >= lente.points) lente.mode = ARRET;

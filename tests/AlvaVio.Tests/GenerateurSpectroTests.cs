@@ -28,7 +28,7 @@ namespace AlvaVio.Tests
             if (erreur != null) throw new Exception(erreur.Message, erreur);
         }
 
-        static Control Cherche(Control parent, string nom)
+        internal static Control Cherche(Control parent, string nom)
         {
             foreach (Control c in parent.Controls)
             {
@@ -43,7 +43,7 @@ namespace AlvaVio.Tests
         /// Clique le bouton du générateur, puis tape la valeur dans FrmGeneSaisie et valide,
         /// comme l'utilisateur.
         /// </summary>
-        static void Saisie(Control gene, string bouton, string valeur)
+        internal static void Saisie(Control gene, string bouton, string valeur)
         {
             System.Windows.Forms.Timer utilisateur = new System.Windows.Forms.Timer();
             utilisateur.Interval = 200;

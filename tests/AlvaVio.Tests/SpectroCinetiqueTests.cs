@@ -102,5 +102,71 @@ namespace AlvaVio.Tests
                 Assert.All(absorbance, a => Assert.True(Math.Abs(a) < 0.05f || Math.Abs(a - 0.8f) < 0.05f, string.Join(" ", absorbance)));
             }
         }
+
+        /// <summary>
+        /// GTI2 (stand-in stubs/gti2) : la sortie lente SA0 de la fenêtre principale, réglée au
+        /// clavier (sinus 50 Hz, 2 V, décalage 2,5 V : la sortie va de 0 à 5 V), part au pilote par
+        /// WTELE et WSYNTH 0 (le timer3 l'envoie) ; le stand-in la reboucle sur l'entrée lente EA6,
+        /// dont l'acquisition montre ce sinus.
+        /// </summary>
+        [Fact]
+        public void SA0_GTI2_regle_au_clavier_revient_sur_l_entree_lente_EA6()
+        {
+            GenerateurSpectroTests.SurFilSTA(() =>
+            {
+                string port = "";
+                Orphys.TYPE_INTERFACE = 0;
+                Assert.True(Orphys.IsConnected(ref port, true));
+                MDIGTI2 mdi = MDIGTI2.Default;
+                VisuControls.CtrlGenerateur gene = (VisuControls.CtrlGenerateur)CapteursBoitiersTests.Champ(mdi, "ctrlGenerateur2");
+                Form hote = new Form();
+                try
+                {
+                    // ce que MDIGTI_Load règle pour le GTI2
+                    gene.TypeGenerateur = VisuControls.CtrlGenerateur.eTypeInterfaceGenerateur.GTI2_SA0;
+                    hote.Controls.Add(gene);
+                    hote.Show();
+                    Application.DoEvents();
+                    ((RadioButton)GenerateurSpectroTests.Cherche(gene, "OptSinus")).Checked = true;
+                    GenerateurSpectroTests.Saisie(gene, "BtFreq", "50");
+                    GenerateurSpectroTests.Saisie(gene, "BtAmp", "2");
+                    GenerateurSpectroTests.Saisie(gene, "BtDec", "2,5");
+                    Assert.True(Orphys.GeneSA0.ChangeForme);
+                    // ce que fait le timer3 de la fenêtre principale (EnvoiMaterielUSB_Bis)
+                    Orphys.GenereSignalSA0();
+                    Assert.False(Orphys.GeneSA0.ChangeForme);
+
+                    // acquisition de EA6 : 1000 points en 100 ms, sans synchro
+                    Fichiers.LectureFichierDB15("");
+                    ClsVariables.Courbes.Clear();
+                    gData.AjouteCapteurDansListe(238, 0, 0, 255);
+                    mdi.ConfigNbPointsTxt.Text = "1000";
+                    mdi.ConfigUnitCmb.SelectedItem = "100 ms";
+                    mdi.ConfigSynch.SelectedItem = "Sans";
+                    Assert.True(Orphys.ConfigAcqui());
+                    Orphys.LanceAcquiModeTemporel();
+                    long debut = Environment.TickCount;
+                    while (ClsVariables.Courbes.Signal[0].m_InitTab.Count < 1000 && Environment.TickCount - debut < 5000)
+                    {
+                        Orphys.DonwloadDATA_1();
+                        Orphys.DonwloadDATA_2();
+                        Thread.Sleep(20);
+                    }
+                    Orphys.StopAcqui();
+                    List<System.Drawing.PointF> entree = ClsVariables.Courbes.Signal[0].m_InitTab;
+                    Assert.True(entree.Count >= 1000, entree.Count + " points");
+                    Assert.InRange(GenerateurSpectroTests.Frequence(entree), 49.0, 51.0);
+                    Assert.InRange(entree.Min(p => p.Y), 0.3f, 0.7f);
+                    Assert.InRange(entree.Max(p => p.Y), 4.3f, 4.7f);
+                }
+                finally
+                {
+                    Orphys.Deconnexion();
+                    ClsVariables.Courbes.Clear();
+                    hote.Dispose();
+                    mdi.Dispose();
+                }
+            });
+        }
     }
 }

@@ -317,7 +317,9 @@ namespace VisuControls.XPGroupBox
             // changes, so a repeated call with the same font costs just a measurement. La mesure
             // passe par l'écran et non par CreateGraphics, qui créerait la fenêtre du groupe avant
             // son parent : sous Mono, elle resterait dans la fenêtre de parcage, jamais affichée.
-            var actualHeight = (int) (Graphics.FromHwnd(IntPtr.Zero).MeasureString("I", font).Height*1.5);
+            int actualHeight;
+            using (Graphics ecran = Graphics.FromHwnd(IntPtr.Zero))
+                actualHeight = (int) (ecran.MeasureString("I", font).Height*1.5);
             if (actualHeight != headerHeight)
             {
                 headerHeight = actualHeight;

@@ -1951,7 +1951,7 @@ namespace AlvaVio
 
 		/// <summary>
 		/// Programs output SA0: WSYNTH 2, then WTELE with the point count, then the samples as raw
-		/// bytes in chunks of about 200, then WSYNTH 0 with the step. Shapes 0 and 1 send 5 points.
+		/// bytes in chunks of about 200, then WSYNTH 0 with the step (µs). Shapes 0 and 1 send 5 points.
 		/// </summary>
 		public static void xGenereSignalSA0()
 		{
@@ -2012,15 +2012,13 @@ namespace AlvaVio
 			{
 				xFuncEnvoiCommande(s);
 			}
-			horloge *= 1000000f;
 			s = "WSYNTH 0 " + ((int)horloge).ToString() + " " + 0.ToString() + "\r";
 			xFuncEnvoiCommande(s);
 			GENE_EN_COURS = false;
 		}
 
 		/// <summary>
-		/// Same sequence as xGenereSignalSA0 for output SA1, ended with WSYNTH 1. Here the step is
-		/// not multiplied by 1e6.
+		/// Same sequence as xGenereSignalSA0 for output SA1, ended with WSYNTH 1.
 		/// </summary>
 		public static void xGenereSignalSA1()
 		{
