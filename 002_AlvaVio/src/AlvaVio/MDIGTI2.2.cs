@@ -484,7 +484,8 @@ namespace AlvaVio
             FrmAcceuilTP TestForm = new FrmAcceuilTP();
 
             DialogResult DR=TestForm.ShowDialog();
-            Enabled = true;   // Mono : FrmAcceuilTP se termine par Dispose()
+            Enabled = true;   // Mono : FrmAcceuilTP se termine par Dispose(), qui laisse la fenêtre principale et ses feuilles désactivées
+            foreach (Form Feuille in MdiChildren) Feuille.Enabled = true;
             if (DR == DialogResult.OK) MiseAjourListeSignal(true);
             else return;
         }
@@ -715,7 +716,8 @@ namespace AlvaVio
 
 		NVloFenetre.ShowDialog();
 		NVloFenetre.Dispose();
-		Enabled = true;   // Mono : la page d'accueil se termine par Dispose(), qui laisse la fenêtre principale désactivée
+		Enabled = true;   // Mono : la page d'accueil se termine par Dispose(), qui laisse la fenêtre principale et ses feuilles désactivées (une feuille désactivée ne se ferme pas)
+		foreach (Form Feuille in MdiChildren) Feuille.Enabled = true;
 
 		// 0 means the dialog was cancelled.
 		if(gData.m_APPLICATION_RUN==0) return;
@@ -764,7 +766,8 @@ namespace AlvaVio
 						// If the user accepts the sheet choice, the file is no longer treated as
 						// loaded data.
 						if(xacceuil.ShowDialog() == DialogResult.OK) FILE_LOADING = false;
-						Enabled = true;   // Mono : FrmAcceuilTP se termine par Dispose()
+						Enabled = true;   // Mono : FrmAcceuilTP se termine par Dispose(), qui laisse la fenêtre principale et ses feuilles désactivées
+						foreach (Form Feuille in MdiChildren) Feuille.Enabled = true;
 					}
 
 
