@@ -136,7 +136,7 @@ namespace AlvaVio.Tests
         {
             using (new SimulateurSerie("microorphy.py", "/dev/ttyUSB3", "--capteurs", "1,1", "--sinus", "2:50,1:100"))
             {
-                List<PointF>[] voies = Temporel(typeof(FirstMicroOrphy), f => ((Label)CapteursBoitiersTests.Champ(f, "Zone_EA1")).Text == "Voltmètre", "Zone_EA0", "Zone_EA1");
+                List<PointF>[] voies = Temporel(typeof(FirstMicroOrphy), f => ((Label)CapteursBoitiersTests.Champ(f, "Zone_EA0")).Text == "Voltmètre" && ((Label)CapteursBoitiersTests.Champ(f, "Zone_EA1")).Text == "Voltmètre", "Zone_EA0", "Zone_EA1");
                 Assert.Equal(2, voies.Length);
                 Sinus(voies[0], 50, 2);
                 Sinus(voies[1], 100, 1);
@@ -156,10 +156,25 @@ namespace AlvaVio.Tests
             using (new SimulateurSerie("multimex.py", "/dev/ttyUSB3", "--capteurs", "1", "--sinus", "2:50,0:1"))
             using (new SimulateurSerie("multimex.py", "/dev/ttyUSB4", "--capteurs", "1", "--sinus", "1:100,0:1"))
             {
-                List<PointF>[] voies = Temporel(typeof(FirstCAPTO2ALL), f => ((Label)CapteursBoitiersTests.Champ(f, "Zone_EA1")).Text == "Voltmètre", "Zone_EA0", "Zone_EA1");
+                List<PointF>[] voies = Temporel(typeof(FirstCAPTO2ALL), f => ((Label)CapteursBoitiersTests.Champ(f, "Zone_EA0")).Text == "Voltmètre" && ((Label)CapteursBoitiersTests.Champ(f, "Zone_EA1")).Text == "Voltmètre", "Zone_EA0", "Zone_EA1");
                 Assert.Equal(2, voies.Length);
                 Sinus(voies[0], 50, 2);
                 Sinus(voies[1], 100, 1);
+            }
+        }
+        /// <summary>
+        /// ORPHY LAB sans capteur sur C1 : la prise offre ses deux voies (EA0, EA4 : 0 - 3,5 V),
+        /// glissées depuis sa liste ; sinus de 1 V à 50 Hz et de 0,5 V à 100 Hz autour de 1,5 V.
+        /// </summary>
+        [Fact]
+        public void Temporel_ORPHY_LAB_voies_de_la_prise_sans_capteur()
+        {
+            using (new SimulateurSerie("orphylab.py", "/dev/ttyUSB3", "--capteurs", "0", "--plage", "0:3.5", "--sinus", "1:50:1.5,0:1,0:1,0:1,0.5:100:1.5"))
+            {
+                List<PointF>[] voies = Temporel(typeof(FirstOrphyLAB), f => ((Label)CapteursBoitiersTests.Champ(f, "Zone_EA0")).Text == "Prise C1", "Zone_EA0:0", "Zone_EA0:1");
+                Assert.Equal(2, voies.Length);
+                Sinus(voies[0], 50, 1);
+                Sinus(voies[1], 100, 0.5);
             }
         }
     }
