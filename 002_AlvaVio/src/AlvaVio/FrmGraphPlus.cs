@@ -540,7 +540,10 @@ public class FrmGraphPlus : Form
                 }
             }
             // Buffers are reallocated on every pass so they follow the current size of both
-            // picture boxes.
+            // picture boxes. The previous buffers are released first: under Mono each Allocate
+            // makes a new back buffer, and the spectro mode refreshes ten times a second.
+            if (m_grafx1 != null) m_grafx1.Dispose();
+            if (m_grafx2 != null) m_grafx2.Dispose();
             m_context1.MaximumBuffer = new Size(Picture1.Width + 1, Picture1.Height + 1);
             m_grafx1 = m_context1.Allocate(m_Ecran.GRAPHIC_ZONE, new Rectangle(0, 0, Width, Height));
             m_context2.MaximumBuffer = new Size(picture2.Width + 1, picture2.Height + 1);
