@@ -65,6 +65,26 @@ namespace AlvaVio.Tests
         /// <summary>
         /// Fréquence d'une courbe (temps, valeur) par ses passages montants par la moyenne.
         /// </summary>
+        /// <summary>
+        /// Acquisition temporelle réglée (ConfigAcqui) lancée, ses données lues jusqu'à 1000
+        /// points (5 s au plus), puis arrêtée : les points du premier signal.
+        /// </summary>
+        internal static List<PointF> Acquiert1000Points()
+        {
+            Orphys.LanceAcquiModeTemporel();
+            long debut = Environment.TickCount;
+            while (ClsVariables.Courbes.Signal[0].m_InitTab.Count < 1000 && Environment.TickCount - debut < 5000)
+            {
+                Orphys.DonwloadDATA_1();
+                Orphys.DonwloadDATA_2();
+                Thread.Sleep(20);
+            }
+            Orphys.StopAcqui();
+            List<PointF> entree = ClsVariables.Courbes.Signal[0].m_InitTab;
+            Assert.True(entree.Count >= 1000, entree.Count + " points");
+            return entree;
+        }
+
         internal static double Frequence(List<PointF> points)
         {
             double moyenne = points.Average(p => p.Y);
@@ -115,17 +135,7 @@ namespace AlvaVio.Tests
                 mdi.ConfigSynch.SelectedItem = "Sans";
                 Assert.True(Orphys.ConfigAcqui());
                 Assert.False(Orphys.GBFsys.ChangeForme);
-                Orphys.LanceAcquiModeTemporel();
-                long debut = Environment.TickCount;
-                while (ClsVariables.Courbes.Signal[0].m_InitTab.Count < 1000 && Environment.TickCount - debut < 5000)
-                {
-                    Orphys.DonwloadDATA_1();
-                    Orphys.DonwloadDATA_2();
-                    Thread.Sleep(20);
-                }
-                Orphys.StopAcqui();
-                List<PointF> entree = ClsVariables.Courbes.Signal[0].m_InitTab;
-                Assert.True(entree.Count >= 1000, entree.Count + " points");
+                List<PointF> entree = Acquiert1000Points();
                 Assert.InRange(Frequence(entree), 49.0, 51.0);
                 Assert.InRange(entree.Max(p => p.Y) - entree.Min(p => p.Y), 3.8f, 4.2f);
             }

@@ -144,17 +144,7 @@ namespace AlvaVio.Tests
                     mdi.ConfigUnitCmb.SelectedItem = "100 ms";
                     mdi.ConfigSynch.SelectedItem = "Sans";
                     Assert.True(Orphys.ConfigAcqui());
-                    Orphys.LanceAcquiModeTemporel();
-                    long debut = Environment.TickCount;
-                    while (ClsVariables.Courbes.Signal[0].m_InitTab.Count < 1000 && Environment.TickCount - debut < 5000)
-                    {
-                        Orphys.DonwloadDATA_1();
-                        Orphys.DonwloadDATA_2();
-                        Thread.Sleep(20);
-                    }
-                    Orphys.StopAcqui();
-                    List<System.Drawing.PointF> entree = ClsVariables.Courbes.Signal[0].m_InitTab;
-                    Assert.True(entree.Count >= 1000, entree.Count + " points");
+                    List<System.Drawing.PointF> entree = GenerateurSpectroTests.Acquiert1000Points();
                     Assert.InRange(GenerateurSpectroTests.Frequence(entree), 49.0, 51.0);
                     Assert.InRange(entree.Min(p => p.Y), 0.3f, 0.7f);
                     Assert.InRange(entree.Max(p => p.Y), 4.3f, 4.7f);
