@@ -441,14 +441,14 @@ namespace AlvaVio
 			periode = (float)Math.Round(periode, 0);
 			fEch = 1000000f / periode;
 
-			// seuil sur une voie analogique (celle que CalculSeuil a retenue, cherchée comme TraitementTRIG) :
+			// seuil sur une voie analogique (celle que CalculSeuil a retenue, celle de TraitementTRIG) :
 			// la boîte déclenche au passage du niveau du curseur (12 bits), avancé de 50 points vers le front
 			// sans PreTRIG comme le GTI2, pour que TraitementTRIG trouve le passage exact dans les points reçus
 			string strSynchro = MDIGTI2.Default.ConfigSynch.Text.ToUpper();
 			int voieSeuil = -1;
-			for (int i = 0; i < ClsVariables.Courbes.LenNormal && voieSeuil < 0 && MDIGTI2.Default.ConfigSynch.SelectedIndex > 0 && MDIGTI2.Default.ConfigScrollSeuil.Enabled; i++)
-				if (ClsVariables.Courbes.Signal[i].Info.NomSignal.ToUpper() == MDIGTI2.Default._VOIE_TRIG || ClsVariables.Courbes.Signal[i].Info.NomSignalComplet.ToUpper() == MDIGTI2.Default._VOIE_TRIG)
-					voieSeuil = ClsVariables.Courbes.Signal[i].Numserie - PREMIERE_VOIE;
+			int iTrig = (MDIGTI2.Default.ConfigSynch.SelectedIndex > 0 && MDIGTI2.Default.ConfigScrollSeuil.Enabled) ? gData.IndexVoieTRIG() : -1;
+			if (iTrig >= 0 && iTrig < ClsVariables.Courbes.LenNormal)
+				voieSeuil = ClsVariables.Courbes.Signal[iTrig].Numserie - PREMIERE_VOIE;
 			int seuil = MDIGTI2.Default.ConfigScrollSeuil.Value + (MDIGTI2.Default.chkPRETRIG.Checked ? 0 : MDIGTI2.Default.optTrigH.Checked ? -50 : 50);
 			int preTrig = MDIGTI2.Default.chkPRETRIG.Checked ? (int)MDIGTI2.Default.sK_Preacq.Value * _SYS_NBDATA / 100 : 0;
 

@@ -301,10 +301,8 @@ namespace AlvaVio
 				// Read before Items.Clear() below, because clearing the combo also drops its
 				// current text.
 				string voieCourante = ConfigSynch.Text;
-				// rang de l'entrée choisie parmi celles du même nom (deux voltmètres), gardé à la reconstruction
-				int rang = 0;
-				for (int j = 1; j < ConfigSynch.SelectedIndex; j++)
-					if (ConfigSynch.Items[j].ToString() == voieCourante) rang++;
+				// rang de l'entrée choisie parmi celles du même nom, gardé à la reconstruction
+				int rang = RangSynchro();
 				short nbVoies = 0;
 				// Stays 0, which selects "Sans", when the current channel is no longer in the
 				// rebuilt list.
@@ -466,6 +464,18 @@ namespace AlvaVio
 			}
 		}
 
+		/// <summary>
+		/// Rang de l'entrée choisie dans ConfigSynch parmi les entrées qui portent le même nom
+		/// (deux voltmètres) : 0 pour la première.
+		/// </summary>
+		private int RangSynchro()
+		{
+			int rang = 0;
+			for (int j = 1; j < ConfigSynch.SelectedIndex; j++)
+				if (ConfigSynch.Items[j].ToString().ToUpper() == ConfigSynch.Text.ToUpper()) rang++;
+			return rang;
+		}
+
 		private void CalculSeuil()
 		{
 			string voie = ConfigSynch.Text.ToUpper();
@@ -484,9 +494,7 @@ namespace AlvaVio
 			// case-insensitively. The EF entries match no signal and end up in the "Synchro Front"
 			// branch.
 			// un nom répété dans la liste (deux voltmètres) : la n-ième entrée est le n-ième signal de ce nom
-			int rang = 0;
-			for (int j = 1; j < ConfigSynch.SelectedIndex; j++)
-				if (ConfigSynch.Items[j].ToString().ToUpper() == voie) rang++;
+			int rang = RangSynchro();
 			int repetitions = rang;
 			while (indexSignal < ClsVariables.Courbes.Signal.Count)
 			{

@@ -594,6 +594,30 @@ namespace AlvaVio
                 maxData = nbdataActu;
         }
 
+        /// <summary>
+        /// Signal de la voie de déclenchement (_VOIE_TRIG) : cherché par son nom court, puis par son
+        /// nom complet ; -1 si aucun signal ne porte ce nom.
+        /// </summary>
+        public static int IndexVoieTRIG()
+        {
+            int iv;
+            for (iv = 0; iv < ClsVariables.Courbes.Signal.Count; iv++)
+            {
+                if (ClsVariables.Courbes.Signal[iv].Info.NomSignal.ToUpper() == MDIGTI2.Default._VOIE_TRIG)
+                {
+                    return iv;
+                }
+            }
+            for (iv = 0; iv < ClsVariables.Courbes.Signal.Count; iv++)
+            {
+                if (ClsVariables.Courbes.Signal[iv].Info.NomSignalComplet.ToUpper() == MDIGTI2.Default._VOIE_TRIG)
+                {
+                    return iv;
+                }
+            }
+            return -1;
+        }
+
         public static int TraitementTRIG(int nbmax2, ref int X1old)
         {
             if (MDIGTI2.Default.GrpSynch.Enabled == false)
@@ -617,7 +641,7 @@ namespace AlvaVio
             bool detecte_front = false;
 
             //on cherche la voie trig
-            int iv = 0;
+            int iv = IndexVoieTRIG();
             if (nbmax2 < 0)
             {
                 for (ii = 0; ii < ClsVariables.Courbes.Signal.Count; ii++)
@@ -627,25 +651,7 @@ namespace AlvaVio
 
 
 
-            for (iv = 0; iv < ClsVariables.Courbes.Signal.Count; iv++)
-            {
-                if (ClsVariables.Courbes.Signal[iv].Info.NomSignal.ToUpper() == MDIGTI2.Default._VOIE_TRIG)
-                {
-                    break;
-                }
-            }
-            if (iv >= ClsVariables.Courbes.Signal.Count)
-            {
-                for (iv = 0; iv < ClsVariables.Courbes.Signal.Count; iv++)
-                {
-                    if (ClsVariables.Courbes.Signal[iv].Info.NomSignalComplet.ToUpper() == MDIGTI2.Default._VOIE_TRIG)
-                    {
-                        break;
-                    }
-                }
-            }
-
-            if (iv >= ClsVariables.Courbes.Signal.Count)
+            if (iv < 0)
             {
                 return -1;
             }
