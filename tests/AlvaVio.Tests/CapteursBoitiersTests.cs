@@ -15,9 +15,12 @@ namespace AlvaVio.Tests
     /// </summary>
     public class CapteursBoitiersTests
     {
+        /// <summary>champ d'une fenêtre, déclaré par sa classe ou par une classe de base</summary>
         internal static object Champ(object o, string nom)
         {
-            return o.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
+            Type t = o.GetType();
+            while (t.GetField(nom, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) == null) t = t.BaseType;
+            return t.GetField(nom, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
         }
 
         static object Appelle(object o, string methode, params object[] args)

@@ -13,12 +13,6 @@ namespace AlvaVio.Tests
     /// </summary>
     public class EtalonnageTests
     {
-        /// <summary>champ privé de FrmCalibrage, la classe de base de FrmCalibrage1</summary>
-        static object Champ(Form f, string nom)
-        {
-            return typeof(FrmCalibrage).GetField(nom, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f);
-        }
-
         /// <summary>
         /// Voltmètre sur C1, sinus lent de 2 V (0,05 Hz) sur EA0. Le bouton d'étalonnage de la voie
         /// ouvre FrmCalibrage1 : deux points relevés, leurs vraies valeurs tapées (2 × mesure + 1).
@@ -47,16 +41,16 @@ namespace AlvaVio.Tests
                         etape = 2;
                         f.BeginInvoke(new Action(() => ((Button)CapteursBoitiersTests.Champ(f, "btCalibre1")).PerformClick()));
                     }
-                    else if (f is FrmCalibrage1 && (etape == 2 || etape == 3) && ((Label)Champ(f, "lblMesure")).Text.Contains(" V"))
+                    else if (f is FrmCalibrage1 && (etape == 2 || etape == 3) && ((Label)CapteursBoitiersTests.Champ(f, "lblMesure")).Text.Contains(" V"))
                     {
-                        float m = float.Parse(((Label)Champ(f, "lblMesure")).Text.Split(' ')[0], CultureInfo.CurrentCulture);
+                        float m = float.Parse(((Label)CapteursBoitiersTests.Champ(f, "lblMesure")).Text.Split(' ')[0], CultureInfo.CurrentCulture);
                         if (etape == 3 && Math.Abs(m - m1) < 0.5f) return;
                         int i = etape - 2;
                         if (etape == 2) m1 = m;
-                        ((Button[])Champ(f, "btPrendre"))[i].PerformClick();
-                        ((TextBox[])Champ(f, "txtVraie"))[i].Text = (2 * m + 1).ToString(CultureInfo.CurrentCulture);
+                        ((Button[])CapteursBoitiersTests.Champ(f, "btPrendre"))[i].PerformClick();
+                        ((TextBox[])CapteursBoitiersTests.Champ(f, "txtVraie"))[i].Text = (2 * m + 1).ToString(CultureInfo.CurrentCulture);
                         if (++etape == 4)
-                            f.BeginInvoke(new Action(() => ((Button)Champ(f, "Bt_VALIDER")).PerformClick()));
+                            f.BeginInvoke(new Action(() => ((Button)CapteursBoitiersTests.Champ(f, "Bt_VALIDER")).PerformClick()));
                     }
                     else if (f is FirstOrphyLAB && etape == 4 && ClsVariables.Courbes.Signal[0].Calibrage.GrandeurVirtuel && ((Timer)CapteursBoitiersTests.Champ(f, "timer1")).Enabled)
                     {
