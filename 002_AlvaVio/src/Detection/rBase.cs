@@ -110,6 +110,13 @@ namespace Detection
                 int debut = Environment.TickCount;
                 while (Environment.TickCount - debut < TIMEOUT_REPONSE)
                 {
+                    // pas d'attente dans ReadByte : sous Mono, son attente (poll) repart de zéro à chaque
+                    // passage du ramasse-miettes, et un port muet pouvait bloquer le balayage sans fin
+                    if (port.BytesToRead == 0)
+                    {
+                        Thread.Sleep(10);
+                        continue;
+                    }
                     int c;
                     try
                     {
