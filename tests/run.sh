@@ -13,8 +13,9 @@ out=$(mktemp)
 rc=0
 for classe in $(grep -ho 'public class [A-Za-z]*Tests' tests/AlvaVio.Tests/*.cs | awk '{print $3}' | sort); do
   # libptyshim.so : Mono ouvre les pseudo-terminaux des simulateurs de boîtiers série (stubs/serial) ;
-  # timeout : une classe bloquée échoue sans retenir les suivantes
-  xvfb-run -a timeout -k 10 900 env LD_PRELOAD="$PWD/tests/AlvaVio.Tests/bin/Release/libptyshim.so" mono "$runner" tests/AlvaVio.Tests/bin/Release/AlvaVio.Tests.dll -noshadow -parallel none -class "AlvaVio.Tests.$classe" | tee -a "$out"
+  # timeout : une classe bloquée échoue sans retenir les suivantes ; -noappdomain : au déchargement du
+  # domaine des tests, Mono interrompait parfois le fil de ses minuteries en plein tri et xunit restait bloqué
+  xvfb-run -a timeout -k 10 900 env LD_PRELOAD="$PWD/tests/AlvaVio.Tests/bin/Release/libptyshim.so" mono "$runner" tests/AlvaVio.Tests/bin/Release/AlvaVio.Tests.dll -noshadow -noappdomain -parallel none -class "AlvaVio.Tests.$classe" | tee -a "$out"
   [ "${PIPESTATUS[0]}" -eq 0 ] || rc=1
 done
 total=$(grep -oE 'Total: [0-9]+' "$out" | awk '{s+=$2} END {print s+0}')
