@@ -116,13 +116,14 @@ namespace AlvaVio.Tests
 
         /// <summary>
         /// Saisie manuelle (burette) : à chaque pas, les voies sont lues et la valeur tapée dans
-        /// FrmSaisieManuelle validée ; deux valeurs tapées puis « Arrêter ». Chaque voie a deux
-        /// points, les voltmètres la tension de leur voie, le signal clavier les valeurs tapées.
+        /// FrmSaisieManuelle validée ; deux valeurs tapées (« abc », refusée, ne fait pas de point)
+        /// puis la fenêtre de saisie fermée, qui arrête la course. Chaque voie a deux points, les
+        /// voltmètres la tension de leur voie, le signal clavier les valeurs tapées.
         /// </summary>
         [Fact]
         public void Pas_a_pas_deux_valeurs_tapees_au_clavier()
         {
-            string[] tapees = { "1,5", "3.25" };
+            string[] tapees = { "1,5", "abc", "3.25" };
             int pas = 0;
             List<PointF>[] voies = Acquisition("0:1:1.5,0:1:-0.5", mdi => mdi.RadioModeManuel.Checked = true, (tic, mdi) =>
             {
@@ -135,7 +136,7 @@ namespace AlvaVio.Tests
                     saisie.Controls.OfType<Button>().Single().PerformClick();
                     return true;
                 }
-                ((ToolStripButton)typeof(MDIGTI2).GetField("ToolStripSTOP", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(mdi)).PerformClick();
+                saisie.Close();
                 return false;
             });
             Assert.Equal(3, voies.Length);
@@ -147,20 +148,25 @@ namespace AlvaVio.Tests
         }
 
         /// <summary>
-        /// Tableau manuel (bouton « Tableau Manuel ») : nom, unité et valeurs tapés dans ses
-        /// cellules vont aux signaux du tableau, que sa feuille trace.
+        /// Tableau manuel (bouton « Tableau Manuel » dès l'arrivée dans la fenêtre principale) :
+        /// nom, unité et valeurs tapés dans ses cellules vont aux signaux du tableau, que sa
+        /// feuille trace.
         /// </summary>
         [Fact]
         public void Tableau_manuel_valeurs_tapees_dans_les_cellules()
         {
-            GenerateurSpectroTests.SurFilSTA(() =>
+            ClBD._AFFICHE_SIGNAL_N volume = new ClBD._AFFICHE_SIGNAL_N(), ph = volume;
+            int etape = 0;
+            using (new SimulateurSerie("orphylab.py", "/dev/ttyUSB5", "--capteurs", "1"))
+            CapteursBoitiersTests.Lance(f =>
             {
-                MDIGTI2 mdi = MDIGTI2.Default;
-                try
+                if (f is FirstOrphyLAB && etape == 0 && DemarrageTests.Clique(f, "Acquisition")) etape = 1;
+                else if (f is MDIGTI2 && f.Enabled && f.Visible && etape == 1)
                 {
-                    ClsVariables.TabManuel.Initialise(10);
+                    etape = 2;
+                    MDIGTI2 mdi = (MDIGTI2)f;
                     mdi.toolStripButton3.PerformClick();
-                    FrmGraphPlus tableau = mdi.MdiChildren.OfType<FrmGraphPlus>().Single(f => f.NumFiche == 50000);
+                    FrmGraphPlus tableau = mdi.MdiChildren.OfType<FrmGraphPlus>().Single(g => g.NumFiche == 50000);
                     DataGridView grille = (DataGridView)typeof(FrmGraphPlus).GetField("dgv", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(tableau);
                     string[,] tape = { { "V", "mL", "0", "5", "10" }, { "pH", "", "3.5", "4,25", "7" } };
                     for (int col = 0; col < 2; col++)
@@ -171,20 +177,18 @@ namespace AlvaVio.Tests
                             grille.EditingControl.Text = tape[col, ligne];
                             grille.EndEdit();
                         }
-                    ClBD._AFFICHE_SIGNAL_N volume = ClsVariables.TabManuel.Signal[0], ph = ClsVariables.TabManuel.Signal[1];
-                    Assert.Equal("V", volume.Info.NomSignalComplet);
-                    Assert.Equal("mL", volume.Info.Unite);
-                    Assert.Equal(new[] { new PointF(0, 0), new PointF(1, 5), new PointF(2, 10) }, volume.m_InitTab);
-                    Assert.Equal("pH", ph.Info.NomSignalComplet);
-                    Assert.Equal(new[] { new PointF(0, 3.5f), new PointF(1, 4.25f), new PointF(2, 7) }, ph.m_InitTab);
-                    Assert.Equal(ph.m_InitTab, ph.m_ActuTab);
-                }
-                finally
-                {
-                    ClsVariables.TabManuel.Initialise(10);
-                    mdi.Dispose();
+                    volume = ClsVariables.TabManuel.Signal[0];
+                    ph = ClsVariables.TabManuel.Signal[1];
+                    CapteursBoitiersTests.Quitte(f);
                 }
             });
+            Assert.Equal(2, etape);
+            Assert.Equal("V", volume.Info.NomSignalComplet);
+            Assert.Equal("mL", volume.Info.Unite);
+            Assert.Equal(new[] { new PointF(0, 0), new PointF(1, 5), new PointF(2, 10) }, volume.m_InitTab);
+            Assert.Equal("pH", ph.Info.NomSignalComplet);
+            Assert.Equal(new[] { new PointF(0, 3.5f), new PointF(1, 4.25f), new PointF(2, 7) }, ph.m_InitTab);
+            Assert.Equal(ph.m_InitTab, ph.m_ActuTab);
         }
     }
 }

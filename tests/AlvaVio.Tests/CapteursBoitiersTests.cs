@@ -30,7 +30,8 @@ namespace AlvaVio.Tests
 
         /// <summary>
         /// Démarre le programme comme Program.Main sur un poste neuf ; la démonstration et la
-        /// détection sont passées par Continuer (ou le bouton "detection") ; puis, à chaque tick
+        /// détection sont passées par Continuer (ou le bouton "detection" ; sans lui, la détection
+        /// va à "utilisateur") ; puis, à chaque tick
         /// (300 ms), "utilisateur" voit chaque autre fenêtre ouverte et y répond (les boîtes modales
         /// s'ouvrent par BeginInvoke).
         /// </summary>
@@ -55,7 +56,7 @@ namespace AlvaVio.Tests
                         {
                             if (f.IsDisposed) continue;
                             if (f is FrmShareware) DemarrageTests.Clique(f, "Continuer");
-                            else if (f is frmDetection) { if (DemarrageTests.Textes(f).Contains("détectée")) DemarrageTests.Clique(f, detection); }
+                            else if (f is frmDetection && detection != null) { if (DemarrageTests.Textes(f).Contains("détectée")) DemarrageTests.Clique(f, detection); }
                             else utilisateur(f);
                         }
                         catch (Exception ex) { erreur = erreur ?? ex; }
@@ -158,7 +159,8 @@ namespace AlvaVio.Tests
         /// Multimex (voltmètre, sinus de 2 V à 0,25 Hz sur EA0) qui enregistre seul une mesure par
         /// seconde : TERRAIN de la page d'accueil ouvre FrmMEMO ; « Chargement » lit la mémoire par
         /// ZMEMO et le tableau montre, sous le nom du capteur, les mesures enregistrées à 0, 1, 2
-        /// et 3 s : 0, 2, 0, -2 V.
+        /// et 3 s : 0, 2, 0, -2 V. « Fermer et Traiter » (Oui) les montre dans une feuille, en
+        /// fonction de leur numéro 0 à 3.
         /// </summary>
         [Fact]
         public void Memoire_du_Multimex_lue_dans_FrmMEMO()
@@ -169,6 +171,8 @@ namespace AlvaVio.Tests
                 int etape = 0;
                 List<string> colonnes = new List<string>();
                 List<double> valeurs = new List<double>();
+                List<float> points = null;
+                float axeX = 0;
                 Lance(f =>
                 {
                     if (f is FirstCAPTO2ALL && etape == 0 && ((Label)Champ(f, "Zone_EA0")).Text == "Voltmètre" && ((Button)Champ(f, "BtTerrain")).Visible)
@@ -184,17 +188,26 @@ namespace AlvaVio.Tests
                         foreach (DataGridViewColumn c in table.Columns) colonnes.Add(c.Name);
                         foreach (DataGridViewRow r in table.Rows) valeurs.Add(Nombre(r.Cells[1].Value));
                         // fermée après ce tour : la page ne se quitte qu'une fois FrmMEMO revenue
-                        f.BeginInvoke(new Action(() => DemarrageTests.Clique(f, "Fermer")));
+                        f.BeginInvoke(new Action(() => DemarrageTests.Clique(f, "Fermer et Traiter")));
                     }
-                    // la page quittée une fois sa liaison reprise (minuteur relancé par Connexion)
-                    else if (f is FirstCAPTO2ALL && etape == 2 && ((System.Windows.Forms.Timer)Champ(f, "timer1")).Enabled && DemarrageTests.Clique(f, "Acquisition")) etape = 3;
+                    // « Oui » : la page d'accueil passe à la fenêtre principale
+                    else if (f.GetType().Name == "MessageBoxForm" && etape == 2)
+                    {
+                        etape = 3;
+                        DemarrageTests.Clique(f, "Yes");
+                    }
                     else if (f is MDIGTI2 && f.Enabled && f.Visible && etape == 3)
                     {
                         etape = 4;
+                        FrmGraphPlus feuille = ((MDIGTI2)f).MdiChildren.OfType<FrmGraphPlus>().Single();
+                        points = ClsVariables.Courbes.Signal[0].m_InitTab.Select(p => p.X).ToList();
+                        axeX = ((FrmGraphPlus._ZOOM)Champ(feuille, "ZOOM")).AxeX.fFin;
                         Quitte(f);
                     }
                 });
                 Assert.Equal(4, etape);
+                Assert.Equal(new float[] { 0, 1, 2, 3 }, points);
+                Assert.InRange(axeX, 3, 5);
                 Assert.Equal(new[] { "Point", "Voltmètre" }, colonnes);
                 Assert.Equal(4, valeurs.Count);
                 double[] attendu = { 0, 2, 0, -2 };

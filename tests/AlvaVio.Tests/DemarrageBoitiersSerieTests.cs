@@ -184,6 +184,38 @@ namespace AlvaVio.Tests
         }
 
         /// <summary>
+        /// L'ORPHY LAB détectée puis débranchée : « Relancer » finit sur « Aucune interface
+        /// détectée », et « Quitter » ferme le programme.
+        /// </summary>
+        [Fact]
+        public void Relancer_apres_le_depart_de_l_ORPHY_LAB()
+        {
+            SimulateurSerie boitier = new SimulateurSerie("orphylab.py", "/dev/ttyUSB3", "--capteurs", "1");
+            string apres = "";
+            try
+            {
+                CapteursBoitiersTests.Lance(f =>
+                {
+                    if (!(f is frmDetection)) return;
+                    string textes = DemarrageTests.Textes(f);
+                    if (boitier != null && textes.Contains("Interface OrphyLAB\ndétectée"))
+                    {
+                        boitier.Dispose();
+                        boitier = null;
+                        f.BeginInvoke(new Action(() => DemarrageTests.Clique(f, "Relancer")));
+                    }
+                    else if (boitier == null && textes.Contains("Aucune interface détectée") && DemarrageTests.Clique(f, "Quitter"))
+                        apres = textes;
+                }, null);
+            }
+            finally
+            {
+                boitier?.Dispose();
+            }
+            Assert.Contains("Aucune interface détectée", apres);
+        }
+
+        /// <summary>
         /// ORPHY LAB Bluetooth (version ORPHYLABB) : sa propre base de capteurs (CAPS2.XML).
         /// </summary>
         [Fact]

@@ -191,6 +191,9 @@ namespace AlvaVio
                     nn.NbData = this.ListeCapteurs[i].Tableau.Count;
                     nn.NbMaxData = this.ListeCapteurs[i].Tableau.Count;
                     nn.NbDipsoData = this.ListeCapteurs[i].Tableau.Count;
+                    // One X step per sample, as in step-by-step mode: the sheet's X span is
+                    // NbMaxData × TimeStep.
+                    nn.TimeStep = 1.0;
                     // Max and Min both zero means the box sent no calibration. The p/min sensor
                     // then gets a fixed 0 to 240 span, and any other sensor keeps its span but is
                     // labelled Hz.

@@ -112,10 +112,11 @@ namespace AlvaVio
 				v.PointB = new PointF(this.ConfigGraphTmp.Math.CalibrePlus, this.ConfigGraphTmp.Math.CalibrePlus);
 			}
 			this.chkVirtuel.Checked = v.GrandeurVirtuel;
-			this.txtMesureA.Text = v.PointA.X.ToString();
-			this.txtValeurA.Text = v.PointA.Y.ToString();
-			this.txtMesureB.Text = v.PointB.X.ToString();
-			this.txtValeurB.Text = v.PointB.Y.ToString();
+			// Un point est (valeur, mesure), comme FrmMETTLER les pose.
+			this.txtMesureA.Text = v.PointA.Y.ToString();
+			this.txtValeurA.Text = v.PointA.X.ToString();
+			this.txtMesureB.Text = v.PointB.Y.ToString();
+			this.txtValeurB.Text = v.PointB.X.ToString();
 			this.txtUniteVirtuel.Text = string.IsNullOrEmpty(v.strUnite) ? this.ConfigGraphTmp.Info.Unite : v.strUnite;
 			chkVirtuel_CheckedChanged(null, null);
 
@@ -349,16 +350,18 @@ namespace AlvaVio
 			if (this.chkVirtuel.Checked)
 			{
 				// Droite passant par A et B : valeur = mesure × fGain + fOffset.
-				this.ConfigGraphTmp.Virtuel.PointA = new PointF(xa, ya);
-				this.ConfigGraphTmp.Virtuel.PointB = new PointF(xb, yb);
+				this.ConfigGraphTmp.Virtuel.PointA = new PointF(ya, xa);
+				this.ConfigGraphTmp.Virtuel.PointB = new PointF(yb, xb);
 				this.ConfigGraphTmp.Virtuel.fGain = (yb - ya) / (xb - xa);
 				this.ConfigGraphTmp.Virtuel.fOffset = ya - this.ConfigGraphTmp.Virtuel.fGain * xa;
 				this.ConfigGraphTmp.Virtuel.strUnite = this.txtUniteVirtuel.Text;
 			}
 
 			ClsVariables.Courbes.Signal[this.INumVoie] = this.ConfigGraphTmp;
-			// Met à jour la ligne de la voie dans la liste des signaux de la fenêtre principale.
-			gData.EditeFiche(this.ConfigGraphTmp, (byte)this.INumVoie);
+			// Met à jour la ligne de la voie dans la liste des signaux de la fenêtre principale,
+			// si elle y est déjà (la liste n'est remplie qu'au passage à l'acquisition).
+			if (this.INumVoie < MDIGTI2.Default.ListBoxPlus1.Items.Count)
+				gData.EditeFiche(this.ConfigGraphTmp, (byte)this.INumVoie);
 			gData.TraitementDonnees(-1);
 
 			this.DialogResult = DialogResult.OK;

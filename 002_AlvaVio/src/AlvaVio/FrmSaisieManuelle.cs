@@ -1,5 +1,6 @@
 // Fenêtre de saisie au clavier du mode manuel (et spectro manuel) : la valeur tapée devient le
-// point courant de la voie clavier, Valider (ou Entrée) ajoute le point ; elle se ferme à l'arrêt.
+// point courant de la voie clavier, Valider (ou Entrée) ajoute le point ; elle se ferme à l'arrêt,
+// et la fermer arrête la saisie (la barre d'outils de la fenêtre principale est grisée).
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -47,6 +48,7 @@ namespace AlvaVio
             Controls.Add(btValider);
             AcceptButton = btValider;
             Load += new EventHandler(FrmSaisieManuelle_Load);
+            FormClosed += new FormClosedEventHandler(FrmSaisieManuelle_FormClosed);
         }
 
         private void FrmSaisieManuelle_Load(object sender, EventArgs e)
@@ -84,6 +86,9 @@ namespace AlvaVio
         private void btValider_Click(object sender, EventArgs e)
         {
             txtValeur_TextChanged(null, null);
+            // valeur refusée (champ rose) : pas de point
+            if (txtValeur.BackColor != SystemColors.Window)
+                return;
             MDIGTI2.Default.ACQUI_PP_VALIDE = true;
             txtValeur.SelectAll();
             txtValeur.Focus();
@@ -101,6 +106,12 @@ namespace AlvaVio
                 timerFin.Enabled = false;
                 Close();
             }
+        }
+
+        // Fermée par l'utilisateur : seule fenêtre qu'il a dans ce mode, elle arrête la saisie
+        private void FrmSaisieManuelle_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            MDIGTI2.Default.ACQUI_FINI = true;
         }
 
         protected override void Dispose(bool disposing)

@@ -398,6 +398,9 @@ namespace AlvaVio
             this.grpSVT.Visible = (gData._Config_Logiciel._Config_SVT == 1) ? true : false;        // V2.0.3.0 - Mode SVT
             this.GrpGene.Visible = (gData._Config_Logiciel._Config_G0 == 1) ? true : false;        // V2.0.3.0 - Mode SVT
 
+            // Tableau manuel vide (10 colonnes), comme au chargement d'un fichier
+            ClsVariables.TabManuel.Initialise(10);
+
             // LOAD_OK is cleared while a lesson file loads; it becomes true again only on a load
             // failure, so after a successful file load the mode selection and timer start below
             // are skipped.

@@ -128,7 +128,8 @@ namespace AlvaVio
         }
 
         /// <summary>
-        /// Envoie la chaîne, un octet par caractère ; retourne le nombre d'octets envoyés.
+        /// Envoie la chaîne, un octet par caractère ; retourne le nombre d'octets envoyés
+        /// (0 si le port est fermé ou si l'écriture échoue : boîtier débranché).
         /// </summary>
         public int Write(string Data)
         {
@@ -137,7 +138,14 @@ namespace AlvaVio
             byte[] tab = new byte[Data.Length];
             for (int i = 0; i < Data.Length; i++)
                 tab[i] = (byte)Data[i];
-            m_Port.Write(tab, 0, tab.Length);
+            try
+            {
+                m_Port.Write(tab, 0, tab.Length);
+            }
+            catch
+            {
+                return 0;
+            }
             return tab.Length;
         }
     }
