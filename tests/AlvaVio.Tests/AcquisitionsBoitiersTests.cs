@@ -11,7 +11,7 @@ namespace AlvaVio.Tests
     /// Acquisitions temporelles de deux voies sur les boîtiers dont le pilote n'est pas celui de
     /// l'ORPHY LAB (AcquisitionsTests), lancées comme l'utilisateur : démarrage du programme,
     /// détection, page d'accueil où deux entrées sont glissées sur l'axe, « Acquisition », puis
-    /// 1000 points en 100 ms et « Lancer l'acquisition ».
+    /// 1000 points en 100 ms (2 ms pour les entrées lentes du GTI2) et « Lancer l'acquisition ».
     /// </summary>
     public class AcquisitionsBoitiersTests
     {
@@ -22,6 +22,8 @@ namespace AlvaVio.Tests
         /// </summary>
         /// <summary>les signaux de la fenêtre principale à la fin de la course (prise : nom)</summary>
         static List<string> s_Liste;
+        /// <summary>durée totale de la course (100 ms sinon)</summary>
+        static string s_Duree = "100 ms";
 
         static List<PointF>[] Temporel(Type page, Func<Form, bool> pret, params string[] zones)
         {
@@ -58,7 +60,7 @@ namespace AlvaVio.Tests
                         MDIGTI2 m = (MDIGTI2)f;
                         m.RadioModeTemporel.Checked = true;
                         m.ConfigNbPointsTxt.Text = "1000";
-                        m.ConfigUnitCmb.SelectedItem = "100 ms";
+                        m.ConfigUnitCmb.SelectedItem = s_Duree;
                         m.ConfigSynch.SelectedItem = "Sans";
                         FichiersTests.Menu(f, x => x.ToolStripRun);
                     }
@@ -79,6 +81,7 @@ namespace AlvaVio.Tests
             {
                 ClsVariables.Courbes.Clear();
                 Orphys.TYPE_INTERFACE = 254;
+                s_Duree = "100 ms";
             }
             Assert.Equal(4, etape);
             Assert.Equal(1, feuilles);   // la feuille de l'acquisition
@@ -124,6 +127,24 @@ namespace AlvaVio.Tests
             Assert.Equal(2, voies.Length);
             Sinus(voies[0], 50, 1500 / 2048.0 * 15);
             Sinus(voies[1], 25, 1500 / 2048.0 * 15);
+        }
+
+        /// <summary>
+        /// GTI2 : entrées lentes EA6 et EA7 glissées depuis sa page d'accueil, 1000 points en
+        /// 2 ms (plus vite que la partie lente : chaque échantillon du boîtier est répété) ; la
+        /// course finit et chaque courbe a ses 1001 points jusqu'à 2 ms.
+        /// </summary>
+        [Fact]
+        public void Temporel_GTI2_EA6_EA7_en_2_ms()
+        {
+            s_Duree = "2 ms";
+            List<PointF>[] voies = Temporel(typeof(FirstPageGTI2), f => DemarrageTests.Textes(f).Contains("Acquisition"), "ZoneGTI2_EA6", "ZoneGTI2_EA7");
+            Assert.Equal(2, voies.Length);
+            foreach (List<PointF> voie in voies)
+            {
+                Assert.Equal(1001, voie.Count);
+                Assert.InRange(voie.Last().X, 0.00199f, 0.00201f);
+            }
         }
 
         /// <summary>

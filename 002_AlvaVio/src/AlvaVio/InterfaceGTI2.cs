@@ -2841,7 +2841,7 @@ namespace AlvaVio
 				BUFFER_H8 = BUFFER_H8 + _FuncRecoitdonnee(200);
 			}
 			while ((BUFFER_H8.Length < tailleAttendue) && ((tickCount + ms) > Environment.TickCount));
-			tabGTI2Lent = new float[_SYS_NBVoiesL, BUFFER_H8.Length / 2];
+			tabGTI2Lent = new float[_SYS_NBVoiesL, SYS_QuantumTempLENT * (BUFFER_H8.Length / 2)];
 			ADRESSE_H8 = 0;
 			for (numEchantillon = 0; numEchantillon < ((BUFFER_H8.Length / 2) / _SYS_NBVoiesL); numEchantillon++)
 			{
