@@ -231,6 +231,24 @@ namespace VisuControls
         public CtrlGenerateur()
         {
             this.InitializeComponent();
+            // Sous Mono, un Label ne dessine son texte que si la ligne entière tient dans sa zone
+            // client : la bordure FixedSingle ne laisse que 12 px de haut, trop peu pour la police
+            // de Mono, et les valeurs restaient vides. Le cadre est tracé par-dessus le texte, qui
+            // s'arrête 2 px avant.
+            foreach (Label valeur in new Label[] { this.lblAmp, this.lblDec, this.lblFreq })
+            {
+                valeur.BorderStyle = BorderStyle.None;
+                valeur.Padding = new Padding(0, 0, 2, 0);
+                valeur.Paint += (s, e) => ControlPaint.DrawBorder(e.Graphics, ((Label)s).ClientRectangle, Color.Black, ButtonBorderStyle.Solid);
+            }
+        }
+
+        // Sous Mono, AutoScaleMode.Font (police de 7×14 au lieu des 6×13 du concepteur) agrandit les
+        // contrôles enfants, mais la fenêtre hôte impose ensuite la taille du contrôle : BtAmp, BtDec,
+        // BtFreq et les valeurs sortaient du contrôle. Les enfants gardent leur place du concepteur.
+        protected override bool ScaleChildren
+        {
+            get { return false; }
         }
 
         BufferedGraphicsContext contextGene;

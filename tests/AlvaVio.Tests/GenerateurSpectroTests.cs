@@ -185,6 +185,43 @@ namespace AlvaVio.Tests
         }
 
         /// <summary>
+        /// Générateur de la fenêtre principale sous Mono, à la taille que lui donne la fenêtre :
+        /// BtAmp, BtDec et BtFreq sont dans sa zone, là où l'utilisateur clique, et BtFreq ouvre
+        /// FrmGeneSaisie.
+        /// </summary>
+        [Fact]
+        public void Generateur_de_la_fenetre_principale_boutons_de_saisie_dans_le_panneau()
+        {
+            SurFilSTA(() =>
+            {
+                MDIGTI2 mdi = MDIGTI2.Default;
+                VisuControls.CtrlGenerateur gene = mdi.ctrlGenerateur1;
+                Form hote = new Form();
+                try
+                {
+                    foreach (string nom in new string[] { "BtAmp", "BtDec", "BtFreq" })
+                    {
+                        Control bouton = Cherche(gene, nom);
+                        Point centre = new Point(bouton.Left + bouton.Width / 2, bouton.Top + bouton.Height / 2);
+                        Assert.True(gene.ClientRectangle.Contains(centre), nom + " " + bouton.Bounds + " hors de " + gene.ClientRectangle);
+                        Assert.Same(bouton, gene.GetChildAtPoint(centre));
+                    }
+                    // montré comme dans GenerateurRevientSurLEntree
+                    hote.Controls.Add(gene);
+                    hote.Show();
+                    Application.DoEvents();
+                    Saisie(gene, "BtFreq", "50");
+                    Assert.Equal("50 Hz", Cherche(gene, "lblFreq").Text);
+                }
+                finally
+                {
+                    hote.Dispose();
+                    mdi.Dispose();
+                }
+            });
+        }
+
+        /// <summary>
         /// Réglages du spectro (FrmSpectro) : noir puis blanc pris en changeant ce que le stand-in
         /// a dans son faisceau ; le spectre de l'échantillon en absorbance a son pic au centre de
         /// la bande du stand-in, et la mesure à une longueur d'onde en donne la transmittance.
