@@ -510,7 +510,7 @@ namespace AlvaVio
 			}
 
 			DialogResult = System.Windows.Forms.DialogResult.OK;
-			base.Dispose();
+			Close(); // Close, pas Dispose : sous Mono une fenêtre modale libérée laisse ShowDialog tourner
 
 		}
 
@@ -520,7 +520,7 @@ namespace AlvaVio
 			Deconnexion();
 			Orphys.DEBUG_STR = "Connexion en cours";
 			DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			base.Dispose();
+			Close();
 		}
 
 		private bool Connexion(bool FalseDefaut)

@@ -484,8 +484,6 @@ namespace AlvaVio
             FrmAcceuilTP TestForm = new FrmAcceuilTP();
 
             DialogResult DR=TestForm.ShowDialog();
-            Enabled = true;   // Mono : FrmAcceuilTP se termine par Dispose(), qui laisse la fenêtre principale et ses feuilles désactivées
-            foreach (Form Feuille in MdiChildren) Feuille.Enabled = true;
             if (DR == DialogResult.OK) MiseAjourListeSignal(true);
             else return;
         }
@@ -766,8 +764,6 @@ namespace AlvaVio
 						// If the user accepts the sheet choice, the file is no longer treated as
 						// loaded data.
 						if(xacceuil.ShowDialog() == DialogResult.OK) FILE_LOADING = false;
-						Enabled = true;   // Mono : FrmAcceuilTP se termine par Dispose(), qui laisse la fenêtre principale et ses feuilles désactivées
-						foreach (Form Feuille in MdiChildren) Feuille.Enabled = true;
 					}
 
 
