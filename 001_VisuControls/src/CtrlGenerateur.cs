@@ -231,11 +231,16 @@ namespace VisuControls
         public CtrlGenerateur()
         {
             this.InitializeComponent();
-            // Sous Mono, un Label ne dessine son texte que si la ligne entière tient dans sa zone
-            // client : la bordure FixedSingle ne laisse que 12 px de haut, trop peu pour la police
-            // de Mono, et les valeurs restaient vides. Le cadre est tracé par-dessus le texte, qui
-            // s'arrête 2 px avant.
-            foreach (Label valeur in new Label[] { this.lblAmp, this.lblDec, this.lblFreq })
+            CadreValeurs(this.lblAmp, this.lblDec, this.lblFreq);
+        }
+
+        // Sous Mono, un Label ne dessine son texte que si la ligne entière tient dans sa zone
+        // client : la bordure FixedSingle ne laisse que 12 px de haut, trop peu pour la police
+        // de Mono, et les valeurs restaient vides. Le cadre est tracé par-dessus le texte, qui
+        // s'arrête 2 px avant (aussi pour CtrlGenerateurLong).
+        internal static void CadreValeurs(params Label[] valeurs)
+        {
+            foreach (Label valeur in valeurs)
             {
                 valeur.BorderStyle = BorderStyle.None;
                 valeur.Padding = new Padding(0, 0, 2, 0);

@@ -114,21 +114,10 @@ namespace VisuControls
         public CtrlGenerateurLong()
         {
             InitializeComponent();
-            // Sous Mono, un Label ne dessine son texte que si la ligne entière tient dans sa zone
-            // client : la bordure FixedSingle ne laisse que 12 px de haut, trop peu pour la police
-            // de Mono, et les valeurs restaient vides. Le cadre est tracé par-dessus le texte, qui
-            // s'arrête 2 px avant.
-            foreach (Label valeur in new Label[] { this.lblAmp, this.lblDec, this.lblFreq })
-            {
-                valeur.BorderStyle = BorderStyle.None;
-                valeur.Padding = new Padding(0, 0, 2, 0);
-                valeur.Paint += (s, e) => ControlPaint.DrawBorder(e.Graphics, ((Label)s).ClientRectangle, Color.Black, ButtonBorderStyle.Solid);
-            }
+            CtrlGenerateur.CadreValeurs(this.lblAmp, this.lblDec, this.lblFreq);
         }
 
-        // Sous Mono, AutoScaleMode.Font (police de 7×14 au lieu des 6×13 du concepteur) agrandit les
-        // contrôles enfants, mais la fenêtre hôte impose ensuite la taille du contrôle : BtAmp, BtDec,
-        // BtFreq et les valeurs sortaient du contrôle. Les enfants gardent leur place du concepteur.
+        // Sous Mono, les enfants gardent leur place du concepteur (voir CtrlGenerateur.ScaleChildren).
         protected override bool ScaleChildren
         {
             get { return false; }

@@ -66,6 +66,8 @@ namespace AlvaVio.Tests
                 try { Application.Run(fenetre); }
                 catch (ObjectDisposedException) { }
                 t.Dispose();
+                // Quitter de la détection (Application.Exit, pendant le Load) la ferme sans la libérer
+                fenetre.Dispose();
                 // le serveur DDE du programme, qui ne s'arrête qu'avec le processus
                 ((IDisposable)Champ(fenetre, "m_ServeurDDE"))?.Dispose();
             });
