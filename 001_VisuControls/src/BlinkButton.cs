@@ -56,5 +56,16 @@ namespace VisuControls
             }
             BackColor = m_TabColor[(int)m_position];
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                m_timer.Stop();
+                m_timer.Tick -= new System.EventHandler(this.m_timer_Tick);
+                m_timer.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }
