@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
     using System.IO;
 
@@ -188,11 +189,12 @@ namespace VisuControls
 
                
         private       short _NbPoints=1000;
+        private       short _NbPointsBase=1000;
                           [Category("Interface")]
         public        short NbPoints
         {
             get{return this._NbPoints ;}
-            set{this._NbPoints =value;}
+            set{this._NbPoints =value; this._NbPointsBase =value;}
         }
 
                       [Category("Interface")]
@@ -369,7 +371,7 @@ namespace VisuControls
                 if (rep >=0 && rep < this.CmbGammeFreq.Items.Count)
                 {
                     this.CmbGammeFreq.SelectedIndex = rep;
-                    this.SlideFreq.Value = BACK1;
+                    this.SlideFreq.Value = rep < 2 ? BACK1 * 100 : BACK1;
                     // The label is written after the slider because setting SlideFreq.Value runs
                     // SlideFeq_ValueChanged, which rewrites lblFreq from the slider.
                     this.lblFreq.Text = this.MiseEnFormeString(BACK1, "Hz");
@@ -410,10 +412,11 @@ namespace VisuControls
                         sd =  this.OptArbitraire;
                         this.OptArbitraire.Checked = true;
                         break;
-                    // For type 8 (and for 7 or unknown types) sd stays null.
+                    // For 7 or unknown types sd stays null.
                     // TypeSignal_CheckedChanged then changes no enabled state, but it still resets
                     // the button styles and redraws.
                     case 8:
+                        sd =  this.optCarre;
                         this.optCarre.Checked = true;
                         break;
                 }
@@ -490,7 +493,7 @@ namespace VisuControls
                 if (rep >=0 && rep < this.CmbGammeFreq.Items.Count)
                 {
                     this.CmbGammeFreq.SelectedIndex = rep;
-                    this.SlideFreq.Value = BACK1;
+                    this.SlideFreq.Value = rep < 2 ? BACK1 * 100 : BACK1;
                     this.lblFreq.Text = this.MiseEnFormeString(BACK1, "Hz");
                 }
                 //------ Chercher la bonne plage de fréquence  -------
@@ -528,6 +531,7 @@ namespace VisuControls
                         this.OptArbitraire.Checked = true;
                         break;
                     case 8:
+                        sd =  this.optCarre;
                         this.optCarre.Checked = true;
                         break;
                 }
@@ -655,7 +659,8 @@ namespace VisuControls
         {
             int i;
             string filename = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\AlvaVio\GTI2Gene.cfg";
-            // StreamWriter overwrites the file but does not create the AlvaVio folder.
+            // The AlvaVio folder is created when missing, and StreamWriter overwrites the file.
+            Directory.CreateDirectory(Path.GetDirectoryName(filename));
             StreamWriter ini = new StreamWriter(filename);
             for (i = 0; i < strFonctions.Length; i++)
             {
@@ -668,9 +673,9 @@ namespace VisuControls
         private float MiseEnForme(string strvalue)
         {
             float res;
-            // The dot is turned into a comma before float.Parse with the current culture, so
-            // labels are read as expected where the comma is the decimal separator.
-            string val = strvalue.Replace('.', ',');
+            // The comma is turned into a dot before float.Parse with the invariant culture, so
+            // labels are read as expected whichever decimal separator the culture uses.
+            string val = strvalue.Replace(',', '.');
             try
             {
                 // Without a space, Substring throws and the whole text is kept. A text that still
@@ -684,7 +689,7 @@ namespace VisuControls
 
             try
             {
-                res = float.Parse(val);
+                res = float.Parse(val, CultureInfo.InvariantCulture);
             }
             catch
             { res = 0; }
@@ -791,6 +796,7 @@ namespace VisuControls
                 this.OnRaiseCustomEvent1(new CustomEventArgs("Did something"));
             }
 
+            this._NbPoints = this._NbPointsBase;
             // Type 7 and any unknown type leave NbCalcule at 0, which also sets _NbPoints to 0.
             switch (this._TYPE_SIGNAL)
             {
@@ -825,8 +831,8 @@ namespace VisuControls
                     break;
             }
 
-            // _NbPoints is overwritten with the count the generator returned, and every generator
-            // sizes its next table from _NbPoints. For example, after a DC signal it becomes 10,
+            // _NbPoints is overwritten with the count the generator returned, and is reset to the
+            // configured count before the next table is computed. For example, after a DC signal it becomes 10,
             // and after a zero frequency it becomes 0.
             this._NbPoints = NbCalcule ;
             AfficheSignalGene(NbCalcule);
