@@ -106,6 +106,7 @@ namespace VisuControls
 
         private float _FrequenceMax = 150000;
         private short _NbPoints = 1000;
+        private short _NbPointsDemande = 1000;
 
         
 
@@ -256,7 +257,7 @@ namespace VisuControls
         public short NbPoints
         {
             get { return _NbPoints; }
-            set { _NbPoints = value; }
+            set { _NbPoints = value; _NbPointsDemande = value; }
         }
 
         [Category("Interface"),]
@@ -398,7 +399,7 @@ namespace VisuControls
                     // Set after the range: a change of SelectedIndex runs
                     // CmbGammeFreq_SelectedIndexChanged, which resets the slider to the range
                     // default.
-                    SlideFreq.Value = freq_INTTMP;
+                    SlideFreq.Value = (CMB_GAMMETMP < 2) ? freq_INTTMP * 100 : freq_INTTMP;
                     lblFreq.Text = MiseEnFormeString(freq_INTTMP, "Hz");
                 }
 
@@ -598,9 +599,9 @@ namespace VisuControls
         {
             float valeur;
             string bidon;
-            // Label values are written with the current culture. The dot is turned into a comma
-            // for a culture whose decimal separator is a comma, e.g. "2.5 V" gives "2,5".
-            bidon = strvalue.Replace('.', ',');
+            // Label values are written with the current culture. The dot is turned into the
+            // current decimal separator, e.g. "2.5 V" gives "2,5" under a comma culture.
+            bidon = strvalue.Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             // Keeps the number before the first space. Text without a space makes Substring throw,
             // and the whole text is parsed instead.
             try { bidon = bidon.Substring(0, bidon.IndexOf(' ')); }
@@ -713,6 +714,8 @@ namespace VisuControls
             this._UnitFreq = unite_freq;
             // AvantStatusEvent fires before the table changes.
             if (Calcule) { OnRaiseCustomEvent1(new CustomEventArgs("Did something")); }
+            // Each generator starts from the requested point count.
+            this._NbPoints = _NbPointsDemande;
 
             // _TYPE_SIGNAL selects the generator through the eGene codes. A code with no case
             // leaves NbreData at 0, and only the flat line is drawn.
@@ -744,8 +747,8 @@ namespace VisuControls
                     break;
             }
 
-            // The returned count replaces _NbPoints. The timer redraw, FuncRecupereTableau and the
-            // next generator call all use it.
+            // The returned count replaces _NbPoints. The timer redraw and FuncRecupereTableau use
+            // it; the next generator call starts again from _NbPointsDemande.
             this._NbPoints = (short)NbreData;
 
             AfficheSignalGene(NbreData);
@@ -1700,7 +1703,7 @@ namespace VisuControls
                 // its default.
                 CmbGammeFreq.SelectedIndex = (int)val1;
 
-                SlideFreq.Value = val;
+                SlideFreq.Value = ((int)val1 < 2) ? val * 100 : val;
                 lblFreq.Text = MiseEnFormeString(valAff, "Hz");
             }
 
