@@ -390,6 +390,7 @@ namespace VisuControls
         /// <param name="_cColor"></param>
         public void ItemInsertAt(int _iIndiceItem, object _oMyObject, int _iIndiceImageList, Font _fFont, Color _cColor)
         {
+            ShiftStatusTables(_iIndiceItem);
             HashTableUpdateInsert(ref hashImageList, _iIndiceItem);
             HashTableUpdateInsert(ref hashFontList, _iIndiceItem);
             HashTableUpdateInsert(ref hashColorList, _iIndiceItem);
@@ -440,8 +441,9 @@ namespace VisuControls
         /// <param name="_fFont"></param>
         public void ItemInsertAt(int _iIndiceItem, object _oMyObject, int _iIndiceImageList, Font _fFont)
         {
-            // Only three of the seven tables are shifted here, so status icon and signal entries
-            // stay on their old indices after this insert.
+            // All seven tables are shifted here, so status icon and signal entries move with
+            // their items after this insert.
+            ShiftStatusTables(_iIndiceItem);
             HashTableUpdateInsert(ref hashImageList, _iIndiceItem);
             HashTableUpdateInsert(ref hashFontList, _iIndiceItem);
             HashTableUpdateInsert(ref hashColorList, _iIndiceItem);
@@ -460,6 +462,7 @@ namespace VisuControls
         /// <param name="_iIndiceImageList"></param>
         public void ItemInsertAt(int _iIndiceItem, object _oMyObject, int _iIndiceImageList)
         {
+            ShiftStatusTables(_iIndiceItem);
             HashTableUpdateInsert(ref hashImageList, _iIndiceItem);
             HashTableUpdateInsert(ref hashFontList, _iIndiceItem);
             HashTableUpdateInsert(ref hashColorList, _iIndiceItem);
@@ -478,6 +481,7 @@ namespace VisuControls
         /// <param name="_cColor"></param>
         public void ItemInsertAt(int _iIndiceItem, object _oMyObject, Font _fFont, Color _cColor)
         {
+            ShiftStatusTables(_iIndiceItem);
             HashTableUpdateInsert(ref hashImageList, _iIndiceItem);
             HashTableUpdateInsert(ref hashFontList, _iIndiceItem);
             HashTableUpdateInsert(ref hashColorList, _iIndiceItem);
@@ -497,6 +501,7 @@ namespace VisuControls
         /// <param name="_fFont"></param>
         public void ItemInsertAt(int _iIndiceItem, object _oMyObject, Font _fFont)
         {
+            ShiftStatusTables(_iIndiceItem);
             HashTableUpdateInsert(ref hashImageList, _iIndiceItem);
             HashTableUpdateInsert(ref hashFontList, _iIndiceItem);
             HashTableUpdateInsert(ref hashColorList, _iIndiceItem);
@@ -515,6 +520,7 @@ namespace VisuControls
         /// <param name="_cColor"></param>
         public void ItemInsertAt(int _iIndiceItem, object _oMyObject, int _iIndiceImageList, Color _cColor)
         {
+            ShiftStatusTables(_iIndiceItem);
             HashTableUpdateInsert(ref hashImageList, _iIndiceItem);
             HashTableUpdateInsert(ref hashFontList, _iIndiceItem);
             HashTableUpdateInsert(ref hashColorList, _iIndiceItem);
@@ -533,6 +539,7 @@ namespace VisuControls
         /// <param name="_cColor"></param>
         public void ItemInsertAt(int _iIndiceItem, object _oMyObject, Color _cColor)
         {
+            ShiftStatusTables(_iIndiceItem);
             HashTableUpdateInsert(ref hashImageList, _iIndiceItem);
             HashTableUpdateInsert(ref hashFontList, _iIndiceItem);
             HashTableUpdateInsert(ref hashColorList, _iIndiceItem);
@@ -540,6 +547,14 @@ namespace VisuControls
             hashColorList.Add(_iIndiceItem, new SolidBrush(_cColor));
 
             Items.Insert(_iIndiceItem, _oMyObject);
+        }
+
+        private void ShiftStatusTables(int _iIndiceItem)
+        {
+            HashTableUpdateInsert(ref hashImageList1, _iIndiceItem);
+            HashTableUpdateInsert(ref hashImageList2, _iIndiceItem);
+            HashTableUpdateInsert(ref hashImageList3, _iIndiceItem);
+            HashTableUpdateInsert(ref hashColorSignal, _iIndiceItem);
         }
 
         /// <summary>
@@ -665,8 +680,9 @@ namespace VisuControls
         /// </summary>
         public void ClearSelected()
         {
-            // When nothing is selected SelectedIndex is -1, and the call then goes on to
-            // Items.RemoveAt(-1).
+            // When nothing is selected SelectedIndex is -1, and nothing is removed.
+            if (SelectedIndex == -1)
+                return;
             ItemRemoveAt(SelectedIndex);
         }
 
