@@ -80,11 +80,11 @@ namespace VisuControls
 
 			if (autoSize)
 			{
-				// With autoSize the control takes the largest absolute corner offsets, which is
-				// half of the rotated text's extent in each direction. Setting Width or Height
+				// With autoSize the control takes twice the largest absolute corner offsets, which is
+				// the rotated text's full extent in each direction. Setting Width or Height
 				// here can trigger another paint.
-				Width = (int) Math.Max(Math.Abs(txtPointA.X), Math.Abs(txtPointB.X));
-				Height = (int) Math.Max(Math.Abs(txtPointA.Y), Math.Abs(txtPointB.Y));
+				Width = (int) Math.Ceiling(2 * Math.Max(Math.Abs(txtPointA.X), Math.Abs(txtPointB.X)));
+				Height = (int) Math.Ceiling(2 * Math.Max(Math.Abs(txtPointA.Y), Math.Abs(txtPointB.Y)));
 			}
 
 			PointF txtPoint = new PointF();
