@@ -24,7 +24,7 @@ namespace VisuControls
 
 		private bool ThumbMoving;
 
-		private static int WasValue;
+		private int WasValue;
 
 		private IContainer components;
 
