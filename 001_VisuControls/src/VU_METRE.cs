@@ -196,19 +196,19 @@ namespace VisuControls
 
 		/// <summary>
 		/// Converts a value to a needle angle in radians. The value is scaled into a 20..80 band,
-		/// truncated to int, then multiplied by π/(max - min). Example: range 0..100 with value 50
+		/// truncated to int, then multiplied by π/100. Example: range 0..100 with value 50
 		/// gives 50 and then π/2, a vertical needle. Value 0 gives about 0.63 rad and value 100
-		/// about 2.51 rad. The value is not offset by the minimum.
+		/// about 2.51 rad. The value is offset by the minimum.
 		/// </summary>
 		public float calculPI(float val1)
 		{
 			float tmp2 = 80;
 			float tmp3 = 20;
-			float tmp4 = (((val1 * ((tmp2 - tmp3) 
+			float tmp4 = ((((val1 - this.m_ValueMin) * ((tmp2 - tmp3) 
 							/ (this.m_ValueMax - this.m_ValueMin))) + tmp3));
 			int tmp5 = (int)tmp4;
 			float tmp6 = (tmp5 
-						/ ((this.m_ValueMax - this.m_ValueMin) 	/ ((float)Math.PI)));
+						/ (100 	/ ((float)Math.PI)));
 			return tmp6;
 		}
 
