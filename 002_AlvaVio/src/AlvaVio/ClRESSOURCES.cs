@@ -93,7 +93,7 @@ namespace AlvaVio
                         blnTrouve = cap.strInfo.ToLower().Contains(strNom.ToLower());
                         break;
                     case eETAT.NOM_INFO:
-                        blnTrouve = cap.strREF.ToLower().Contains(strNom.ToLower()) && cap.strNom.ToLower().Contains(strInfo.ToLower());
+                        blnTrouve = cap.strNom.ToLower().Contains(strNom.ToLower()) && cap.strInfo.ToLower().Contains(strInfo.ToLower());
                         break;
                 }
                 if (blnTrouve) {
