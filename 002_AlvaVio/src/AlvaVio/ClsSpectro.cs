@@ -425,7 +425,7 @@ namespace AlvaVio
             {
                 Array.Resize<float>(ref _buffer, _buffer.Length - (900 - _FiltreHaut));
                 spectre = new float[_buffer.Length - (_FiltreBas - 400)];
-                Array.Copy(_buffer, spectre, _buffer.Length - (_FiltreBas - 400));
+                Array.Copy(_buffer, _FiltreBas - 400, spectre, 0, _buffer.Length - (_FiltreBas - 400));
             }
             else
             {
@@ -579,7 +579,7 @@ namespace AlvaVio
                 {
                     Array.Resize<float>(ref _buffer, _buffer.Length - (900 - _FiltreHaut));
                     _out = new float[_buffer.Length - (_FiltreBas - 400)];
-                    Array.Copy(_buffer, _out, _buffer.Length - (_FiltreBas - 400));
+                    Array.Copy(_buffer, _FiltreBas - 400, _out, 0, _buffer.Length - (_FiltreBas - 400));
                 }
                 else
                 {
