@@ -332,9 +332,19 @@ namespace AlvaVio
 			Refresh();
 			context = BufferedGraphicsManager.Current;
 			context.MaximumBuffer = new Size(PictGraphe.Width + 1, PictGraphe.Height + 1);
-			grafx = context.Allocate(PictGraphe.CreateGraphics(), new Rectangle(0, 0, Width, Height));
+			if (grafx != null)
+			{
+				grafx.Dispose();
+			}
+			using (Graphics target = PictGraphe.CreateGraphics())
+			{
+				grafx = context.Allocate(target, new Rectangle(0, 0, Width, Height));
+			}
 			DrawToBuffer(grafx.Graphics, 0);
-			grafx.Render(Graphics.FromHwnd(PictGraphe.Handle));
+			using (Graphics screen = Graphics.FromHwnd(PictGraphe.Handle))
+			{
+				grafx.Render(screen);
+			}
 			timer2.Enabled = true;
 			if (MODE_MULTI)
 			{
@@ -586,12 +596,12 @@ namespace AlvaVio
 					case 13:
 						if (FObjetMove == 0)
 						{
-							FObjetMoveName = "EA0_" + index.ToString();
+							FObjetMoveName = "EA0_" + (index + 1).ToString();
 							gData.AjouteCapteurDansListe((short)(210 + index), 0, (byte)FObjetMove, 255);
 						}
 						else
 						{
-							FObjetMoveName = "EA1_" + (12 + index).ToString();
+							FObjetMoveName = "EA1_" + (index + 1).ToString();
 							gData.AjouteCapteurDansListe((short)(222 + index), 0, (byte)FObjetMove, 255);
 						}
 						break;
@@ -672,13 +682,13 @@ namespace AlvaVio
 						case 13:
 							if (FObjetMove == 0)
 							{
-								PictAxeX.Text = "EA0_" + index.ToString();
-								SignalAxeX = ClsVariables.Courbes.IsPresent("EA0_" + index.ToString());
+								PictAxeX.Text = "EA0_" + (index + 1).ToString();
+								SignalAxeX = ClsVariables.Courbes.IsPresent("EA0_" + (index + 1).ToString());
 							}
 							else
 							{
-								PictAxeX.Text = "EA1_" + index.ToString();
-								SignalAxeX = ClsVariables.Courbes.IsPresent("EA1_" + index.ToString());
+								PictAxeX.Text = "EA1_" + (index + 1).ToString();
+								SignalAxeX = ClsVariables.Courbes.IsPresent("EA1_" + (index + 1).ToString());
 							}
 							break;
 						case 30:
