@@ -646,7 +646,15 @@ namespace AlvaVio
 					int radarIndex = ClsVariables.Courbes.IsPresentReco(1085);
 					if (Orphys.OrphyLABDetect.RECO[0] == 1085 && radarIndex >= 0)
 					{
-						ClsVariables.Courbes.RemoveAt(0);
+						if (SignalAxeX > radarIndex)
+						{
+							SignalAxeX--;
+						}
+						else if (SignalAxeX == radarIndex)
+						{
+							SignalAxeX = -1;
+						}
+						ClsVariables.Courbes.RemoveAt((short)radarIndex);
 					}
 					gData.AjouteCapteurDansListe(reco, Orphys.OrphyLABDetect.GAMME[0], (byte)FObjetMove, 0);
 					FObjetMoveName = "C1";
@@ -2642,6 +2650,11 @@ namespace AlvaVio
 			if (sender == PictAxeY8)
 			{
 				voie = 7;
+			}
+			// Labels skip the X signal, so label slots at or past it map one curve further.
+			if (SignalAxeX >= 0 && voie >= SignalAxeX)
+			{
+				voie++;
 			}
 			// Only signals with Numserie 232 or above can be edited.
 			if (ClsVariables.Courbes.Signal[voie].Numserie >= 232)
