@@ -15,6 +15,7 @@ namespace AlvaVio
 
 		private BufferedGraphicsContext context;
 		private BufferedGraphics grafx;
+		private Graphics grafxCible;
 		private Color[] TabColor = new Color[] 
 		{Color.Blue, Color.DeepPink, Color.Green, Color.Red , 
 		Color.Blue, Color.DeepPink, Color.Green, Color.Red, 
@@ -85,10 +86,16 @@ namespace AlvaVio
 			this.Refresh();
 			context = BufferedGraphicsManager.Current;
 			context.MaximumBuffer = new Size(PictGraphe.Width + 1, PictGraphe.Height + 1);
-			this.grafx = context.Allocate(this.PictGraphe.CreateGraphics(), new Rectangle(0, 0, this.Width, this.Height));
+			if (this.grafx != null) this.grafx.Dispose();
+			if (this.grafxCible != null) this.grafxCible.Dispose();
+			this.grafxCible = this.PictGraphe.CreateGraphics();
+			this.grafx = context.Allocate(this.grafxCible, new Rectangle(0, 0, this.Width, this.Height));
 
 			DrawToBuffer(grafx.Graphics, 0);
-			grafx.Render(Graphics.FromHwnd(PictGraphe.Handle));
+			using (Graphics gRendu = Graphics.FromHwnd(PictGraphe.Handle))
+			{
+				grafx.Render(gRendu);
+			}
 
 			timer2.Enabled = true;
 
