@@ -186,13 +186,21 @@ namespace AlvaVio
                             //Si je veux mettre un capteur de reconnaissance
                             int posTemp = ClsVariables.Courbes.IsPresentReco(1085);
                             // When the sensor on C1 carries that code and a matching curve exists,
-                            // the curve at index 0 is removed before the new one is added. This
+                            // that curve is removed before the new one is added. This
                             // keeps a single curve of that kind.
                             if (OrphyLABDetect.RECO[0] == 1085 &&
                                  posTemp >= 0)
                             {
-                                //et qu'il est déjà présent : on retire le premier
-                                ClsVariables.Courbes.RemoveAt(0);
+                                //et qu'il est déjà présent : on le retire
+                                if (SignalAxeX > posTemp)
+                                {
+                                    SignalAxeX--;
+                                }
+                                else if (SignalAxeX == posTemp)
+                                {
+                                    SignalAxeX = -1;
+                                }
+                                ClsVariables.Courbes.RemoveAt((short)posTemp);
                             }
 
                             // ret is set to 1 just above, so the add always runs.
