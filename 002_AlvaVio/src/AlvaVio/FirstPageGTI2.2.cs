@@ -260,6 +260,7 @@ namespace AlvaVio
                     if (SignalAxeX == ClsVariables.Courbes.IsPresent(FObjetMoveName))
                     {
                         SignalAxeX = -1;
+                        gData.AxeX_ALL = SignalAxeX;
                         PictAxeX.Text = "";
                         PictAxeX.Image = ImageList1.Images[1];
                     }
@@ -448,6 +449,7 @@ namespace AlvaVio
                                     SignalAxeX = -1;
                                 }
                             }
+                            gData.AxeX_ALL = SignalAxeX;
                             // The zone picture is restored before RemoveAt, while Signal[val12]
                             // still refers to the removed sensor. Codes 240 to 247 are the values
                             // passed to AjouteCapteurDansListe for the YD and Y channels.
