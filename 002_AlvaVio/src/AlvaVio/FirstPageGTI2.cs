@@ -95,11 +95,19 @@ namespace AlvaVio
 			// the graph.
 			this.context.MaximumBuffer = new Size(this.PictGraphe.Width + 1, this.PictGraphe.Height + 1);
 			// The buffer is sized to the whole form, while MaximumBuffer follows the graph. A new
-			// buffer is allocated on every resize, and the old one is replaced without being
-			// disposed.
-			grafx = this.context.Allocate(this.PictGraphe.CreateGraphics(), new Rectangle(0, 0, this.Width, this.Height));
+			// buffer is allocated on every resize, and the old one and its target graphics are
+			// disposed first.
+			if (grafx != null)
+				grafx.Dispose();
+			if (grafxTarget != null)
+				grafxTarget.Dispose();
+			grafxTarget = this.PictGraphe.CreateGraphics();
+			grafx = this.context.Allocate(grafxTarget, new Rectangle(0, 0, this.Width, this.Height));
 			DrawToBuffer(this.grafx.Graphics, 0);
-			this.grafx.Render(Graphics.FromHwnd(this.PictGraphe.Handle));
+			using (Graphics ecran = Graphics.FromHwnd(this.PictGraphe.Handle))
+			{
+				this.grafx.Render(ecran);
+			}
 			// timer2 is only started here, after the buffer exists, so it never runs against a
 			// missing grafx.
 			this.timer2.Enabled = true;
@@ -212,6 +220,7 @@ namespace AlvaVio
 		System.Drawing.Color[] TabColor = {Color.Blue, Color.DeepPink, Color.Green, Color.Red, Color.Blue, Color.DeepPink, Color.Green, Color.Red, Color.Blue, Color.DeepPink, Color.Green, Color.Red};
 		BufferedGraphicsContext context;
 		BufferedGraphics grafx;
+		private Graphics grafxTarget;
 
 		float[] ValMulti = new float[0];
 
