@@ -314,7 +314,7 @@ namespace AlvaVio
 			int Type = -1;
 
 
-			// Names up to BtReglage12 are matched. Any other name leaves row 0.
+			// Names up to BtReglage14 are matched. Any other name leaves row 0.
 			if ((sender as Button).Name == "BtReglage0")
 				j = 0;
 			if ((sender as Button).Name == "BtReglage1")
@@ -341,6 +341,10 @@ namespace AlvaVio
 				j = 11;
 			if ((sender as Button).Name == "BtReglage12")
 				j = 12;
+			if ((sender as Button).Name == "BtReglage13")
+				j = 13;
+			if ((sender as Button).Name == "BtReglage14")
+				j = 14;
 
 			// The combo text holds the channel name that picks the calibration type.
 			strGamme = (panel1.Controls[(j) * 3 + 2] as ComboBox).Text;
@@ -457,8 +461,8 @@ namespace AlvaVio
 
 				ClBD._AFFICHE_SIGNAL_N DBAfficheSignal = ClsVariables.Courbes.Signal[j];
 
-				// Only GTI2 and OrphyLAB interfaces rewrite Numserie here. Other interfaces keep
-				// the loaded value.
+				// Only GTI2, OrphyLAB and MORPHY interfaces rewrite Numserie here. Other
+				// interfaces keep the loaded value.
 				if (Orphys.IsGTI2())
 				{
 					switch (intGamme) {
@@ -480,7 +484,7 @@ namespace AlvaVio
 							break;
 					}
 				}
-				else if (Orphys.IsOrphyLAB())
+				else if (Orphys.IsOrphyLAB() || Orphys.IsMORPHY())
 				{
 					short D = 0;
 					// As in BtReglage, 236 to 239 stay in the upper bank, so 237 with C4 becomes
