@@ -90,7 +90,8 @@ namespace AlvaVio
 					if (Fichier.ToUpper().Contains(".JPG") == true)
 					{
 						Bitmap bP;
-						Image iIMAGE = Image.FromFile(Fichier);
+						using (Image iIMAGE = Image.FromFile(Fichier))
+						{
 
 						// Scale by the smaller of the two ratios so the whole picture fits the
 						// box. For example, a 1000x500 image in an 879x487 box gives 0.974 and
@@ -106,6 +107,7 @@ namespace AlvaVio
 						else
 						{
 							bP = new Bitmap(iIMAGE, new Size((int)(iIMAGE.Width * Ratio2), (int)(iIMAGE.Height * Ratio2)));
+						}
 						}
 
 
