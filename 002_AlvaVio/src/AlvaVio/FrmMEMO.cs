@@ -90,7 +90,11 @@ namespace AlvaVio
                             this.ListeCapteurs.Add(xorg);
                             // A new sensor gets column 1 + num, so column order follows the order
                             // in which sensors first appear. InitTableau creates only columns 1 to
-                            // 10, so at most ten distinct sensors fit.
+                            // 10, so the grid is widened when more distinct sensors appear.
+                            if (this.TABLE1.ColumnCount < 2 + num)
+                            {
+                                this.TABLE1.ColumnCount = 2 + num;
+                            }
                             this.TABLE1.Columns[1 + num].Name = ClsVariables.Courbes.CapteurDB15[index].Nom;
                             this.TABLE1.Columns[1 + num].Visible = true;
                         }
