@@ -71,6 +71,7 @@ namespace AlvaVio
 				// In TP mode Numserie temporarily holds Connection so the switch picks the
 				// capsule; the old value is restored before writing back.
 				m_Signal = ClsVariables.Courbes.Signal[_AdresseCapteur];
+				m_OldConnection = m_Signal.Numserie;
 				m_Signal.Numserie = (short)Connection;
 			}
 			// Codes not listed leave m_IndexCapsule at its value from an earlier call, since the
