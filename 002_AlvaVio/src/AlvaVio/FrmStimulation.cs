@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace AlvaVio
@@ -66,9 +67,9 @@ namespace AlvaVio
             short num = 0;
             float num2 = 0f;
             TextBox txtC_n = this.txtC_n1;
-            // Dots become commas before parsing with the current culture. If parsing fails, num2
+            // Commas become dots before parsing with the invariant culture. If parsing fails, num2
             // stays 0, which gives 0 steps.
-            float.TryParse((sender as TextBox).Text.Replace('.', ','), out num2);
+            float.TryParse((sender as TextBox).Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out num2);
             // Rounds to the nearest whole step. For example, 1.3 ms gives 2.539, which truncates
             // to 2. The remainders are 0.276 and -0.236, so the result becomes 3, shown as 1.54
             // ms.
@@ -95,8 +96,8 @@ namespace AlvaVio
                 this.m_N3 = num;
             }
             // OK needs a positive width and a positive period, a width no longer than the period,
-            // and a delay that is not negative.
-            if (this.m_N2 <= 0 || this.m_N3 <= 0 || this.m_N2 > this.m_N3 || this.m_N1 < 0)
+            // a delay that is not negative, and a valid pulse count.
+            if (this.m_N2 <= 0 || this.m_N3 <= 0 || this.m_N2 > this.m_N3 || this.m_N1 < 0 || this.m_NB <= 0)
             {
                 this.OK_Button.Enabled = false;
             }
@@ -126,7 +127,7 @@ namespace AlvaVio
                 this.OK_Button.Enabled = false;
                 return;
             }
-            this.OK_Button.Enabled = true;
+            this.OK_Button.Enabled = !(this.m_N2 <= 0 || this.m_N3 <= 0 || this.m_N2 > this.m_N3 || this.m_N1 < 0);
             this.m_NB = (short)num;
         }
 
