@@ -67,8 +67,8 @@ namespace AlvaVio
                 if (dest.BytesToRead > 0)
                 {
                     char[] tab = new char[dest.BytesToRead];
-                    dest.Read(tab, 0, dest.BytesToRead);
-                    strRecu = new string(tab);
+                    int lus = dest.Read(tab, 0, tab.Length);
+                    strRecu = new string(tab, 0, lus);
                 }
             }
             return strRecu;
