@@ -445,8 +445,11 @@ namespace AlvaVio
                 _TmpSignal.Graph.Couleur = gData.TabColor[ClsVariables.Courbes.Signal.Count];
                 _TmpSignal.Math.TensionMIN = 0;
                 _TmpSignal.Math.TensionMAX = 10;
-                _TmpSignal.Math.CalibreMoins = float.Parse(txtSaisieClavierMin.Text);
-                _TmpSignal.Math.CalibrePlus = float.Parse(txtSaisieClavierMx.Text);
+                float _Val;
+                if (float.TryParse(txtSaisieClavierMin.Text, out _Val))
+                    _TmpSignal.Math.CalibreMoins = _Val;
+                if (float.TryParse(txtSaisieClavierMx.Text, out _Val))
+                    _TmpSignal.Math.CalibrePlus = _Val;
                 _TmpSignal.Info.Unite = txtSaisieClavierUnite.Text;
 
                 _TmpSignal.Virtuel.strUnite = txtSaisieClavierUnite.Text;
@@ -999,8 +1002,11 @@ namespace AlvaVio
                 _TmpSignal.Graph.Couleur = gData.TabColor[ClsVariables.Courbes.Signal.Count];
                 _TmpSignal.Math.TensionMIN = 0;
                 _TmpSignal.Math.TensionMAX = 10;
-                _TmpSignal.Math.CalibreMoins = float.Parse(txtSaisieSpectroMin.Text);
-                _TmpSignal.Math.CalibrePlus = float.Parse(txtSaisieSpectroMax.Text);
+                float _Val;
+                if (float.TryParse(txtSaisieSpectroMin.Text, out _Val))
+                    _TmpSignal.Math.CalibreMoins = _Val;
+                if (float.TryParse(txtSaisieSpectroMax.Text, out _Val))
+                    _TmpSignal.Math.CalibrePlus = _Val;
                 _TmpSignal.Info.Unite = txtSaisieSpectroUnite.Text;
                 _TmpSignal.Virtuel.strUnite =txtSaisieSpectroUnite.Text;
                 ClsVariables.Courbes.AddVirtuelle(254, 254, _TmpSignal, 0);
