@@ -211,10 +211,10 @@ namespace AlvaVio
 					signal.Graph.Couleur = gData.TabColor[ClsVariables.Courbes.Signal.Count];
 					signal.Math.TensionMIN = 0f;
 					signal.Math.TensionMAX = 10f;
-					// float.Parse throws when these boxes do not hold a number in the current
+					// float.TryParse leaves 0 when these boxes do not hold a number in the current
 					// culture.
-					signal.Math.CalibreMoins = float.Parse(txtSaisieSpectroMin.Text);
-					signal.Math.CalibrePlus = float.Parse(txtSaisieSpectroMax.Text);
+					float.TryParse(txtSaisieSpectroMin.Text, out signal.Math.CalibreMoins);
+					float.TryParse(txtSaisieSpectroMax.Text, out signal.Math.CalibrePlus);
 					signal.Info.Unite = txtSaisieSpectroUnite.Text;
 					signal.Virtuel.strUnite = txtSaisieSpectroUnite.Text;
 					ClsVariables.Courbes.AddVirtuelle(254, 254, signal, 0);
@@ -261,8 +261,8 @@ namespace AlvaVio
 					signal.Graph.Couleur = gData.TabColor[ClsVariables.Courbes.Signal.Count];
 					signal.Math.TensionMIN = 0f;
 					signal.Math.TensionMAX = 10f;
-					signal.Math.CalibreMoins = float.Parse(txtSaisieClavierMin.Text);
-					signal.Math.CalibrePlus = float.Parse(txtSaisieClavierMx.Text);
+					float.TryParse(txtSaisieClavierMin.Text, out signal.Math.CalibreMoins);
+					float.TryParse(txtSaisieClavierMx.Text, out signal.Math.CalibrePlus);
 					signal.Info.Unite = txtSaisieClavierUnite.Text;
 					signal.Virtuel.strUnite = txtSaisieClavierUnite.Text;
 					ClsVariables.Courbes.AddVirtuelle(254, 254, signal, 0);
