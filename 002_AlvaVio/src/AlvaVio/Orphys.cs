@@ -893,7 +893,7 @@ namespace AlvaVio
 
             public void Initialize()
             {
-                EAD = new bool[4];
+                EAD = new bool[8];
                 nbreVoie = 0;
                 nbrePoints = 0;
             }
