@@ -23,10 +23,11 @@ namespace AlvaVio
         private ArrayList ListeClients;
 
         /// <summary>
-        /// Shared between the accept loop and EcouteClient, which copies it at startup. Two quick
-        /// connections can overwrite it before the first thread reads it.
+        /// Shared between the accept loop and EcouteClient, which copies it at startup. The accept
+        /// loop waits for that copy before accepting the next connection.
         /// </summary>
         private Thread threadClient;
+        private AutoResetEvent clientLu = new AutoResetEvent(false);
 
         public struct Client
         {
@@ -66,7 +67,7 @@ namespace AlvaVio
             //récupère l'adresse ip locale
             AdresseLocale = GetIpLocale();
             //prépare la liste des clients
-            ListeClients = new ArrayList();
+            ListeClients = ArrayList.Synchronized(new ArrayList());
             //prépare la liste de réception
             reception = new Queue();
             receptionBuff = new Queue();
@@ -85,6 +86,7 @@ namespace AlvaVio
         public void StartServer(int myPort)
         {
             ErreurPort = false;
+            stop = false;
             Port = myPort;
             vigile = new Thread(new ThreadStart(ConnexionClient));
             vigile.Start();
@@ -123,6 +125,7 @@ namespace AlvaVio
                     adresseClient = socketServeur.RemoteEndPoint.ToString();
                     threadClient.Priority = ThreadPriority.Highest;
                     threadClient.Start();
+                    clientLu.WaitOne();
                 }
                 catch { }
             }
@@ -138,6 +141,7 @@ namespace AlvaVio
             Client client;
             client.Thread = threadClient;
             client.Socket = socketServeur;
+            clientLu.Set();
             ListeClients.Add(client);
 
             OnConnectDevice(this, client.Socket.RemoteEndPoint.ToString(), true);
@@ -159,7 +163,7 @@ namespace AlvaVio
                     if (!string.IsNullOrEmpty(sBuffer))
                     {
                         //trouve la signature de fin de connexion du client
-                        if (sBuffer.Length >= 3 && sBuffer.Substring(3).Contains("+++"))
+                        if (sBuffer.Length >= 3 && sBuffer.Contains("+++"))
                         {
                             //cherche le client dans la liste
                             for (int i = 0; i < ListeClients.Count; i++)
@@ -253,6 +257,7 @@ namespace AlvaVio
         public void StartClient(string ip, int myPort)
         {
             Port = myPort;
+            this.stop = false;
             adresseIP = IPAddress.Parse(ip);
             ConnectToServeur = false;
             threadClient = new Thread(this.EcouteServeur);
@@ -269,8 +274,8 @@ namespace AlvaVio
         }
 
         /// <summary>
-        /// Client receive loop. A received "+++" or any read error closes the stream and calls
-        /// StopSocket, which also aborts this thread.
+        /// Client receive loop. A received "+++", the end of the stream (server closed) or any
+        /// read error closes the stream and calls StopSocket, which also aborts this thread.
         /// </summary>
         private void EcouteServeur()
         {
@@ -293,7 +298,7 @@ namespace AlvaVio
                             //lit un paquet réseau
                             int NBlus = nsClient.Read(receive, 0, receive.Length);
                             string buf2 = System.Text.Encoding.ASCII.GetString(receive, 0, NBlus);
-                            if (buf2 == "+++")
+                            if (NBlus == 0 || buf2 == "+++")
                             {
                                 //ferme le paquet
                                 nsClient.Close();
@@ -380,6 +385,7 @@ namespace AlvaVio
             if (socketServeur != null)
             {
                 //envoi au client concerné
+                lock (ListeClients.SyncRoot)
                 for (int i = 0; i < ListeClients.Count; i++)
                 {
                     Client cli = (Client)ListeClients[i];
@@ -406,6 +412,7 @@ namespace AlvaVio
             if (socketServeur != null)
             {
                 //envoi au client concerné
+                lock (ListeClients.SyncRoot)
                 for (int i = 0; i < ListeClients.Count; i++)
                 {
                     Client cli = (Client)ListeClients[i];
