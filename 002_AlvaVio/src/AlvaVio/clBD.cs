@@ -372,7 +372,7 @@ namespace AlvaVio
             // HIST(x) is read out as HIST_VAL and replaced in the formula by the constant 1. The
             // dot is changed to a comma so float.Parse reads it under a comma decimal culture.
             // Only the first occurrence is handled.
-            if (s1.Contains("HIST("))
+            if (s1.Contains("HIST(") && s1.IndexOf(")", s1.IndexOf("HIST(")) >= 0)
             {
                 int index = s1.IndexOf("HIST(");
                 string ssr = s1.Substring(index, s1.Length - index);
@@ -383,7 +383,7 @@ namespace AlvaVio
                 ssr = ssr.Substring(5, index - 5);
 
                 string val = ssr.Replace(".", ",");
-                dest.Parser.HIST_VAL = float.Parse(val);
+                dest.Parser.HIST_VAL = float.Parse(val, System.Globalization.NumberStyles.Float, new System.Globalization.NumberFormatInfo { NumberDecimalSeparator = "," });
                 ssr = "HIST(" + ssr + ")";
                 s1 = s1.Replace(ssr, "1");
             }
@@ -493,6 +493,7 @@ namespace AlvaVio
 
             dest.m_InitTab = new List<PointF>();
             dest.m_ActuTab = new List<PointF>();
+            dest.m_TmpTab = new List<PointF>();
             // copie du tableau de data
             dest.m_InitTab.AddRange(Signal[index].m_InitTab);
             dest.m_ActuTab.AddRange(Signal[index].m_ActuTab);
@@ -790,8 +791,8 @@ namespace AlvaVio
             // Assumes the saved copies are the last _NbreSauvegardes entries of Signal.
             Signal.RemoveRange(Signal.Count - (_NbreSauvegardes), _NbreSauvegardes);
             _FirstAdresseSauvegardes = -1;
-            // Leaves the last-index counter at 0, not at the remaining count.
-            _NbSignauxTable = 0;
+            // Sets the last-index counter to the last remaining entry.
+            _NbSignauxTable = (short)(Signal.Count - 1);
             _NbreSauvegardes = 0;
         }
 
@@ -799,8 +800,9 @@ namespace AlvaVio
         {
             // Assumes the manual entries are the last _NbSignauxManuel entries of Signal.
             Signal.RemoveRange(Signal.Count - (_NbSignauxManuel), _NbSignauxManuel);
-            _NbSignauxTable = 0;
+            _NbSignauxTable = (short)(Signal.Count - 1);
             _NbSignauxManuel = 0;
+            _NbreManuel = 0;
         }
 
         /// <summary>
@@ -812,6 +814,7 @@ namespace AlvaVio
             _FirstAdresseVirtuelle = -1;
             _FirstAdresseSauvegardes = -1;
             _NbSignauxManuel = 0;
+            _NbreManuel = 0;
             _NbreSauvegardes = 0;
             _NbreVirtuels = 0;
             _NbreNormal = 0;
@@ -968,9 +971,8 @@ namespace AlvaVio
                     }
                     else //ECAPTOO
                     {
-                        // This range stops at EA0_11, so an existing sensor on EA0_12 is never
-                        // found and replaced.
-                        if (Cur >= (int)ClBD.eEcaptoo.EA0_1 && Cur <= (int)ClBD.eEcaptoo.EA0_11) // 210-220
+                        // This range covers EA0_1 up to EA0_12.
+                        if (Cur >= (int)ClBD.eEcaptoo.EA0_1 && Cur <= (int)ClBD.eEcaptoo.EA0_12) // 210-221
                         {
                             if (Cur == NumSerie)
                             {
@@ -1015,6 +1017,8 @@ namespace AlvaVio
             {
                 CopyCapteurData(_FirstAdresseVirtuelle, Reco, Gamme, NameCapteur, NumSerie, Calibre, NomComplet, NumEcaptoo);
                 _FirstAdresseVirtuelle++;
+                if (_FirstAdresseSauvegardes >= 0)
+                    _FirstAdresseSauvegardes++;
                 _NbreNormal++;
                 CompteCapteurs();
                 return ((byte)(_FirstAdresseVirtuelle - 1));
@@ -1221,8 +1225,8 @@ namespace AlvaVio
         }
 
         /// <summary>
-        /// The serial uses _NbreManuel, which nothing shown increments, so each call gets 4000.
-        /// CopyCapteurData inserts at _NbSignauxManuel, while the manual flag is then set on entry
+        /// The serial uses _NbreManuel, raised on each call, so each entry gets its own serial.
+        /// CopyCapteurData appends at the end of the list, while the manual flag is then set on entry
         /// _NbSignauxTable, so both must point to the same entry.
         /// </summary>
         public void AddManuel(short Reco, byte Gamme, byte Calibre, string NomCapteur, string NomComplet)
@@ -1230,7 +1234,8 @@ namespace AlvaVio
             // Manual entries take serial numbers from 4000 upward, below SAVE, so RemoveAt classes
             // them as manual via the ZMEMO test.
             short NumSerie = (short)(+4000 + _NbreManuel);
-            CopyCapteurData(_NbSignauxManuel, Reco, Gamme, NomCapteur, NumSerie, Calibre, NomComplet, -1);
+            CopyCapteurData((short)Signal.Count, Reco, Gamme, NomCapteur, NumSerie, Calibre, NomComplet, -1);
+            _NbreManuel++;
             _NbSignauxManuel++;
             _NbSignauxTable++;
 
