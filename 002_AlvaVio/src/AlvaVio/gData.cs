@@ -1556,8 +1556,8 @@ namespace AlvaVio
 
             if (ClsVariables.Courbes.Signal[index].Virtuel.GrandeurVirtuel == true)
             {
-                Max = (Max * ClsVariables.Courbes.Signal[index].Virtuel.fGain) - ClsVariables.Courbes.Signal[index].Virtuel.fOffset;
-                Min = (Min * ClsVariables.Courbes.Signal[index].Virtuel.fGain) - ClsVariables.Courbes.Signal[index].Virtuel.fOffset;
+                Max = (Max * ClsVariables.Courbes.Signal[index].Virtuel.fGain) + ClsVariables.Courbes.Signal[index].Virtuel.fOffset;
+                Min = (Min * ClsVariables.Courbes.Signal[index].Virtuel.fGain) + ClsVariables.Courbes.Signal[index].Virtuel.fOffset;
             }
 
         }
@@ -2016,6 +2016,9 @@ namespace AlvaVio
                 case 3:
                     strVal2 = val.ToString("0.000");
                     break;
+                case 4:
+                    strVal2 = val.ToString("0.0000");
+                    break;
             }
 
 
@@ -2096,6 +2099,9 @@ namespace AlvaVio
                         break;
                     case 3:
                         strVal2 = val.ToString("0.000");
+                        break;
+                    case 4:
+                        strVal2 = val.ToString("0.0000");
                         break;
                 }
             }
@@ -2914,7 +2920,7 @@ namespace AlvaVio
             if (SigX.Info.RECO == 1127 && SigX.Info.Calibre == 1)
                 SigX.Info.Rythme = 60;
 
-            SigX.Graph.Couleur = TabColor[num];
+            SigX.Graph.Couleur = TabColor[num % TabColor.Length];
 
 
             ClsVariables.Courbes.Signal[num] = SigX;
