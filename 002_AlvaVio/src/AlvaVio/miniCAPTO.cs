@@ -140,6 +140,11 @@ namespace AlvaVio
                     {
                         num1 = 1000L;
                         this.ComSerie = ClsVariables.m_Detection.m_Liste[index].strCOM;
+                        if ((long)this.SSCom.ComOpen(this.ComSerie, 9600, false) < 0L)
+                        {
+                            num1 = 0L;
+                            continue;
+                        }
                         this.m_Adresse = AdressePort(this.ComSerie);
                         this.SSCom.Write("ZBIN\r");
                         this.ModeMultiMetre.Initialize();
@@ -712,9 +717,10 @@ namespace AlvaVio
                 this.FuncRecoiVal16bits(ref ValRecue);
                 this.ModeMultiMetre.ADC[0] = ValRecue;
             }
-            else
+            else if (str.Length >= 8)
                 this.ModeMultiMetre.ADC[0] = (int)(byte)str[4] + (int)str[5] * 256;
-            this.ModeMultiMetre.ADC[4] = (int)(byte)str[6] + (int)str[7] * 256;
+            if (str.Length >= 8)
+                this.ModeMultiMetre.ADC[4] = (int)(byte)str[6] + (int)str[7] * 256;
             if ((int)this.ModeMultiMetre.RECO[0] == 1023)
                 this.ModeMultiMetre.GAMME[0] = (byte)0;
             if ((int)this.ModeMultiMetre.RECO[0] == 1030)
@@ -870,7 +876,8 @@ namespace AlvaVio
                 Array.Sort<float>(iBuffer4);
                 this.ModeMultiMetre.FRONT[3] = (short)this.strTime[3].iBuffer[3];
             }
-            this.ModeDebug.strbuffer1 = (byte)str[3];
+            if (str.Length > 3)
+                this.ModeDebug.strbuffer1 = (byte)str[3];
             this.ModeDebug.EA4 = (byte)num1;
             return true;
         }
@@ -1118,6 +1125,8 @@ namespace AlvaVio
             if (ClsVariables.Courbes.Signal.Count == 0)
                 return false;
             string[] strArray = MDIGTI2.Default.ConfigUnitCmb.Text.Split(' ');
+            this.CODEUR_INCREMENTAL = false;
+            this.CODEUR_RADAR = false;
             this.BUFFER_H8 = "";
             this.ADRESSE_H8 = 0;
             this.OLD_TIME_H8 = 0.0f;
