@@ -64,6 +64,7 @@ namespace AlvaVio
         public void StartServer(int myPort)
         {
             ErreurPort = false;
+            stop = false;
             Port = myPort;
             // The receive loop blocks in Receive, so it runs on its own thread; StopSocket aborts
             // that thread to end the wait.
@@ -78,6 +79,7 @@ namespace AlvaVio
         public void StartServer()
         {
             ErreurPort = false;
+            stop = false;
             // A negative port makes ConnexionClient create an unbound UdpClient instead of
             // listening on a fixed port.
             Port = -1;
@@ -90,10 +92,18 @@ namespace AlvaVio
         {
             IPEndPoint ep = null;
 
-            if (Port < 0)
-                socketClient = new UdpClient();
-            else
-                socketClient = new UdpClient(Port);
+            try
+            {
+                if (Port < 0)
+                    socketClient = new UdpClient();
+                else
+                    socketClient = new UdpClient(Port);
+            }
+            catch (SocketException)
+            {
+                ErreurPort = true;
+                return;
+            }
             // stop is only read here, so a loop blocked in Receive leaves only when the socket is
             // closed or the thread aborted.
             while (!stop)
