@@ -46,7 +46,12 @@ namespace Compression
             ms.Position = 0;
             using (GZipStream zip = new GZipStream(ms, CompressionMode.Decompress))
             {
-               zip.Read(buffer, 0, buffer.Length);
+               int offset = 0;
+               int read;
+               while (offset < buffer.Length && (read = zip.Read(buffer, offset, buffer.Length - offset)) > 0)
+               {
+                  offset += read;
+               }
             }
             return Encoding.GetEncoding("iso-8859-1").GetString(buffer);
          }
