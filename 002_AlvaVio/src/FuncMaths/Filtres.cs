@@ -146,7 +146,7 @@ namespace FuncMaths
                     erreurs.Add(estimation - sortie);
                     for (j = 0; j < ORDRE - 1; j++)
                     {
-                        FILTRAGE_ADAPTATIF[j + 1] = FILTRAGE_ADAPTATIF[j + 1] + (Err * y[i - ORDRE + j].Y);
+                        FILTRAGE_ADAPTATIF[j + 1] = FILTRAGE_ADAPTATIF[j + 1] + (Err * y[i - ORDRE + j + 1].Y);
                     }
 
                     // Any exception, such as a list shorter than nombre, silently stops the
@@ -378,7 +378,8 @@ namespace FuncMaths
                     RIF_C.B4=(float)-Math.Pow (E,4);
                     return 4;
                 case tFILTRE.PASSE_HAUT:
-                    RIF_C.A0=1-E;
+                    RIF_C.A0=(float)((1.0 + E) / 2.0);
+                    RIF_C.A1=(float)-((1.0 + E) / 2.0);
                     RIF_C.B1=E;
                     return 4;
                 case tFILTRE.PASSE_BANDE:
