@@ -319,12 +319,18 @@ namespace FuncMaths
                         }
                     }
                 }
+                // Without two zero crossings no frequency is given.
+                ValFreq = 0;
                 bool ok = GetZERO(y, (float)valMax, out ZERO1, ref start1, Seuil: 0.5);
+                if (!ok || dT * freq <= 0)
+                    return;
                 // The second zero search starts about one period, 1/(dT·freq) samples, after the
                 // first crossing, minus 10 samples. The frequency is then 1/(distance between the
                 // two zeros), rounded to 2 decimals.
                 start2 = start1 + ((int)((1 / (dT * freq)) - 10));
                 ok = GetZERO(y, (float)valMax, out ZERO2, ref start2, Seuil: 0.5);
+                if (!ok)
+                    return;
 
                  ValFreq = Math.Abs(Math.Round((1 / (ZERO2.X - ZERO1.X)), 2));
                  eff = 0;
