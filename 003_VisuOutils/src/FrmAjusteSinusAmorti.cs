@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace VisuOutils
@@ -84,10 +85,10 @@ namespace VisuOutils
                 i = 4;
             }
             float Value;
-            // Swapping "." for "," lets a period typed by the user parse as a decimal under a
-            // comma-decimal culture. If parsing fails (empty box, a lone "-"), TryParse leaves
+            // Swapping "." for the culture's decimal separator lets a period typed by the user parse
+            // as a decimal under any culture. If parsing fails (empty box, a lone "-"), TryParse leaves
             // Value at 0, and that 0 is stored.
-            float.TryParse((sender as TextBox).Text.Replace(".", ","), out Value);
+            float.TryParse((sender as TextBox).Text.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator), out Value);
             // This writes on every key release, so the caller's array follows the text while the
             // user types.
             this.pOutil[i].Value = Value;
@@ -227,7 +228,7 @@ namespace VisuOutils
             float Value;
             // An unparsable box steps from 0. Under a comma-decimal culture, "1.5" becomes "1,5",
             // and a ">>" click gives 2.
-            float.TryParse(t.Text.Replace(".",","), out Value);
+            float.TryParse(t.Text.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator), out Value);
             Value += fl;
             this.pOutil[i].Value = Value;
             // The new value is written back in the current culture's format, so the box shows a
