@@ -1362,14 +1362,16 @@ namespace VisuOutils
 		   if ((Single.IsInfinity(a1)) || (Single.IsInfinity(b1)))
 			   return false;
 
-			// For a non-vertical segment, each integer pixel column from a1 to b1 is walked and
-			// the point is tested against a box of ±4 px in X and ±10 px around the line's Y. The
-			// cost grows with the segment's pixel width.
+			// For a non-vertical segment, only the pixel columns a1 + k within ±4 px of _X are
+			// walked, and the point is tested against a box of ±4 px in X and ±10 px around the
+			// line's Y.
 			if (((float)BB.X - AA.X) != 0)
 			{
 				Pente = ((BB.Y - AA.Y) / (BB.X - AA.X));
 				ordbor = AA.Y - Pente * AA.X;
-				for (i = a1; i <= b1; i++)
+				float debut = a1;
+				if (_X - 4 > a1) debut = (float)(a1 + Math.Floor((double)_X - 4 - a1));
+				for (i = debut; (i <= b1) && (i <= _X + 4); i++)
 				{
 					int Y = (int)((Pente * i) + ordbor);
 					//réalisation de la vérification dans le carré
@@ -2503,8 +2505,8 @@ namespace VisuOutils
 				}
 
 				// The end is removed first so that F1 and F2 stay valid indices. Removing the
-				// start first would shift F2. An empty window makes tempData empty and the Count -
-				// 1 index below throws.
+				// start first would shift F2. An empty window leaves tempData empty, and the
+				// maximum then falls back to the level of the window line.
 				NewData.RemoveRange(F2, NewData.Count - F2);
 				NewData.RemoveRange(0,  F1);
 
@@ -2515,11 +2517,11 @@ namespace VisuOutils
 					tempData[i] = NewData[i].Y;
 				}
 
-				double temp1 = tempData[Count - 1];
+				double temp1 = Count > 0 ? tempData[Count - 1] : 0;
 
 				double  delta = _PT2.X - _PT1.X;
 				if (_PT1.X > _PT2.X) delta = _PT1.X - _PT2.X;
-				float tMax = (float)Analyse.MAX(tempData);
+				float tMax = Count > 0 ? (float)Analyse.MAX(tempData) : _PT2.Y;
 				_PT3 = new PointF(GetPtX(Zoom,_rec.Width / 2, Mode), tMax);
 				_PT4 = new PointF(GetPtX(Zoom, _rec.Width / 2, Mode), GetPtY(Zoom, _rec.Height / 2));
 
