@@ -1668,7 +1668,7 @@ namespace VisuControls
             else
             {
                 this.CmbGammeFreq.SelectedIndex = (int)mid;
-                this.SlideFreq.Value = result;
+                this.SlideFreq.Value = ((int)mid < 2) ? result * 100 : result;
                 this.lblFreq.Text = this.MiseEnFormeString(val1,"Hz");
             }
 

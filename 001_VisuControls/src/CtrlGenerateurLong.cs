@@ -412,8 +412,7 @@ namespace VisuControls
 
                 // Setting OptSinus.Checked already runs the handler through CheckedChanged. The
                 // explicit call for that button then returns early because OldSender already
-                // matches. For value 8, obj stays null and the handler only clears the button
-                // highlights before redrawing.
+                // matches.
                 switch (_TYPE_SIGNAL)
                 {
                     case 0:
@@ -452,6 +451,7 @@ namespace VisuControls
                         break;
 
                     case 8:
+                        obj = optCarre;
                         optCarre.Checked = true;
                         break;
                 }
@@ -582,8 +582,9 @@ namespace VisuControls
             int i;
             string strFichierConfig = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\AlvaVio\\GTI2Gene.cfg";
             
-            // Rewrites the whole file, one formula per line. The AlvaVio folder must already
-            // exist, or the writer throws.
+            // Rewrites the whole file, one formula per line. The AlvaVio folder is created when
+            // missing.
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(strFichierConfig));
             System.IO.StreamWriter FicConfig = new System.IO.StreamWriter(strFichierConfig);
             
             for (i = 0; i <= strFonctions.Length - 1; i++)
