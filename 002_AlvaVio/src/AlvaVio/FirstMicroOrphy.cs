@@ -346,12 +346,22 @@ namespace AlvaVio
 			PictAxeType.Top = PictGraphe.Top + PictGraphe.Height / 2 + PictAxeX.Width / 2 + PictAxeX.Height + 5;
 			Refresh();
 			// A new buffer is allocated on each resize, covering the whole form size so it always
-			// spans the graph.
+			// spans the graph; the previous one is disposed first.
 			context = BufferedGraphicsManager.Current;
 			context.MaximumBuffer = new Size(PictGraphe.Width + 1, PictGraphe.Height + 1);
-			grafx = context.Allocate(PictGraphe.CreateGraphics(), new Rectangle(0, 0, Width, Height));
+			if (grafx != null)
+			{
+				grafx.Dispose();
+			}
+			using (Graphics target = PictGraphe.CreateGraphics())
+			{
+				grafx = context.Allocate(target, new Rectangle(0, 0, Width, Height));
+			}
 			DrawToBuffer(grafx.Graphics, 0);
-			grafx.Render(Graphics.FromHwnd(PictGraphe.Handle));
+			using (Graphics screen = Graphics.FromHwnd(PictGraphe.Handle))
+			{
+				grafx.Render(screen);
+			}
 			timer2.Enabled = true;
 			if (MODE_MULTI)
 			{
