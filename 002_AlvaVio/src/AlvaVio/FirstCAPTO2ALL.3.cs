@@ -185,7 +185,8 @@ namespace AlvaVio
 			else if (sender == PictAxeY14) i = 13;
 			else if (sender == PictAxeY15) i = 14;
 			else if (sender == PictAxeY16) i = 15;
-
+			// Labels skip the X signal, so label slots at or past it map one curve further.
+			if (SignalAxeX >= 0 && i >= SignalAxeX) i++;
 
 			// Only signals with Numserie 210 or above can be edited. Lower values do nothing.
 			if (ClsVariables.Courbes.Signal[i].Numserie >= 210)

@@ -56,6 +56,10 @@ namespace AlvaVio {
 			if (sender == this.PictAxeY16) {
 			    Index = 15;
 			}
+			// Labels skip the X signal, so label slots at or past it map one curve further.
+			if (SignalAxeX >= 0 && Index >= SignalAxeX) {
+			    Index++;
+			}
 			if (ClsVariables.Courbes.Signal[Index].Numserie >= 232) {
 			    FrmModifCapteurSTD.Default.Lance(Index, true, false);
 			}

@@ -895,8 +895,8 @@ namespace AlvaVio
 
 		private void PictAxeY_floatClick(object sender, EventArgs e)
 		{
-			// PictAxeY1 to PictAxeY16 select signals 0 to 15. Only signals with address 228 or
-			// above open the sensor editor.
+			// PictAxeY1 to PictAxeY16 select signals 0 to 15, past the X signal as the labels skip
+			// it. Only signals with address 228 or above open the sensor editor.
 			int b = 0;
 			if (sender == this.PictAxeY1)
 			{
@@ -961,6 +961,10 @@ namespace AlvaVio
 			if (sender == this.PictAxeY16)
 			{
 				b = 15;
+			}
+			if (SignalAxeX >= 0 && b >= SignalAxeX)
+			{
+				b++;
 			}
 			if (ClsVariables.Courbes.Signal[b].Numserie >= 228)
 			{
