@@ -614,6 +614,7 @@ namespace AlvaVio
                             ClsVariables.Courbes.RemoveAt((short)num5);
                         }
 
+                        gData.AxeX_ALL = SignalAxeX;
                         // Updating Old inside the loop still lets the remaining passes run,
                         // because the loop does not test it.
                         OldDB15[b2] = ActuDB15[b2];

@@ -657,6 +657,7 @@ namespace AlvaVio
 				if (SignalAxeX == ClsVariables.Courbes.IsPresent(FObjetMoveName))
 				{
 					SignalAxeX = -1;
+					gData.AxeX_ALL = SignalAxeX;
 					PictAxeX.Text = "";
 					PictAxeX.Image = ImageList1.Images[1];
 				}
@@ -758,6 +759,7 @@ namespace AlvaVio
 						SignalAxeX = -1;
 					}
 					ClsVariables.Courbes.RemoveAt(courbeIndex);
+					gData.AxeX_ALL = SignalAxeX;
 				}
 				RefreshEcran();
 			}

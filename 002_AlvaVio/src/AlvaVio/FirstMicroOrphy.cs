@@ -665,6 +665,7 @@ namespace AlvaVio
 							SignalAxeX = -1;
 						}
 						ClsVariables.Courbes.RemoveAt((short)radarIndex);
+						gData.AxeX_ALL = SignalAxeX;
 					}
 					gData.AjouteCapteurDansListe(reco, Orphys.OrphyLABDetect.GAMME[0], (byte)FObjetMove, 0);
 					FObjetMoveName = "C1";
@@ -692,6 +693,7 @@ namespace AlvaVio
 				if (SignalAxeX == ClsVariables.Courbes.IsPresent(FObjetMoveName))
 				{
 					SignalAxeX = -1;
+					gData.AxeX_ALL = SignalAxeX;
 					PictAxeX.Text = "";
 					PictAxeX.Image = ImageList1.Images[1];
 				}
@@ -793,6 +795,7 @@ namespace AlvaVio
 						SignalAxeX = -1;
 					}
 					ClsVariables.Courbes.RemoveAt(index);
+					gData.AxeX_ALL = SignalAxeX;
 				}
 				RefreshEcran();
 			}
@@ -2138,6 +2141,7 @@ namespace AlvaVio
 								}
 								ClsVariables.Courbes.RemoveAt(index3);
 							}
+							gData.AxeX_ALL = SignalAxeX;
 							OldDB15[(int)b] = ActuDB15[(int)b];
 						}
 					}

@@ -295,6 +295,7 @@ namespace AlvaVio
                                 }
                                 ClsVariables.Courbes.RemoveAt(ttEA);
                             }
+                            gData.AxeX_ALL = SignalAxeX;
                             // Recording the new value here stops the removal from running again on
                             // later ticks until the detected sensor changes once more.
                             OldDB15[i] = ActuDB15[i];

@@ -201,6 +201,7 @@ namespace AlvaVio
                                     SignalAxeX = -1;
                                 }
                                 ClsVariables.Courbes.RemoveAt((short)posTemp);
+                                gData.AxeX_ALL = SignalAxeX;
                             }
 
                             // ret is set to 1 just above, so the add always runs.
@@ -241,6 +242,7 @@ namespace AlvaVio
                     if (SignalAxeX == ClsVariables.Courbes.IsPresent(FObjetMoveName))
                     {
                         SignalAxeX = -1;
+                        gData.AxeX_ALL = SignalAxeX;
                         PictAxeX.Text = "";
                         PictAxeX.Image = ImageList1.Images[1];
                     }
@@ -394,6 +396,7 @@ namespace AlvaVio
                                 SignalAxeX = -1;
                             }
                             ClsVariables.Courbes.RemoveAt(sigtemp);
+                            gData.AxeX_ALL = SignalAxeX;
                         }
                         RefreshEcran();
                     }

@@ -253,6 +253,7 @@ namespace AlvaVio
 							}
 							ClsVariables.Courbes.RemoveAt((short)indexLettre);
 						}
+						gData.AxeX_ALL = this.SignalAxeX;
 						this.OldDB15[(int)b] = this.ActuDB15[(int)b];
 					}
 				}
