@@ -3591,7 +3591,7 @@ public class FrmGraphPlus : Form
 
     /// <summary>
     /// Takes the first or second calibre range depending on Info.Calibre. A virtual quantity maps
-    /// both ends through value * fGain - fOffset; 10 with gain 2 and offset 1 gives 19. The
+    /// both ends through value * fGain + fOffset; 10 with gain 2 and offset 1 gives 21. The
     /// parameter order is Min, then Max.
     /// </summary>
     public void CalculCalibreMaxMin(int index, ref float Min, ref float Max)
@@ -3608,8 +3608,8 @@ public class FrmGraphPlus : Form
         }
         if (m_refSignaux[index].Virtuel.GrandeurVirtuel)
         {
-            Max = Max * m_refSignaux[index].Virtuel.fGain - m_refSignaux[index].Virtuel.fOffset;
-            Min = Min * m_refSignaux[index].Virtuel.fGain - m_refSignaux[index].Virtuel.fOffset;
+            Max = Max * m_refSignaux[index].Virtuel.fGain + m_refSignaux[index].Virtuel.fOffset;
+            Min = Min * m_refSignaux[index].Virtuel.fGain + m_refSignaux[index].Virtuel.fOffset;
         }
     }
 
