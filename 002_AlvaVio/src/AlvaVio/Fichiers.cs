@@ -1626,7 +1626,7 @@ namespace AlvaVio
                 SignalTempo.Graph.TypeRepereSignal = TP.CAPTEUR[i].Forme;
                 SignalTempo.Info.NomSignal = TP.CAPTEUR[i].Nom;
                 SignalTempo.Info.NomSignalComplet = TP.CAPTEUR[i].Nom;
-                SignalTempo.Graph.Couleur = gData.TabColor[ClsVariables.Courbes.Signal.Count];
+                SignalTempo.Graph.Couleur = gData.TabColor[ClsVariables.Courbes.Signal.Count % gData.TabColor.Length];
 
                 SignalTempo.Math.TensionMIN = TP.CAPTEUR[i].Min;
                 SignalTempo.Math.TensionMAX = TP.CAPTEUR[i].Max;

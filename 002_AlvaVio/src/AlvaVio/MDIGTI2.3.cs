@@ -442,7 +442,7 @@ namespace AlvaVio
                 _TmpSignal.Info.NomSignalComplet = txtSaisieClavierNom.Text;
                 // The colour is picked by the current number of signals, before the new one is
                 // added.
-                _TmpSignal.Graph.Couleur = gData.TabColor[ClsVariables.Courbes.Signal.Count];
+                _TmpSignal.Graph.Couleur = gData.TabColor[ClsVariables.Courbes.Signal.Count % gData.TabColor.Length];
                 _TmpSignal.Math.TensionMIN = 0;
                 _TmpSignal.Math.TensionMAX = 10;
                 float _Val;
@@ -999,7 +999,7 @@ namespace AlvaVio
 
                 _TmpSignal.Info.NomSignal = txtSpectroNomCapteur.Text;
                 _TmpSignal.Info.NomSignalComplet = txtSpectroNomCapteur.Text;
-                _TmpSignal.Graph.Couleur = gData.TabColor[ClsVariables.Courbes.Signal.Count];
+                _TmpSignal.Graph.Couleur = gData.TabColor[ClsVariables.Courbes.Signal.Count % gData.TabColor.Length];
                 _TmpSignal.Math.TensionMIN = 0;
                 _TmpSignal.Math.TensionMAX = 10;
                 float _Val;

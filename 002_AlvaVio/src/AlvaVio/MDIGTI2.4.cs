@@ -206,9 +206,9 @@ namespace AlvaVio
 					signal.Initialize();
 					signal.Info.NomSignal = txtSpectroNomCapteur.Text;
 					signal.Info.NomSignalComplet = txtSpectroNomCapteur.Text;
-					// The palette is indexed by the current signal count, so it needs more colours
-					// than there are signals.
-					signal.Graph.Couleur = gData.TabColor[ClsVariables.Courbes.Signal.Count];
+					// The palette is indexed by the current signal count, and starts again after its
+					// last colour.
+					signal.Graph.Couleur = gData.TabColor[ClsVariables.Courbes.Signal.Count % gData.TabColor.Length];
 					signal.Math.TensionMIN = 0f;
 					signal.Math.TensionMAX = 10f;
 					// float.TryParse leaves 0 when these boxes do not hold a number in the current
@@ -258,7 +258,7 @@ namespace AlvaVio
 					signal.Initialize();
 					signal.Info.NomSignal = txtSaisieClavierNom.Text;
 					signal.Info.NomSignalComplet = txtSaisieClavierNom.Text;
-					signal.Graph.Couleur = gData.TabColor[ClsVariables.Courbes.Signal.Count];
+					signal.Graph.Couleur = gData.TabColor[ClsVariables.Courbes.Signal.Count % gData.TabColor.Length];
 					signal.Math.TensionMIN = 0f;
 					signal.Math.TensionMAX = 10f;
 					float.TryParse(txtSaisieClavierMin.Text, out signal.Math.CalibreMoins);
