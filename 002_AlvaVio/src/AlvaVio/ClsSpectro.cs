@@ -652,7 +652,7 @@ namespace AlvaVio
                 {
                     Array.Resize<float>(ref _buffer, _buffer.Length - (900 - _FiltreHaut));
                     _out = new float[_buffer.Length - (_FiltreBas - 400)];
-                    Array.Copy(_buffer, _out, _buffer.Length - (_FiltreBas - 400));
+                    Array.Copy(_buffer, _FiltreBas - 400, _out, 0, _buffer.Length - (_FiltreBas - 400));
                 }
                 else
                 {
