@@ -171,13 +171,13 @@ namespace AlvaVio
 		if(chkPRETRIG.Checked==true) tp.Acqui.Pretrig =1;
 
 		// int.Parse and float.Parse throw on empty or non-numeric text here, unlike the TryParse
-		// calls further down, which leave zero in the field.
+		// calls, which leave zero in the field.
 		tp.Acqui.NbPts = int.Parse(ConfigNbPointsTxt.Text);
 		tp.Acqui.Temps = gData.CalculTempsEnSeconde(ConfigUnitCmb.Text);
 		tp.Acqui.ClavierNom = txtSaisieClavierNom.Text;
 		tp.Acqui.ClavierUnite = txtSaisieClavierUnite.Text;
-		tp.Acqui.ClavierMax = float.Parse(txtSaisieClavierMx.Text);
-		tp.Acqui.ClavierMin = float.Parse(txtSaisieClavierMin.Text);
+		float.TryParse(txtSaisieClavierMx.Text, out tp.Acqui.ClavierMax);
+		float.TryParse(txtSaisieClavierMin.Text, out tp.Acqui.ClavierMin);
         tp.Acqui.valEchLong = float.Parse(txtLongPointValue.Text);
         tp.Acqui.valTimeLong = float.Parse(txtLongDureeVal.Text);
         tp.Acqui.unitEchLong = cmbLongPointUnit.SelectedIndex;
