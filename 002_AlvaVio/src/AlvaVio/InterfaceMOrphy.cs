@@ -111,8 +111,8 @@ namespace AlvaVio
 			if (dest.IsOpen && (dest.BytesToRead > 0))
 			{
 				char[] buffConvert = new char[dest.BytesToRead];
-				dest.Read(buffConvert, 0, dest.BytesToRead);
-				retour = new string(buffConvert);
+				int lus = dest.Read(buffConvert, 0, buffConvert.Length);
+				retour = new string(buffConvert, 0, lus);
 			}
 			return retour;
 		}

@@ -214,8 +214,8 @@ namespace AlvaVio
             if (dest.IsOpen && dest.BytesToRead > 0)
             {
                 char[] chArray = new char[dest.BytesToRead];
-                dest.Read(chArray, 0, dest.BytesToRead);
-                str = new string(chArray);
+                int lus = dest.Read(chArray, 0, chArray.Length);
+                str = new string(chArray, 0, lus);
             }
             return str;
         }
