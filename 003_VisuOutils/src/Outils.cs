@@ -2827,11 +2827,12 @@ namespace VisuOutils
 					tempData[i] = NewData[i].Y;
 				}
 
-				double temp1 = tempData[Count - 1];
+				// An empty window falls back to the level of the window line.
+				double temp1 = Count > 0 ? tempData[Count - 1] : _PT2.Y;
 
 				double temp2 = _PT2.X - _PT1.X;
 				if (_PT1.X > _PT2.X) temp2 = _PT1.X - _PT2.X;
-				float max = (float)Analyse.MAX(tempData);
+				float max = Count > 0 ? (float)Analyse.MAX(tempData) : _PT2.Y;
 				_PT3 = new PointF(GetPtX(Zoom, _rec.Width / 2, Mode), max);
 				// The initial guesses are: _PT4 a quarter of the window after PT1 (period handle),
 				// _PT6 at PT1 with a Y of two thirds of the maximum (phase), _PT5 at the plot
@@ -3222,9 +3223,10 @@ namespace VisuOutils
 					tempData[i] = NewData[i].Y;
 				}
 
-				float temp1 = (float)tempData[Count - 1];
+				// An empty window falls back to the level of the window line.
+				float temp1 = Count > 0 ? (float)tempData[Count - 1] : _PT2.Y;
 				float temp2 = _PT1.X < _PT2.X ? _PT2.X - _PT1.X : _PT1.X - _PT2.X;
-				float max = (float)Analyse.MAX(tempData);
+				float max = Count > 0 ? (float)Analyse.MAX(tempData) : _PT2.Y;
 				// P3 starts at the left end with the maximum Y, and P7 starts at the right end. P3
 				// to P7 defines the linear amplitude envelope C·t + D.
 				_PT3 = _PT1.X < _PT2.X ? new PointF(_PT1.X, max) : new PointF(_PT2.X, max);
