@@ -90,15 +90,15 @@ namespace AlvaVio.Tests
 
         /// <summary>
         /// Glisse une entrée de la page sur l'axe Y : "zone" ou "zone:ligne" (ligne choisie dans la
-        /// liste qu'ouvre la zone, la première sinon).
+        /// liste qu'ouvre la zone, la première sinon), ou sur un autre axe.
         /// </summary>
-        static void Glisse(Form page, string zone)
+        static void Glisse(Form page, string zone, string axeCible = "PictAxeY")
         {
             string[] z = zone.Split(':');
             System.Reflection.BindingFlags prive = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
             page.GetType().GetMethod("Controls_MouseDown", prive).Invoke(page, new object[] { CapteursBoitiersTests.Champ(page, z[0]), new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
             if (z.Length > 1) page.GetType().GetField("FObjetMove", prive).SetValue(page, int.Parse(z[1]) + 1);
-            Control axe = (Control)CapteursBoitiersTests.Champ(page, "PictAxeY");
+            Control axe = (Control)CapteursBoitiersTests.Champ(page, axeCible);
             Cursor.Position = axe.PointToScreen(new Point(axe.Width / 2, axe.Height / 2));
             page.GetType().GetMethod("FirstPage_DragDrop", prive).Invoke(page, new object[] { page, null });
         }
@@ -182,6 +182,38 @@ namespace AlvaVio.Tests
                 Sinus(voies[0], 50, 2);
                 Sinus(voies[1], 100, 1);
             }
+        }
+
+        /// <summary>
+        /// Multimex sans capteur sur C1 : la voie EA0 de la prise glissée sur l'axe Y, sa voie EA1
+        /// sur l'axe X, qui prend la courbe EA1_1.
+        /// </summary>
+        [Fact]
+        public void Multimex_voie_de_la_prise_sans_capteur_sur_l_axe_X()
+        {
+            int etape = 0;
+            string texteX = null;
+            short signalX = -2;
+            using (new SimulateurSerie("multimex.py", "/dev/ttyUSB3", "--capteurs", "0"))
+                CapteursBoitiersTests.Lance(f =>
+                {
+                    if (f is FirstCAPTO2ALL && etape == 0 && ((Label)CapteursBoitiersTests.Champ(f, "Zone_EA0")).Text == "Prise C1")
+                    {
+                        Glisse(f, "Zone_EA0:0");
+                        Glisse(f, "Zone_EA0:1", "PictAxeX");
+                        texteX = ((Control)CapteursBoitiersTests.Champ(f, "PictAxeX")).Text;
+                        signalX = (short)CapteursBoitiersTests.Champ(f, "SignalAxeX");
+                        if (DemarrageTests.Clique(f, "Acquisition")) etape = 1;
+                    }
+                    else if (f is MDIGTI2 && f.Enabled && f.Visible && etape == 1)
+                    {
+                        etape = 2;
+                        CapteursBoitiersTests.Quitte(f);
+                    }
+                });
+            Assert.Equal(2, etape);
+            Assert.Equal("EA1_1", texteX);
+            Assert.Equal(1, signalX);   // EA0_1 puis EA1_1 dans la liste des courbes
         }
         /// <summary>
         /// ORPHY LAB sans capteur sur C1 : la prise offre ses deux voies (EA0, EA4 : 0 - 3,5 V),

@@ -118,14 +118,15 @@ namespace AlvaVio.Tests
         /// Saisie manuelle (burette) : à chaque pas, les voies sont lues et la valeur tapée dans
         /// FrmSaisieManuelle validée ; deux valeurs tapées (« abc », refusée, ne fait pas de point)
         /// puis la fenêtre de saisie fermée, qui arrête la course. Chaque voie a deux points, les
-        /// voltmètres la tension de leur voie, le signal clavier les valeurs tapées.
+        /// voltmètres la tension de leur voie, le signal clavier les valeurs tapées. La case du
+        /// minimum de la saisie clavier est laissée vide.
         /// </summary>
         [Fact]
         public void Pas_a_pas_deux_valeurs_tapees_au_clavier()
         {
             string[] tapees = { "1,5", "abc", "3.25" };
             int pas = 0;
-            List<PointF>[] voies = Acquisition("0:1:1.5,0:1:-0.5", mdi => mdi.RadioModeManuel.Checked = true, (tic, mdi) =>
+            List<PointF>[] voies = Acquisition("0:1:1.5,0:1:-0.5", mdi => { mdi.RadioModeManuel.Checked = true; mdi.txtSaisieClavierMin.Text = ""; }, (tic, mdi) =>
             {
                 FrmSaisieManuelle saisie = Application.OpenForms.OfType<FrmSaisieManuelle>().FirstOrDefault();
                 // fenêtre ouverte, et le pas précédent pris par la boucle d'acquisition

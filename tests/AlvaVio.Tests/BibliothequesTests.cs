@@ -77,6 +77,13 @@ namespace AlvaVio.Tests
                 foreach (float v in gene.SIGNAL) { max = Math.Max(max, v); min = Math.Min(min, v); }
                 Assert.Equal(3, max, 1);
                 Assert.Equal(-1, min, 1);
+                // un signal continu (10 points) puis de nouveau le sinus : il retrouve ses 1000 points
+                gene.FncUpdate(2, 1, 50, "Hz", 50, "", 1, true);
+                gene.FncUpdate(2, 1, 50, "Hz", 50, "", 2, true);
+                Assert.True(gene.SIGNAL.Length > 100);
+                // un carré (type 8) après le sinus reste un carré
+                gene.FncUpdate(2, 1, 50, "Hz", 50, "", 8, true);
+                Assert.Equal(8, gene._TYPE_SIGNAL);
             }
         }
     }

@@ -512,6 +512,10 @@ namespace AlvaVio.Tests
                 m.WindowsMenu.HideDropDown();
                 Assert.Contains(fenetres, t => t.Contains("Feuille 1"));
                 Assert.Contains(fenetres, t => t.Contains("Feuille 2"));
+                // superposition gardée puis effacée : les deux courbes de l'acquisition restent dans la base
+                gData.Superposition_Ajoute();
+                gData.Superposition_Efface();
+                Assert.Equal(1, ClsVariables.Courbes.IsPresent(Voies[1], 0));
             });
         }
     }

@@ -112,5 +112,24 @@ namespace AlvaVio.Tests
             // acquisition temporelle : les feuilles de l'élève ont l'axe des temps
             Assert.Contains("acquisition -1", lignes);
         }
+
+        /// <summary>
+        /// Le poste du professeur se ferme : le poste élève cesse de lire (plus de messages vides).
+        /// </summary>
+        [Fact]
+        public void Eleve_deconnecte_quand_le_professeur_ferme()
+        {
+            System.Net.Sockets.TcpListener professeur = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            professeur.Start();
+            TCPSockets eleve = new TCPSockets();
+            int recus = 0;
+            eleve.OnReceiveData += (s, ip, message) => System.Threading.Interlocked.Increment(ref recus);
+            eleve.StartClient("127.0.0.1", ((System.Net.IPEndPoint)professeur.LocalEndpoint).Port);
+            professeur.AcceptSocket().Close();
+            professeur.Stop();
+            System.Threading.Thread.Sleep(500);
+            eleve.StopSocket();
+            Assert.Equal(0, recus);
+        }
     }
 }

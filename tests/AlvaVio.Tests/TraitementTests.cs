@@ -21,6 +21,26 @@ namespace AlvaVio.Tests
             Assert.Equal(5, freq, 1);
             Assert.Equal(3, max, 2);
             Assert.Equal(-1, min, 2);
+            // un signal qui ne passe pas par zéro (de 2 à 4 V) n'a pas de fréquence mesurée
+            y.Clear();
+            for (int i = 0; i < 1000; i++) y.Add(new PointF(i / 1000f, (float)(Math.Sin(2 * Math.PI * 5 * i / 1000.0) + 3)));
+            Traitement.CalculStat(y.Count, y, ref min, ref max, ref eff, ref moy, ref offset, ref freq);
+            Assert.Equal(0, freq);
+        }
+
+        [Fact]
+        public void Filtre_passe_haut_retire_la_composante_continue()
+        {
+            // 1 V continu et un sinus de 1 V à 100 Hz, échantillonnés à 1 kHz ; coupure à 5 Hz
+            List<PointF> x = new List<PointF>();
+            for (int i = 0; i < 1000; i++) x.Add(new PointF(i / 1000f, (float)(1 + Math.Sin(2 * Math.PI * 100 * i / 1000.0))));
+            List<PointF> s = new List<PointF>(x);
+            Filtres.FILTRE_FREQUENCE = 1000;
+            Filtres.FiltreHAUT_FIR(5, 5, x.Count, x, ref s);
+            double moy = 0, amplitude = 0;
+            for (int i = 500; i < 1000; i++) { moy += s[i].Y / 500; amplitude = Math.Max(amplitude, s[i].Y); }
+            Assert.InRange(moy, -0.05, 0.05);
+            Assert.InRange(amplitude, 0.9, 1.05);
         }
     }
 }
