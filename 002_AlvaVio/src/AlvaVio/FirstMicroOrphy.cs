@@ -346,12 +346,22 @@ namespace AlvaVio
 			PictAxeType.Top = PictGraphe.Top + PictGraphe.Height / 2 + PictAxeX.Width / 2 + PictAxeX.Height + 5;
 			Refresh();
 			// A new buffer is allocated on each resize, covering the whole form size so it always
-			// spans the graph.
+			// spans the graph; the previous one is disposed first.
 			context = BufferedGraphicsManager.Current;
 			context.MaximumBuffer = new Size(PictGraphe.Width + 1, PictGraphe.Height + 1);
-			grafx = context.Allocate(PictGraphe.CreateGraphics(), new Rectangle(0, 0, Width, Height));
+			if (grafx != null)
+			{
+				grafx.Dispose();
+			}
+			using (Graphics target = PictGraphe.CreateGraphics())
+			{
+				grafx = context.Allocate(target, new Rectangle(0, 0, Width, Height));
+			}
 			DrawToBuffer(grafx.Graphics, 0);
-			grafx.Render(Graphics.FromHwnd(PictGraphe.Handle));
+			using (Graphics screen = Graphics.FromHwnd(PictGraphe.Handle))
+			{
+				grafx.Render(screen);
+			}
 			timer2.Enabled = true;
 			if (MODE_MULTI)
 			{
@@ -646,7 +656,16 @@ namespace AlvaVio
 					int radarIndex = ClsVariables.Courbes.IsPresentReco(1085);
 					if (Orphys.OrphyLABDetect.RECO[0] == 1085 && radarIndex >= 0)
 					{
-						ClsVariables.Courbes.RemoveAt(0);
+						if (SignalAxeX > radarIndex)
+						{
+							SignalAxeX--;
+						}
+						else if (SignalAxeX == radarIndex)
+						{
+							SignalAxeX = -1;
+						}
+						ClsVariables.Courbes.RemoveAt((short)radarIndex);
+						gData.AxeX_ALL = SignalAxeX;
 					}
 					gData.AjouteCapteurDansListe(reco, Orphys.OrphyLABDetect.GAMME[0], (byte)FObjetMove, 0);
 					FObjetMoveName = "C1";
@@ -674,6 +693,7 @@ namespace AlvaVio
 				if (SignalAxeX == ClsVariables.Courbes.IsPresent(FObjetMoveName))
 				{
 					SignalAxeX = -1;
+					gData.AxeX_ALL = SignalAxeX;
 					PictAxeX.Text = "";
 					PictAxeX.Image = ImageList1.Images[1];
 				}
@@ -775,6 +795,7 @@ namespace AlvaVio
 						SignalAxeX = -1;
 					}
 					ClsVariables.Courbes.RemoveAt(index);
+					gData.AxeX_ALL = SignalAxeX;
 				}
 				RefreshEcran();
 			}
@@ -2120,6 +2141,7 @@ namespace AlvaVio
 								}
 								ClsVariables.Courbes.RemoveAt(index3);
 							}
+							gData.AxeX_ALL = SignalAxeX;
 							OldDB15[(int)b] = ActuDB15[(int)b];
 						}
 					}
@@ -2642,6 +2664,11 @@ namespace AlvaVio
 			if (sender == PictAxeY8)
 			{
 				voie = 7;
+			}
+			// Labels skip the X signal, so label slots at or past it map one curve further.
+			if (SignalAxeX >= 0 && voie >= SignalAxeX)
+			{
+				voie++;
 			}
 			// Only signals with Numserie 232 or above can be edited.
 			if (ClsVariables.Courbes.Signal[voie].Numserie >= 232)

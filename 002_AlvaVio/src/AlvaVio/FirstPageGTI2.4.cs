@@ -253,6 +253,7 @@ namespace AlvaVio
 							}
 							ClsVariables.Courbes.RemoveAt((short)indexLettre);
 						}
+						gData.AxeX_ALL = this.SignalAxeX;
 						this.OldDB15[(int)b] = this.ActuDB15[(int)b];
 					}
 				}
@@ -895,8 +896,8 @@ namespace AlvaVio
 
 		private void PictAxeY_floatClick(object sender, EventArgs e)
 		{
-			// PictAxeY1 to PictAxeY16 select signals 0 to 15. Only signals with address 228 or
-			// above open the sensor editor.
+			// PictAxeY1 to PictAxeY16 select signals 0 to 15, past the X signal as the labels skip
+			// it. Only signals with address 228 or above open the sensor editor.
 			int b = 0;
 			if (sender == this.PictAxeY1)
 			{
@@ -961,6 +962,10 @@ namespace AlvaVio
 			if (sender == this.PictAxeY16)
 			{
 				b = 15;
+			}
+			if (SignalAxeX >= 0 && b >= SignalAxeX)
+			{
+				b++;
 			}
 			if (ClsVariables.Courbes.Signal[b].Numserie >= 228)
 			{

@@ -206,15 +206,15 @@ namespace AlvaVio
 					signal.Initialize();
 					signal.Info.NomSignal = txtSpectroNomCapteur.Text;
 					signal.Info.NomSignalComplet = txtSpectroNomCapteur.Text;
-					// The palette is indexed by the current signal count, so it needs more colours
-					// than there are signals.
-					signal.Graph.Couleur = gData.TabColor[ClsVariables.Courbes.Signal.Count];
+					// The palette is indexed by the current signal count, and starts again after its
+					// last colour.
+					signal.Graph.Couleur = gData.TabColor[ClsVariables.Courbes.Signal.Count % gData.TabColor.Length];
 					signal.Math.TensionMIN = 0f;
 					signal.Math.TensionMAX = 10f;
-					// float.Parse throws when these boxes do not hold a number in the current
+					// float.TryParse leaves 0 when these boxes do not hold a number in the current
 					// culture.
-					signal.Math.CalibreMoins = float.Parse(txtSaisieSpectroMin.Text);
-					signal.Math.CalibrePlus = float.Parse(txtSaisieSpectroMax.Text);
+					float.TryParse(txtSaisieSpectroMin.Text, out signal.Math.CalibreMoins);
+					float.TryParse(txtSaisieSpectroMax.Text, out signal.Math.CalibrePlus);
 					signal.Info.Unite = txtSaisieSpectroUnite.Text;
 					signal.Virtuel.strUnite = txtSaisieSpectroUnite.Text;
 					ClsVariables.Courbes.AddVirtuelle(254, 254, signal, 0);
@@ -258,11 +258,11 @@ namespace AlvaVio
 					signal.Initialize();
 					signal.Info.NomSignal = txtSaisieClavierNom.Text;
 					signal.Info.NomSignalComplet = txtSaisieClavierNom.Text;
-					signal.Graph.Couleur = gData.TabColor[ClsVariables.Courbes.Signal.Count];
+					signal.Graph.Couleur = gData.TabColor[ClsVariables.Courbes.Signal.Count % gData.TabColor.Length];
 					signal.Math.TensionMIN = 0f;
 					signal.Math.TensionMAX = 10f;
-					signal.Math.CalibreMoins = float.Parse(txtSaisieClavierMin.Text);
-					signal.Math.CalibrePlus = float.Parse(txtSaisieClavierMx.Text);
+					float.TryParse(txtSaisieClavierMin.Text, out signal.Math.CalibreMoins);
+					float.TryParse(txtSaisieClavierMx.Text, out signal.Math.CalibrePlus);
 					signal.Info.Unite = txtSaisieClavierUnite.Text;
 					signal.Virtuel.strUnite = txtSaisieClavierUnite.Text;
 					ClsVariables.Courbes.AddVirtuelle(254, 254, signal, 0);
