@@ -2447,7 +2447,7 @@ namespace AlvaVio
         {
             int num = 0;
 	        bool DB15 = false;
-            bool multidmande = false;
+            bool multiDemande = false;
             ClBD._AFFICHE_SIGNAL_N SigX;
 
             SigX = new ClBD._AFFICHE_SIGNAL_N();
@@ -2598,7 +2598,7 @@ namespace AlvaVio
                     {
                         if (Reco == 1023 || Reco == 1030 || Reco == 1220 || Reco == 1229)
                         {
-                            multidmande = true;
+                            multiDemande = true;
                         }
 
                         switch (Reco)
@@ -2687,38 +2687,38 @@ namespace AlvaVio
                                 {
                                     offsetTension = 12;
                                 }
-                                int vvvv = numB15;
-                                int vvvv2 = numB15 + 1;
+                                int indexPrise = numB15;
+                                int numPrise = numB15 + 1;
                                 DB15 = true;
 
 
-                                if (multidmande == false)
+                                if (multiDemande == false)
                                 {
 
                                     if (calibre == 0)
                                     {
-                                        num = ClsVariables.Courbes.Add(Reco, (byte)(232 + vvvv), Gamme, "C" + (vvvv2).ToString(), 0, NOM);
+                                        num = ClsVariables.Courbes.Add(Reco, (byte)(232 + indexPrise), Gamme, "C" + numPrise.ToString(), 0, NOM);
                                     }
                                     else if (calibre == 1)
                                     {
                                         if (Reco == 1127)
                                         {
-                                            num = ClsVariables.Courbes.Add(Reco, (byte)(236 + vvvv + offsetTension), Gamme, "C" + vvvv2.ToString(), 1, NOM);
+                                            num = ClsVariables.Courbes.Add(Reco, (byte)(236 + indexPrise + offsetTension), Gamme, "C" + numPrise.ToString(), 1, NOM);
                                         }
                                         else
                                         {
-                                            num = ClsVariables.Courbes.Add(Reco, (byte)(236 + vvvv + offsetTension), Gamme, "C" + vvvv2.ToString(), 1, NOM);
+                                            num = ClsVariables.Courbes.Add(Reco, (byte)(236 + indexPrise + offsetTension), Gamme, "C" + numPrise.ToString(), 1, NOM);
                                         }
                                     }
                                     else
                                     {
-                                        num = ClsVariables.Courbes.Add(Reco, (byte)(232 + vvvv), Gamme, "C" + vvvv2.ToString(), 0, NOM);
-                                        num = ClsVariables.Courbes.Add(Reco, (byte)(236 + vvvv + offsetTension), Gamme, "C" + vvvv2.ToString(), 1, NOM);
+                                        num = ClsVariables.Courbes.Add(Reco, (byte)(232 + indexPrise), Gamme, "C" + numPrise.ToString(), 0, NOM);
+                                        num = ClsVariables.Courbes.Add(Reco, (byte)(236 + indexPrise + offsetTension), Gamme, "C" + numPrise.ToString(), 1, NOM);
                                     }
                                 }
                                 else
                                 {
-                                    num = ClsVariables.Courbes.Add(Reco, (byte)(248 + vvvv), Gamme, "C" + vvvv2.ToString(), 0, NOM);
+                                    num = ClsVariables.Courbes.Add(Reco, (byte)(248 + indexPrise), Gamme, "C" + numPrise.ToString(), 0, NOM);
                                 }
                                 break;
 
@@ -2730,7 +2730,7 @@ namespace AlvaVio
                     {
                         if (Reco == 1023 || Reco == 1030 || Reco == 1220 || Reco == 1229)
                         {
-                            multidmande = true;
+                            multiDemande = true;
                         }
 
                         switch (Reco)
@@ -2777,38 +2777,38 @@ namespace AlvaVio
                                 {
                                     offsetTension = 12;
                                 }
-                                int vvvv = numB15;
-                                int vvvv2 = numB15 + 1;
+                                int indexPrise = numB15;
+                                int numPrise = numB15 + 1;
                                 DB15 = true;
 
 
-                                if (multidmande == false)
+                                if (multiDemande == false)
                                 {
 
                                     if (calibre == 0)
                                     {
-                                        num = ClsVariables.Courbes.Add(Reco, (byte)(232 + vvvv), Gamme, "C" + (vvvv2).ToString(), 0, NOM);
+                                        num = ClsVariables.Courbes.Add(Reco, (byte)(232 + indexPrise), Gamme, "C" + numPrise.ToString(), 0, NOM);
                                     }
                                     else if (calibre == 1)
                                     {
                                         if (Reco == 1127)
                                         {
-                                            num = ClsVariables.Courbes.Add(Reco, (byte)(236 + vvvv + offsetTension), Gamme, "C" + vvvv2.ToString(), 1, NOM);
+                                            num = ClsVariables.Courbes.Add(Reco, (byte)(236 + indexPrise + offsetTension), Gamme, "C" + numPrise.ToString(), 1, NOM);
                                         }
                                         else
                                         {
-                                            num = ClsVariables.Courbes.Add(Reco, (byte)(236 + vvvv + offsetTension), Gamme, "C" + vvvv2.ToString(), 1, NOM);
+                                            num = ClsVariables.Courbes.Add(Reco, (byte)(236 + indexPrise + offsetTension), Gamme, "C" + numPrise.ToString(), 1, NOM);
                                         }
                                     }
                                     else
                                     {
-                                        num = ClsVariables.Courbes.Add(Reco, (byte)(232 + vvvv), Gamme, "C" + vvvv2.ToString(), 0, NOM);
-                                        num = ClsVariables.Courbes.Add(Reco, (byte)(236 + vvvv + offsetTension), Gamme, "C" + vvvv2.ToString(), 1, NOM);
+                                        num = ClsVariables.Courbes.Add(Reco, (byte)(232 + indexPrise), Gamme, "C" + numPrise.ToString(), 0, NOM);
+                                        num = ClsVariables.Courbes.Add(Reco, (byte)(236 + indexPrise + offsetTension), Gamme, "C" + numPrise.ToString(), 1, NOM);
                                     }
                                 }
                                 else
                                 {
-                                    num = ClsVariables.Courbes.Add(Reco, (byte)(248 + vvvv), Gamme, "C" + vvvv2.ToString(), 0, NOM);
+                                    num = ClsVariables.Courbes.Add(Reco, (byte)(248 + indexPrise), Gamme, "C" + numPrise.ToString(), 0, NOM);
                                 }
                                 break;
 
@@ -2821,7 +2821,7 @@ namespace AlvaVio
  
                         if (Reco == 1023 || Reco == 1030 || Reco == 1220 || Reco == 1229)
                         {
-                            multidmande = true;
+                            multiDemande = true;
                         }
 
                         if (Reco == 253)
@@ -2830,15 +2830,15 @@ namespace AlvaVio
                         }
                         else if (Reco >= 210 && Reco <= 221)
                         {
-                            int rrr = Reco - 210;
-                            int rrr2 = rrr + 1;
-                            num = ClsVariables.Courbes.Add((byte)(210 + rrr), (byte)(210 + rrr), 0, "EA0_" + rrr2.ToString(), 0, "EA0_" + rrr2.ToString(), InterfaceCAPTO2ALL.Ecaptoo[rrr].m_Adresse);
+                            int indexEcaptoo = Reco - 210;
+                            int numEcaptoo = indexEcaptoo + 1;
+                            num = ClsVariables.Courbes.Add((byte)(210 + indexEcaptoo), (byte)(210 + indexEcaptoo), 0, "EA0_" + numEcaptoo.ToString(), 0, "EA0_" + numEcaptoo.ToString(), InterfaceCAPTO2ALL.Ecaptoo[indexEcaptoo].m_Adresse);
                         }
                         else if (Reco >= 222 && Reco <= 233)
                         {
-                            int rrr = Reco - 222;
-                            int rrr2 = rrr + 1;
-                            num = ClsVariables.Courbes.Add((byte)(222 + rrr), (byte)(222 + rrr), 0, "EA1_" + rrr2.ToString(), 0, "EA1_" + rrr2.ToString(), InterfaceCAPTO2ALL.Ecaptoo[rrr].m_Adresse);
+                            int indexEcaptoo = Reco - 222;
+                            int numEcaptoo = indexEcaptoo + 1;
+                            num = ClsVariables.Courbes.Add((byte)(222 + indexEcaptoo), (byte)(222 + indexEcaptoo), 0, "EA1_" + numEcaptoo.ToString(), 0, "EA1_" + numEcaptoo.ToString(), InterfaceCAPTO2ALL.Ecaptoo[indexEcaptoo].m_Adresse);
                         }
                         else
                         {
@@ -2857,13 +2857,13 @@ namespace AlvaVio
                             {
                                 offsetTension = 12;
                             }
-                            int vvvv = numB15;
-                            int vvvv2 = numB15 + 1;
+                            int indexPrise = numB15;
+                            int numPrise = numB15 + 1;
 
                             int myAdresse = 0;
                             try
                             {
-                                myAdresse = InterfaceCAPTO2ALL.Ecaptoo[vvvv].m_Adresse;
+                                myAdresse = InterfaceCAPTO2ALL.Ecaptoo[indexPrise].m_Adresse;
                             }
                             catch
                             {
@@ -2871,33 +2871,33 @@ namespace AlvaVio
 
                             DB15 = true;
 
-                            if (multidmande == false)
+                            if (multiDemande == false)
                             {
                                 if (calibre == 0)
                                 {
-                                    num = ClsVariables.Courbes.Add(Reco, (byte)(210 + vvvv), Gamme, "C" + (vvvv2).ToString(), 0, NOM, myAdresse);
+                                    num = ClsVariables.Courbes.Add(Reco, (byte)(210 + indexPrise), Gamme, "C" + numPrise.ToString(), 0, NOM, myAdresse);
                                 }
                                 else if (calibre == 1)
                                 {
                                     if (Reco == 1127)
                                     {
-                                        num = ClsVariables.Courbes.Add(Reco, (byte)(222 + vvvv + offsetTension), Gamme, "C" + vvvv2.ToString(), 1, NOM, myAdresse);
+                                        num = ClsVariables.Courbes.Add(Reco, (byte)(222 + indexPrise + offsetTension), Gamme, "C" + numPrise.ToString(), 1, NOM, myAdresse);
                                     }
                                     else
                                     {
-                                        num = ClsVariables.Courbes.Add(Reco, (byte)(222 + vvvv + offsetTension), Gamme, "C" + vvvv2.ToString(), 1, NOM, myAdresse);
+                                        num = ClsVariables.Courbes.Add(Reco, (byte)(222 + indexPrise + offsetTension), Gamme, "C" + numPrise.ToString(), 1, NOM, myAdresse);
                                     }
                                 }
                                 else
                                 {
-                                    num = ClsVariables.Courbes.Add(Reco, (byte)(210 + vvvv), Gamme, "C" + vvvv2.ToString(), 0, NOM, myAdresse);
-                                    num = ClsVariables.Courbes.Add(Reco, (byte)(222 + vvvv + offsetTension), Gamme, "C" + vvvv2.ToString(), 1, NOM, myAdresse);
+                                    num = ClsVariables.Courbes.Add(Reco, (byte)(210 + indexPrise), Gamme, "C" + numPrise.ToString(), 0, NOM, myAdresse);
+                                    num = ClsVariables.Courbes.Add(Reco, (byte)(222 + indexPrise + offsetTension), Gamme, "C" + numPrise.ToString(), 1, NOM, myAdresse);
 
                                 }
                             }
                             else
                             {
-                                num = ClsVariables.Courbes.Add(Reco, (byte)(234 + vvvv), Gamme, "C" + vvvv2.ToString(), 0, NOM, myAdresse);
+                                num = ClsVariables.Courbes.Add(Reco, (byte)(234 + indexPrise), Gamme, "C" + numPrise.ToString(), 0, NOM, myAdresse);
                             }
                         }
                     }
