@@ -279,17 +279,17 @@ namespace AlvaVio
             {
                 for (k = 0; k <= nombreAxes - 1; k += 1)
                 {
-                    int BOLOx = k;
-                    // BOLOx is the column slot. Signals after the X-axis signal shift left by one
+                    int PosAxe = k;
+                    // PosAxe is the column slot. Signals after the X-axis signal shift left by one
                     // to close the gap it leaves, and the X-axis signal itself gets -1 so it
                     // matches no label case.
                     if (SignalAxeX >= 0)
                     {
                         if (k > SignalAxeX)
-                            BOLOx = k - 1;
+                            PosAxe = k - 1;
 
                         else if (SignalAxeX == k)
-                            BOLOx = -1;
+                            PosAxe = -1;
                     }
                     float fMinCalibre = 0f;
                     float fMaxCalibre = 0f;
@@ -302,7 +302,7 @@ namespace AlvaVio
                     //Gestion des axes des ordonnées
                     if (SignalAxeX != k)
                     {
-                        g.DrawLine(P1, xdec + BOLOx * 20, HEIGHT + XPositionAxe + 10, xdec + BOLOx * 20, XPositionAxe - 15); //Traçage des axes des ordonnées
+                        g.DrawLine(P1, xdec + PosAxe * 20, HEIGHT + XPositionAxe + 10, xdec + PosAxe * 20, XPositionAxe - 15); //Traçage des axes des ordonnées
 
                         Pen penPetitsAxes;
                         penPetitsAxes = new Pen(ClsVariables.Courbes.Signal[k].Graph.Couleur, 1f);
@@ -310,7 +310,7 @@ namespace AlvaVio
 
                         for (byte i = 0; i <= 8; i++)
                         {
-                            ptAxeY[0].X = xdec + BOLOx * 20;
+                            ptAxeY[0].X = xdec + PosAxe * 20;
                             ptAxeY[0].Y = XPositionAxe + (i * HEIGHT / 8);
 
                             g.DrawLine(penPetitsAxes, ptAxeY[0].X - 5, ptAxeY[0].Y, ptAxeY[0].X + 5, ptAxeY[0].Y);
@@ -319,7 +319,7 @@ namespace AlvaVio
                         penPetitsAxes.Dispose();
                     }
 
-                    switch (BOLOx)
+                    switch (PosAxe)
                     {
                         //affectation du nom des axes des ordonnées-ques
                         case 0:
@@ -454,7 +454,7 @@ namespace AlvaVio
                             t = t / 2;
                             ZEROZERO = AxeXPositionY;
                         }
-                        g.DrawLine(P1, xdec + BOLOx * 20 - 5, ZEROZERO - t, xdec + BOLOx * 20 + 5, ZEROZERO - t); //Indexation des valeurs actuelles par rapport à l'axe des ordonées
+                        g.DrawLine(P1, xdec + PosAxe * 20 - 5, ZEROZERO - t, xdec + PosAxe * 20 + 5, ZEROZERO - t); //Indexation des valeurs actuelles par rapport à l'axe des ordonées
 
                     }
 
@@ -464,14 +464,14 @@ namespace AlvaVio
                         // places the tick on the horizontal axis for the signal chosen as
                         // abscissa.
                         t = t * (DistAxeY / (fMaxCalibre - fMinCalibre));
-                        BOLOx = YPositionAxe;
+                        PosAxe = YPositionAxe;
 
                         if (ClsVariables.Courbes.Signal[k].Math.TensionMIN >= 0)
                         {
                             t = t / 2;
-                            BOLOx = YPositionAxe + (DistAxeY / 2);
+                            PosAxe = YPositionAxe + (DistAxeY / 2);
                         }
-                        g.DrawLine(P1, BOLOx + t, AxeXPositionY + 5, BOLOx + t, AxeXPositionY - 5); //Indexation de la valeur actuelle par rapport à l'axe des abscisses
+                        g.DrawLine(P1, PosAxe + t, AxeXPositionY + 5, PosAxe + t, AxeXPositionY - 5); //Indexation de la valeur actuelle par rapport à l'axe des abscisses
 
                         PictAxeX.Text = ClsVariables.Courbes.Signal[k].Info.NomSignal;
                         PictAxeX.Image = ImageList1.Images[2];
