@@ -774,16 +774,16 @@ namespace AlvaVio
                 }
             }
         
-            Pen _withBlock2 = new Pen(Color.Chocolate, 1);
-            _withBlock2.DashStyle = DashStyle.Solid;
+            Pen penAxe = new Pen(Color.Chocolate, 1);
+            penAxe.DashStyle = DashStyle.Solid;
             AdjustableArrowCap lineCap = new AdjustableArrowCap(5, 5, true);
-            _withBlock2.CustomEndCap = lineCap;
+            penAxe.CustomEndCap = lineCap;
             points[0].X = x1_o + (0) * 10;
             Xx = x2 + Izone / 2;
             // The Y-axis label is centred on the middle of the grid, shifted by PictGraphe.Left
             // because it lives on the form.
             PictAxeY.Left = Xx - PictAxeY.Width / 2 + PictGraphe.Left;
-            g.DrawLine(_withBlock2, Xx, officit_Y + Ft_Y + 10, Xx, officit_Y - 15);
+            g.DrawLine(penAxe, Xx, officit_Y + Ft_Y + 10, Xx, officit_Y - 15);
 
             // Number of Y columns. Labels whose slot is beyond this count are hidden, and the loop
             // below shows the used ones again.
@@ -883,12 +883,12 @@ namespace AlvaVio
                     gData.CalculCalibreMaxMin(Xx, ref minYYY, ref maxYYY);
 
 
-                    _withBlock2.Color = ClsVariables.Courbes.Signal[Xx].Graph.Couleur;
+                    penAxe.Color = ClsVariables.Courbes.Signal[Xx].Graph.Couleur;
 
                     if (SignalAxeX != Xx)
                     {
                         //ligne axe pour chaque signal
-                        g.DrawLine(_withBlock2, x1_o + Ipos * 20, officit_Y + Ft_Y + 10, x1_o + Ipos * 20, officit_Y - 15);
+                        g.DrawLine(penAxe, x1_o + Ipos * 20, officit_Y + Ft_Y + 10, x1_o + Ipos * 20, officit_Y - 15);
                         //ligne en croix pour marquer le calibre mini/maxi de chaque signal
                         Pen StyledPen = new Pen(ClsVariables.Courbes.Signal[Xx].Graph.Couleur, 1);
                         StyledPen.DashStyle = DashStyle.Solid;
@@ -971,14 +971,14 @@ namespace AlvaVio
                             break;
                     }
                     // Live value measured from the bottom of its range.
-                    Yy = (float)(ClsVariables.Courbes.Signal[Xx].MultimetreActu - minYYY);
+                    Yy = ClsVariables.Courbes.Signal[Xx].MultimetreActu - minYYY;
                     //si c'est l'axe X alors il tourne de 90°
                     if (SignalAxeX != Xx)
                     {
                         float tagDelta = (float)(officit_Y + Ft_Y);
                         // Scaled to the plot height. Example: range 0..10, value 5, Ft_Y 200 gives
                         // 100 px.
-                        Yy = Yy * Ft_Y / (float)(maxYYY - minYYY);
+                        Yy = Yy * Ft_Y / (maxYYY - minYYY);
                         // For a signal whose minimum is 0 or more, the mark is halved and measured
                         // from the centre line y. In the example above it is drawn 50 px above y
                         // rather than 100 px above the bottom.
@@ -987,21 +987,21 @@ namespace AlvaVio
                             Yy = Yy / 2;
                             tagDelta = y;
                         }
-                        g.DrawLine(_withBlock2, points[0].X - 5, (float)(tagDelta - Yy), points[0].X + 5, (float)(tagDelta - Yy));
+                        g.DrawLine(penAxe, points[0].X - 5, tagDelta - Yy, points[0].X + 5, tagDelta - Yy);
                     }
                     else
                     {
                         // The X signal is scaled across the grid width and drawn as a vertical
                         // tick on the horizontal axis. The same halving starts it from the middle
                         // of the grid.
-                        Yy = Yy * Izone / (float)(maxYYY - minYYY);
+                        Yy = Yy * Izone / (maxYYY - minYYY);
                         Ipos = x2;
                         if (ClsVariables.Courbes.Signal[Xx].Math.TensionMIN >= 0)
                         {
                             Yy = Yy / 2;
                             Ipos = x2 + (Izone / 2);
                         }
-                        g.DrawLine(_withBlock2, Ipos + (float)Yy, y + 5, Ipos + (float)Yy, y - 5);
+                        g.DrawLine(penAxe, Ipos + Yy, y + 5, Ipos + Yy, y - 5);
                         // Drawing also refreshes the X-axis label and image from the current X
                         // signal.
                         PictAxeX.Text = ClsVariables.Courbes.Signal[Xx].Info.NomSignal;
@@ -1012,9 +1012,9 @@ namespace AlvaVio
             }
             //axe horizontal
 
-            g.DrawLine(_withBlock2, x2 - 10, y, Izone + x2 + 20, y);
+            g.DrawLine(penAxe, x2 - 10, y, Izone + x2 + 20, y);
 
-            _withBlock2.Dispose();
+            penAxe.Dispose();
             StyledPen1.Dispose();
         }
 
