@@ -240,8 +240,8 @@ namespace AlvaVio
                 for (Byte i = 0; i <= 3; i++)
                 {
                     string EAx = "EA" + (Int32)i;
-                    string EAy = "EA" + (Int32)(4 + i);
-                    string Cx = "C" + (Int32)(i + 1);
+                    string EAy = "EA" + (4 + i);
+                    string Cx = "C" + (i + 1);
 
                     // When the sensor detected on input i differs from the last pass, the curves
                     // bound to that input are dropped. Each pass removes at most one curve,
