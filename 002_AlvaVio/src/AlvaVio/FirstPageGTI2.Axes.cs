@@ -636,10 +636,10 @@ namespace AlvaVio
             {
                 if (ListBox1.SelectedIndex >= 0)
                 {
-                    FObjetMove = (int)(ListBox1.IndexFromPoint(e.X, e.Y) + 1);
+                    FObjetMove = ListBox1.IndexFromPoint(e.X, e.Y) + 1;
                     if (FObjetMove - 1 != -1)
                     {
-                        System.Drawing.Size dragSize = (System.Drawing.Size)(System.Windows.Forms.SystemInformation.DragSize);
+                        System.Drawing.Size dragSize = System.Windows.Forms.SystemInformation.DragSize;
                         FdragBoxFromMouseDown = new System.Drawing.Rectangle(new System.Drawing.Point(e.X - (dragSize.Width / 2), e.Y - (dragSize.Height / 2)), dragSize);
                     }
                     else
@@ -743,8 +743,8 @@ namespace AlvaVio
             // on each scale.
             for (; Index <= 10; Index++)
             {
-                p[0].X = (System.Int32)(BgPen + Index * LargeurX / 10);
-                p[0].Y = (System.Int32)(DropHaut +  Index * LargeurY / 8);
+                p[0].X = BgPen + Index * LargeurX / 10;
+                p[0].Y = DropHaut +  Index * LargeurY / 8;
                 g.DrawLine(penQuadrillage, p[0].X,DropHaut, p[0].X,LargeurY +  DropHaut);
                 if (Index < 9)
                 {
@@ -759,8 +759,8 @@ namespace AlvaVio
             System.Drawing.Drawing2D.AdjustableArrowCap flecheAxe = new System.Drawing.Drawing2D.AdjustableArrowCap((float)5, (float)5);
             penAxe.CustomEndCap = flecheAxe;
 
-            p[0].X = (System.Int32)(DropDroit + (System.Int32)(0 / 10));
-            PosAxe = (System.Int32)(BgPen + LargeurX / 2);
+            p[0].X = DropDroit + (0 / 10);
+            PosAxe = BgPen + LargeurX / 2;
 
             PictAxeY.Left = PosAxe - PictAxeY.Width / 2 + PictGraphe.Left;
 
@@ -855,7 +855,7 @@ namespace AlvaVio
                     {
                         if (Index > SignalAxeX)
                         {
-                            PosAxe = (System.Int32)(Index - 1);
+                            PosAxe = Index - 1;
                         }
                         else
                         {
@@ -874,17 +874,17 @@ namespace AlvaVio
 
                     if (SignalAxeX != Index)
                     {
-                        g.DrawLine(penAxe, (System.Int32)(DropDroit + PosAxe * 20), LargeurY + DropHaut + 10, (System.Int32)(DropDroit + PosAxe * 20), DropHaut - 15);
+                        g.DrawLine(penAxe, DropDroit + PosAxe * 20, LargeurY + DropHaut + 10, DropDroit + PosAxe * 20, DropHaut - 15);
                         System.Drawing.Pen penMark = new System.Drawing.Pen(ClsVariables.Courbes.Signal[Index].Graph.Couleur, 1);
                         penMark.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
                         byte Index2;
 
                         for (Index2 = 0; Index2 <= 8; Index2++)
                         {
-                            p[0].X = (System.Int32)(DropDroit + (System.Int32)(PosAxe) * 20);
-                            p[0].Y = (System.Int32)(DropHaut + (System.Int32)(Index2) * LargeurY / 8);
+                            p[0].X = DropDroit + PosAxe * 20;
+                            p[0].Y = DropHaut + Index2 * LargeurY / 8;
 
-                            g.DrawLine(penMark, (System.Int32)(p[0].X - 5), (System.Int32)(p[0].Y), (System.Int32)(p[0].X + 5), (System.Int32)(p[0].Y));
+                            g.DrawLine(penMark, p[0].X - 5, p[0].Y, p[0].X + 5, p[0].Y);
                         }
 
                         penMark.Dispose();
@@ -979,7 +979,7 @@ namespace AlvaVio
                     if (SignalAxeX != Index)
                     {
 
-                        System.Int32 tmpBasx = (System.Int32)(LargeurY + DropHaut);
+                        System.Int32 tmpBasx = LargeurY + DropHaut;
                         PosLigne = PosLigne * LargeurY / (tensiMin - tensiMax);
 
                         // With TensionMIN >= 0, the offset is halved and measured from BasX
@@ -1002,7 +1002,7 @@ namespace AlvaVio
                         if (ClsVariables.Courbes.Signal[Index].Math.TensionMIN >= 0)
                         {
                             PosLigne = PosLigne / 2;
-                            PosAxe = (int)(BgPen + LargeurX / 2);
+                            PosAxe = BgPen + LargeurX / 2;
                         }
                         g.DrawLine(penAxe, PosAxe + PosLigne, (float)(BasX + 5), PosAxe + PosLigne, BasX - 5);
                         PictAxeX.Text = ClsVariables.Courbes.Signal[Index].Info.NomSignal;
