@@ -1092,7 +1092,7 @@ namespace AlvaVio
             destination._SaveNum = index;
             // Saved copies get serial numbers from 5000 upward, so Numserie >= SAVE identifies
             // them in RemoveAt. Example: with 2 saves already present, the new one gets 5002.
-            destination.Numserie = (short)(+5000 + _NbreSauvegardes);
+            destination.Numserie = (short)((short)eEcaptoo.SAVE + _NbreSauvegardes);
             destination.GraphsAssocies = Signal[index].GraphsAssocies;
             destination.SignauxAssocies = Signal[index].SignauxAssocies;
             destination.MultimetreActu = Signal[index].MultimetreActu;
@@ -1169,7 +1169,7 @@ namespace AlvaVio
             _NbSignauxTable++;
             destination._SaveEnable = prov._SaveEnable;
             destination._SaveNum = prov._SaveNum;
-            destination.Numserie = (short)(+5000 + _NbreSauvegardes);
+            destination.Numserie = (short)((short)eEcaptoo.SAVE + _NbreSauvegardes);
             destination.GraphsAssocies = prov.GraphsAssocies;
             destination.SignauxAssocies = prov.SignauxAssocies;
             destination.MultimetreActu = prov.MultimetreActu;
@@ -1233,7 +1233,7 @@ namespace AlvaVio
         {
             // Manual entries take serial numbers from 4000 upward, below SAVE, so RemoveAt classes
             // them as manual via the ZMEMO test.
-            short NumSerie = (short)(+4000 + _NbreManuel);
+            short NumSerie = (short)((short)eEcaptoo.ZMEMO + _NbreManuel);
             CopyCapteurData((short)Signal.Count, Reco, Gamme, NomCapteur, NumSerie, Calibre, NomComplet, -1);
             _NbreManuel++;
             _NbSignauxManuel++;
