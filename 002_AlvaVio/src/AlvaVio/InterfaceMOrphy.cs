@@ -893,7 +893,7 @@ namespace AlvaVio
 
 			if (Orphys.OrphyLABDetect.RECO[0] == Orphys.CODEUR_RADAR)
 			{ // est-ce differentie d'un codeur
-				if (ClsVariables.Courbes.IsPresentBool(232))
+				if (ClsVariables.Courbes.IsPresentBool((int)ClBD.eVoiesLAB.EA0))
 				{
 					int radar = 0;
 					// A radar on channel 1 is read by its own command, and the same value also
@@ -906,7 +906,7 @@ namespace AlvaVio
 			}
 			else
 			{
-				if (ClsVariables.Courbes.IsPresentBool(232))
+				if (ClsVariables.Courbes.IsPresentBool((int)ClBD.eVoiesLAB.EA0))
 				{
 					Orphys.OrphyLABDetect.ADC[0] = StrReceive[16] + StrReceive[17] * 256;
 				}
@@ -953,7 +953,7 @@ namespace AlvaVio
 
 			SSCom.Read16bits();
 
-			if (ClsVariables.Courbes.IsPresentBool(232))
+			if (ClsVariables.Courbes.IsPresentBool((int)ClBD.eVoiesLAB.EA0))
 			{
 				if (Orphys.OrphyLABDetect.RECO[0] == Orphys.CODEUR_RADAR && Orphys.OrphyLABDetect.GAMME[0] == 0)
 				{
@@ -971,43 +971,43 @@ namespace AlvaVio
 					xFuncRecoiVal16bits(ref Orphys.OrphyLABDetect.ADC[0], true);
 				}
 			}
-			if (ClsVariables.Courbes.IsPresentBool(233))
+			if (ClsVariables.Courbes.IsPresentBool((int)ClBD.eVoiesLAB.EA1))
 			{
 				SSCom.Write("A");
 				xFuncRecoiVal16bits(ref Orphys.OrphyLABDetect.ADC[1], true);
 			}
 
-			if (ClsVariables.Courbes.IsPresentBool(234))
+			if (ClsVariables.Courbes.IsPresentBool((int)ClBD.eVoiesLAB.EA2))
 			{
 				SSCom.Write("B");
 				xFuncRecoiVal16bits(ref Orphys.OrphyLABDetect.ADC[2], true);
 			}
 
-			if (ClsVariables.Courbes.IsPresentBool(235))
+			if (ClsVariables.Courbes.IsPresentBool((int)ClBD.eVoiesLAB.EA3))
 			{
 				SSCom.Write("C");
 				xFuncRecoiVal16bits(ref Orphys.OrphyLABDetect.ADC[3], true);
 			}
 
-			if (ClsVariables.Courbes.IsPresentBool(236))
+			if (ClsVariables.Courbes.IsPresentBool((int)ClBD.eVoiesLAB.EA4))
 			{
 				SSCom.Write("D");
 				xFuncRecoiVal16bits(ref Orphys.OrphyLABDetect.ADC[4], true);
 			}
 
-			if (ClsVariables.Courbes.IsPresentBool(237))
+			if (ClsVariables.Courbes.IsPresentBool((int)ClBD.eVoiesLAB.EA5))
 			{
 				SSCom.Write("E");
 				xFuncRecoiVal16bits(ref Orphys.OrphyLABDetect.ADC[5], true);
 			}
 
-			if (ClsVariables.Courbes.IsPresentBool(238))
+			if (ClsVariables.Courbes.IsPresentBool((int)ClBD.eVoiesLAB.EA6))
 			{
 				SSCom.Write("F");
 				xFuncRecoiVal16bits(ref Orphys.OrphyLABDetect.ADC[6], true);
 			}
 
-			if (ClsVariables.Courbes.IsPresentBool(239))
+			if (ClsVariables.Courbes.IsPresentBool((int)ClBD.eVoiesLAB.EA7))
 			{
 				SSCom.Write("G");
 				xFuncRecoiVal16bits(ref Orphys.OrphyLABDetect.ADC[7], true);
@@ -1543,13 +1543,12 @@ namespace AlvaVio
 			{
 				LocalSignal = ClsVariables.Courbes.Signal[posIE];
 
-				var LocalSignallocal1 = new _AFFICHE_SIGNAL_N();
-				LocalSignallocal1 = ClsVariables.Courbes.Signal[posIE];
-				LocalSignallocal1.NbData = 0;
-				LocalSignallocal1.NbDipsoData = 0;
-				LocalSignallocal1.NbMaxData = (short)_SYS_NBDATA;
-				LocalSignallocal1.QuantumTemp = 1;
-				ClsVariables.Courbes.Signal[posIE] = LocalSignallocal1;
+				var signalVoie = ClsVariables.Courbes.Signal[posIE];
+				signalVoie.NbData = 0;
+				signalVoie.NbDipsoData = 0;
+				signalVoie.NbMaxData = (short)_SYS_NBDATA;
+				signalVoie.QuantumTemp = 1;
+				ClsVariables.Courbes.Signal[posIE] = signalVoie;
 
 				CODEUR_RADAR = false;
 				CODEUR_RADAR_2 = false;
