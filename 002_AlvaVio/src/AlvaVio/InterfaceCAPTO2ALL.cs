@@ -683,7 +683,7 @@ namespace AlvaVio
                 ClsVariables.Courbes.Signal[e].m_TmpTab.Clear();
             }
             
-			bool local = false;
+			bool interfaceConfiguree = false;
                         
             // Starts at a large value so the first configured interface always replaces it with
             // its own.
@@ -704,7 +704,7 @@ namespace AlvaVio
                         {
                             LONG_GTI2LENT = Ecaptoo[e].LONG_GTI2LENT;
                         }
-                        local |= retval;
+                        interfaceConfiguree |= retval;
                     }
             }
 
@@ -715,7 +715,7 @@ namespace AlvaVio
             MDIGTI2.Default.toolErreurBarre.Text = "Tech ramené à : " + gData.MiseEnFormeTemps(1/fechanti, false) + " -- Durée ramenée à : " + gData.MiseEnFormeTemps((_SYS_NBDATA - 1) / fechanti, false);
             
             #endregion
-            return local;
+            return interfaceConfiguree;
         }
         static void LanceAcquiH8Debug()
         {
