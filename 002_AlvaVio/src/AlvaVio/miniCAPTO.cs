@@ -453,8 +453,7 @@ namespace AlvaVio
         {
             string str1 = "Þ";
             this.FuncEnvoiCommande(str1);
-            string str2 = this.FuncRecoitdonnee(30);
-            return str2;
+            return this.FuncRecoitdonnee(30);
         }
 
         public bool FuncMultiMetre()
@@ -905,42 +904,42 @@ namespace AlvaVio
 
         private bool DetermineVitesse(ref float Qt, ref float Vitesse, float CLK, float TimeMin, float NbVoies)
         {
-            // num1 is the fastest rate allowed, in hertz, by the minimum period TimeMin in
+            // fLimite is the fastest rate allowed, in hertz, by the minimum period TimeMin in
             // microseconds. For example, 25 µs gives 40000 Hz.
-            float num1 = 1f / (TimeMin / 1000000f);
+            float fLimite = 1f / (TimeMin / 1000000f);
             Qt = 1f;
             // If the requested rate fits, the period in µs is used directly with a quantum of 1,
             // and true is returned.
-            if ((double)Math.Round((double)CLK) <= (double)Math.Round((double)num1))
+            if (Math.Round(CLK) <= Math.Round(fLimite))
             {
                 Vitesse = (float)(1.0 / (double)CLK * 1000000.0);
                 return true;
             }
             Vitesse = (float)(1.0 / (double)CLK * 1000000.0);
-            // Otherwise the smallest multiplier is searched that makes CLK/num1 times n an integer
+            // Otherwise the smallest multiplier is searched that makes CLK/fLimite times n an integer
             // while the period times n exceeds TimeMin. For example, CLK 100000 Hz with TimeMin 25
             // gives a 10 µs period and a ratio of 2.5; n=4 gives 10 and 40 µs > 25, so Qt is 4 and
             // Vitesse is 40.
-            float num2 = (float)Math.Round((double)CLK / (double)num1, 3);
-            int num3;
-            for (num3 = 1; num3 < 100; ++num3)
+            float rapport = (float)Math.Round((double)CLK / (double)fLimite, 3);
+            int n;
+            for (n = 1; n < 100; ++n)
             {
-                float num5 = num2 * (float)num3;
-                if ((double)num5 == Math.Round((double)num5) && (double)Vitesse * (double)num3 > (double)TimeMin)
+                float produit = rapport * (float)n;
+                if ((double)produit == Math.Round((double)produit) && (double)Vitesse * (double)n > (double)TimeMin)
                     break;
             }
             // If no exact integer is found, a second pass accepts ratios within 0.1 of an integer.
             // If that also fails, Qt ends at 100.
-            if (num3 == 100)
+            if (n == 100)
             {
-                for (num3 = 1; num3 < 100; ++num3)
+                for (n = 1; n < 100; ++n)
                 {
-                    float num5 = num2 * (float)num3;
-                    if ((double)num5 > Math.Round((double)num5) - 0.1 && (double)num5 < Math.Round((double)num5) + 0.1 && (double)Vitesse * (double)num3 > (double)TimeMin)
+                    float produit = rapport * (float)n;
+                    if ((double)produit > Math.Round((double)produit) - 0.1 && (double)produit < Math.Round((double)produit) + 0.1 && (double)Vitesse * (double)n > (double)TimeMin)
                         break;
                 }
             }
-            Qt = (float)num3;
+            Qt = (float)n;
             // The returned Vitesse is the hardware period after multiplying by Qt. The extra
             // points per period are later filled in by software using QuantumTemp.
             if ((double)Qt > 1.0)
