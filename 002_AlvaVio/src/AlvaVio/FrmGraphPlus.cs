@@ -3517,45 +3517,45 @@ public class FrmGraphPlus : Form
         }
     }
 
-    private void FuncCalculEcranP(int index, ref _GRAPH xx, float TimeStemp, int NbDATApts, bool tmpAxeY)
+    private void FuncCalculEcranP(int index, ref _GRAPH graph, float TimeStemp, int NbDATApts, bool axeY)
     {
-        xx.Quantum = TimeStemp;
-        xx.NbreMax = NbDATApts;
+        graph.Quantum = TimeStemp;
+        graph.NbreMax = NbDATApts;
         if (m_refSignaux[index].Info.Calibre == 0)
         {
             // initMax/initMin keep the range before zoom and pan. CalculZoomGlissant measures
             // stretch factors against them.
-            xx.initMax = xx.newMax;
-            xx.initMin = xx.newMin;
+            graph.initMax = graph.newMax;
+            graph.initMin = graph.newMin;
         }
         else
         {
-            xx.initMax = xx.newMax;
-            xx.initMin = xx.newMin;
+            graph.initMax = graph.newMax;
+            graph.initMin = graph.newMin;
         }
         // Zoom is applied before the pan shift below, so the shift uses the zoomed range and a
         // drag of one pixel moves the curve one pixel at any zoom. With auto zoom on, the factors
         // are skipped and only the pan applies.
         if (!_ZoomAuto)
         {
-            float num = ((ZOOM.FacteurY[index] > 0f) ? ZOOM.FacteurY[index] : 1f);
-            float num2 = (tmpAxeY ? num : ZOOM.FacteurX);
-            xx.newMax /= num2;
-            xx.newMin /= num2;
+            float facteurY = ((ZOOM.FacteurY[index] > 0f) ? ZOOM.FacteurY[index] : 1f);
+            float facteur = (axeY ? facteurY : ZOOM.FacteurX);
+            graph.newMax /= facteur;
+            graph.newMin /= facteur;
         }
-        float num3 = 0f;
+        float decalage = 0f;
         // Pixel offsets become value offsets on the current scale. Example: range -10..10 over 400
         // px with DecalageY 40 shifts the range by 2, giving -8..12. The X offset enters with the
         // opposite sign, so dragging right brings lower values into view.
-        num3 = ((!tmpAxeY) ? ((float)(-ZOOM.DecalageX) * (xx.newMax - xx.newMin) / (float)xx.Width) : ((float)ZOOM.DecalageY * (xx.newMax - xx.newMin) / (float)xx.Height));
-        xx.newMax += num3;
-        xx.newMin += num3;
+        decalage = ((!axeY) ? ((float)(-ZOOM.DecalageX) * (graph.newMax - graph.newMin) / (float)graph.Width) : ((float)ZOOM.DecalageY * (graph.newMax - graph.newMin) / (float)graph.Height));
+        graph.newMax += decalage;
+        graph.newMin += decalage;
         // A range of exactly 0..0 would make the pixel mappings divide by zero, so it becomes
         // -10..10.
-        if (xx.newMax == 0f && xx.newMin == 0f)
+        if (graph.newMax == 0f && graph.newMin == 0f)
         {
-            xx.newMax = 10f;
-            xx.newMin = -10f;
+            graph.newMax = 10f;
+            graph.newMin = -10f;
         }
     }
 
