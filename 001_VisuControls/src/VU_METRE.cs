@@ -202,33 +202,32 @@ namespace VisuControls
 		/// </summary>
 		public float calculPI(float val1)
 		{
-			float tmp2 = 80;
-			float tmp3 = 20;
-			float tmp4 = ((((val1 - this.m_ValueMin) * ((tmp2 - tmp3) 
-							/ (this.m_ValueMax - this.m_ValueMin))) + tmp3));
-			int tmp5 = (int)tmp4;
-			float tmp6 = (tmp5 
+			float bandeMax = 80;
+			float bandeMin = 20;
+			float position = ((((val1 - this.m_ValueMin) * ((bandeMax - bandeMin) 
+							/ (this.m_ValueMax - this.m_ValueMin))) + bandeMin));
+			int positionEntiere = (int)position;
+			return (positionEntiere 
 						/ (100 	/ ((float)Math.PI)));
-			return tmp6;
 		}
 
 		private void VU_METRE_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
-			Rectangle tmp1 = new Rectangle(0, 0, this.Width, this.Height);
-			LinearGradientBrush tmp2 = new LinearGradientBrush(tmp1, this.m_CouleurFond1, this.m_CouleurFond2, m_TypeDegrade);
-			tmp2.WrapMode = System.Drawing.Drawing2D.WrapMode.TileFlipXY;
-			e.Graphics.FillRectangle(tmp2, tmp1);
-			Pen tmp4 = new Pen(new SolidBrush(m_CouleurAiguille), 1);
-			float tmp5 = this.Height;
-			float tmp6 = (this.Width / 2);
+			Rectangle rectFond = new Rectangle(0, 0, this.Width, this.Height);
+			LinearGradientBrush brosseFond = new LinearGradientBrush(rectFond, this.m_CouleurFond1, this.m_CouleurFond2, m_TypeDegrade);
+			brosseFond.WrapMode = System.Drawing.Drawing2D.WrapMode.TileFlipXY;
+			e.Graphics.FillRectangle(brosseFond, rectFond);
+			Pen penAiguille = new Pen(new SolidBrush(m_CouleurAiguille), 1);
+			float longueurAiguille = this.Height;
+			float xPivot = (this.Width / 2);
 			// The pivot is 25 px below the bottom edge and the needle length equals the height.
 			// Sine is subtracted because screen y grows downward.
-			float tmp7 = (this.Height + 25);
-			float tmp8 = calculPI(_Value);
-			float tmp9 = (float)((tmp6 + (tmp5 * Math.Cos(tmp8))));
-			float tmp19 = (float)(((tmp7 
-						- (tmp5 * Math.Sin(tmp8)))));
-			e.Graphics.DrawLine(tmp4, tmp6, tmp7, tmp9, tmp19);
+			float yPivot = (this.Height + 25);
+			float angle = calculPI(_Value);
+			float xPointe = (float)((xPivot + (longueurAiguille * Math.Cos(angle))));
+			float yPointe = (float)(((yPivot 
+						- (longueurAiguille * Math.Sin(angle)))));
+			e.Graphics.DrawLine(penAiguille, xPivot, yPivot, xPointe, yPointe);
 		}
 
 		#endregion
