@@ -599,19 +599,19 @@ namespace VisuControls
         private float MiseEnForme(string strvalue)
         {
             float valeur;
-            string bidon;
+            string strNombre;
             // Label values are written with the current culture. The dot is turned into the
             // current decimal separator, e.g. "2.5 V" gives "2,5" under a comma culture.
-            bidon = strvalue.Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
+            strNombre = strvalue.Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             // Keeps the number before the first space. Text without a space makes Substring throw,
             // and the whole text is parsed instead.
-            try { bidon = bidon.Substring(0, bidon.IndexOf(' ')); }
+            try { strNombre = strNombre.Substring(0, strNombre.IndexOf(' ')); }
             catch { }
 
             try
             {
                 // Unparsable text yields 0 rather than an exception.
-                valeur = float.Parse(bidon);
+                valeur = float.Parse(strNombre);
             }
             catch
             {
@@ -627,13 +627,13 @@ namespace VisuControls
             
             val = float.Parse(strvalue);
             
-            string bidon = strvalue.Substring(strvalue.IndexOf(" "));
+            string strSuffixe = strvalue.Substring(strvalue.IndexOf(" "));
             
-            if (bidon.Substring(0) == "K")
+            if (strSuffixe.Substring(0) == "K")
             {
                 val = val * 1000;
             }
-            else if (bidon.Substring(0) == "M")
+            else if (strSuffixe.Substring(0) == "M")
             {
                 val = val * 1000000;
             }
@@ -1719,7 +1719,7 @@ namespace VisuControls
             short i;
             for (i=0; i <= strFonctions.Length - 1; i++)
             {
-                if ((((string)strFonctions[i].ToUpper()) == ((string)txtFormule.Text.ToUpper())))
+                if (strFonctions[i].ToUpper() == txtFormule.Text.ToUpper())
                 {
                     return;
                 }
@@ -1743,7 +1743,7 @@ namespace VisuControls
 
             for (int i = 0; i <= strFonctions.Length - 1; i++)
             {
-                if ((((string)strFonctions[i].ToUpper()) == ((string)txtFormule.Text.ToUpper())))
+                if (strFonctions[i].ToUpper() == txtFormule.Text.ToUpper())
                 {
                     // The first four entries are the protected examples.
                     if ((i <= 3))
