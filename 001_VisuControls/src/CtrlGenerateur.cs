@@ -700,15 +700,15 @@ namespace VisuControls
         private float MiseEnForme2(string strvalue)
         {
             strvalue=strvalue.Replace('.', ',');
-            float res = (float)float.Parse(strvalue);
+            float res = float.Parse(strvalue);
 
-            string local = (string)strvalue.Substring(strvalue.IndexOf(" "));
+            string strSuffixe = strvalue.Substring(strvalue.IndexOf(" "));
 
-            if (local.Substring(0) == "K")
+            if (strSuffixe.Substring(0) == "K")
             {
                 res = res * 1000;
             }
-            else if (local.Substring(0) == "M")
+            else if (strSuffixe.Substring(0) == "M")
             {
                 res = res * 1000000;
             }
