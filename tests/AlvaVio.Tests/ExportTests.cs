@@ -346,7 +346,7 @@ namespace AlvaVio.Tests
                         Orphys.TYPE_INTERFACE = 0;      // le GTI2, comme sur un poste 32 bits
                         f.Close();
                     }
-                    else if (f is FirstPageGTI2 && etape == 0 && DemarrageTests.Textes(f).Contains("Acquisition"))
+                    else if (f is FirstPageGTI2 && etape == 0 && DemarrageTests.Textes(f).Contains("Acquisition") && FichiersTests.AccueilGTI2Charge(f))
                     {
                         if (ClsVariables.Courbes.Signal.Count == 0) gData.AjouteCapteurDansListe(245, 0, 0, 255);
                         if (DemarrageTests.Clique(f, "Acquisition")) etape = 1;

@@ -58,6 +58,18 @@ namespace AlvaVio.Tests
             return true;
         }
 
+        /// <summary>
+        /// Page d'accueil du GTI2 chargée : son Load finit par Connexion, qui laisse passer les messages
+        /// (WaitTime) puis démarre la lecture des multimètres. Un clic sur Acquisition pendant ce
+        /// chargement (boîtier lent à répondre) ferait tourner les étapes suivantes du test dans le
+        /// Load : ShowDialog ne rendrait la main qu'à la fin, et ouvrirait alors le fichier enregistré.
+        /// </summary>
+        internal static bool AccueilGTI2Charge(Form f)
+        {
+            Thread lecture = (Thread)CapteursBoitiersTests.Champ(f, "GTIThread");
+            return lecture != null && (lecture.ThreadState & ThreadState.Unstarted) == 0;
+        }
+
         internal static void Menu(Form f, Func<MDIGTI2, ToolStripItem> item)
         {
             f.BeginInvoke(new Action(() => item((MDIGTI2)f).PerformClick()));
@@ -112,7 +124,7 @@ namespace AlvaVio.Tests
                     Orphys.TYPE_INTERFACE = 0;
                     f.Close();
                 }
-                else if (f is FirstPageGTI2 && etape == 0 && DemarrageTests.Textes(f).Contains("Acquisition"))
+                else if (f is FirstPageGTI2 && etape == 0 && DemarrageTests.Textes(f).Contains("Acquisition") && AccueilGTI2Charge(f))
                 {
                     if (ClsVariables.Courbes.Signal.Count == 0) gData.AjouteCapteurDansListe(245, 0, 0, 255);   // Y1 déposé sur l'axe Y, +/- 15 V
                     if (DemarrageTests.Clique(f, "Acquisition")) etape = 1;
