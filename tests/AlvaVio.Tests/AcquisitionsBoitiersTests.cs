@@ -123,7 +123,7 @@ namespace AlvaVio.Tests
         [Fact]
         public void Temporel_GTI2_Y0_Y1_les_sinus_du_stand_in_dans_la_feuille()
         {
-            List<PointF>[] voies = Temporel(typeof(FirstPageGTI2), f => DemarrageTests.Textes(f).Contains("Acquisition"), "ZoneGTI2_Y0", "ZoneGTI2_Y1");
+            List<PointF>[] voies = Temporel(typeof(FirstPageGTI2), f => DemarrageTests.Textes(f).Contains("Acquisition") && FichiersTests.AccueilGTI2Charge(f), "ZoneGTI2_Y0", "ZoneGTI2_Y1");
             Assert.Equal(2, voies.Length);
             Sinus(voies[0], 50, 1500 / 2048.0 * 15);
             Sinus(voies[1], 25, 1500 / 2048.0 * 15);
@@ -138,7 +138,7 @@ namespace AlvaVio.Tests
         public void Temporel_GTI2_EA6_EA7_en_2_ms()
         {
             s_Duree = "2 ms";
-            List<PointF>[] voies = Temporel(typeof(FirstPageGTI2), f => DemarrageTests.Textes(f).Contains("Acquisition"), "ZoneGTI2_EA6", "ZoneGTI2_EA7");
+            List<PointF>[] voies = Temporel(typeof(FirstPageGTI2), f => DemarrageTests.Textes(f).Contains("Acquisition") && FichiersTests.AccueilGTI2Charge(f), "ZoneGTI2_EA6", "ZoneGTI2_EA7");
             Assert.Equal(2, voies.Length);
             foreach (List<PointF> voie in voies)
             {

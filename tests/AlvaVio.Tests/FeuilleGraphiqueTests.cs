@@ -78,7 +78,7 @@ namespace AlvaVio.Tests
                             Orphys.TYPE_INTERFACE = 0;
                             f.Close();
                         }
-                        else if (f is FirstPageGTI2 && f.Visible)
+                        else if (f is FirstPageGTI2 && f.Visible && FichiersTests.AccueilGTI2Charge(f))
                             ((Button)f.Controls.Find("Bt_ACQUISITION", true)[0]).PerformClick();
                     }
                     if (!joue && MDIGTI2.Default.timer3.Enabled)
