@@ -330,6 +330,7 @@ namespace AlvaVio.Tests
             Process expediteur = null;
             string reponse = "";
             int etape = 0;
+            Form accueil = null;
             gData.strServeurDownlad = "http://127.0.0.1:9/";
             gData.FICHIER_TP = "";
             // dossiers de l'utilisateur, créés par Program.Main
@@ -349,9 +350,9 @@ namespace AlvaVio.Tests
                     else if (f is FirstPageGTI2 && etape == 0 && DemarrageTests.Textes(f).Contains("Acquisition") && FichiersTests.AccueilGTI2Charge(f))
                     {
                         if (ClsVariables.Courbes.Signal.Count == 0) gData.AjouteCapteurDansListe(245, 0, 0, 255);
-                        if (DemarrageTests.Clique(f, "Acquisition")) etape = 1;
+                        if (DemarrageTests.Clique(f, "Acquisition")) { accueil = f; etape = 1; }
                     }
-                    else if (f is MDIGTI2 && f.Enabled && etape == 1)
+                    else if (f is MDIGTI2 && f.Enabled && etape == 1 && accueil.IsDisposed)
                     {
                         etape = 2;
                         ((MDIGTI2)f).ConfigNbPointsTxt.Text = "200";

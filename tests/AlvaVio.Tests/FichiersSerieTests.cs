@@ -51,15 +51,16 @@ namespace AlvaVio.Tests
             Directory.CreateDirectory(Path.GetDirectoryName(fichier));
             File.Delete(fichier);
             int etape = 0;
+            Form accueil = null;
             CapteursBoitiersTests.Lance(f =>
             {
                 if (f is FirstOrphyLAB && etape == 0 && ((Label)CapteursBoitiersTests.Champ(f, "Zone_EA1")).Text == "Thermomètre")
                 {
                     CapteursBoitiersTests.GlisseSurAxeY(f, "Zone_EA0");
                     CapteursBoitiersTests.GlisseSurAxeY(f, "Zone_EA1");
-                    if (DemarrageTests.Clique(f, "Acquisition")) etape = 1;
+                    if (DemarrageTests.Clique(f, "Acquisition")) { accueil = f; etape = 1; }
                 }
-                else if (f is MDIGTI2 && f.Enabled && f.Visible && etape == 1)
+                else if (f is MDIGTI2 && f.Enabled && f.Visible && etape == 1 && accueil.IsDisposed)
                 {
                     etape = 2;
                     MDIGTI2 m = (MDIGTI2)f;

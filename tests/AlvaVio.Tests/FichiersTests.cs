@@ -63,6 +63,9 @@ namespace AlvaVio.Tests
         /// (WaitTime) puis démarre la lecture des multimètres. Un clic sur Acquisition pendant ce
         /// chargement (boîtier lent à répondre) ferait tourner les étapes suivantes du test dans le
         /// Load : ShowDialog ne rendrait la main qu'à la fin, et ouvrirait alors le fichier enregistré.
+        /// De même après le clic : sous Mono, la boucle de ShowDialog fermée fait encore tourner les
+        /// minuteries tant qu'aucun message n'arrive ; la suite attend donc que MDIGTI2 ait rendu
+        /// (Dispose) la page d'accueil, sans quoi un fichier enregistré y serait rouvert.
         /// </summary>
         internal static bool AccueilGTI2Charge(Form f)
         {
@@ -116,6 +119,7 @@ namespace AlvaVio.Tests
             gData.FICHIER_TP = "";
             ClsVariables.Courbes.Clear();
             int etape = 0;
+            Form accueil = null;
             Lance(f =>
             {
                 if (f is FrmShareware) DemarrageTests.Clique(f, "Continuer");
@@ -127,9 +131,9 @@ namespace AlvaVio.Tests
                 else if (f is FirstPageGTI2 && etape == 0 && DemarrageTests.Textes(f).Contains("Acquisition") && AccueilGTI2Charge(f))
                 {
                     if (ClsVariables.Courbes.Signal.Count == 0) gData.AjouteCapteurDansListe(245, 0, 0, 255);   // Y1 déposé sur l'axe Y, +/- 15 V
-                    if (DemarrageTests.Clique(f, "Acquisition")) etape = 1;
+                    if (DemarrageTests.Clique(f, "Acquisition")) { accueil = f; etape = 1; }
                 }
-                else if (f is MDIGTI2 && f.Enabled && etape == 1)
+                else if (f is MDIGTI2 && f.Enabled && etape == 1 && accueil.IsDisposed)
                 {
                     etape = 2;
                     MDIGTI2 m = (MDIGTI2)f;
