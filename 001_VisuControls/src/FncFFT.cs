@@ -41,10 +41,6 @@ namespace VisuControls
             {
                 ys2[i] = ys2[i] * (float)(0.54 - 0.46 * Math.Cos((2 * Math.PI * i) / i1));
             }
-            for (int i = 0; i < i1; i++)
-            {
-                ys2[i] = ys2[i] * (float)(0.54 - 0.46 * Math.Cos((2 * Math.PI * i) / i1));
-            }
 
 
             // Calcul de la FFT (algo du CCITT)
