@@ -195,7 +195,8 @@ namespace VisuControls.XPGroupBox
             {
                 // The whole client area is filled with BackColor before OnPaint draws the rounded
                 // panel over it.
-                pevent.Graphics.FillRectangle(new SolidBrush(BackColor), new Rectangle(0, 0, Width, Height));
+                using (Brush fond = new SolidBrush(BackColor))
+                    pevent.Graphics.FillRectangle(fond, new Rectangle(0, 0, Width, Height));
             }
             catch
             {
@@ -215,7 +216,7 @@ namespace VisuControls.XPGroupBox
                 // when it is folded.
                 Height = headerHeight + 1;
             }
-            else
+            else if (origHeight > 0)    // jamais replié : pas de hauteur sauvée, il garde la sienne
                 Height = origHeight;
             // on lève l'event associé
             if (StateChanged != null)
@@ -252,20 +253,22 @@ namespace VisuControls.XPGroupBox
                 // la surface du contrôle
                 GraphicsPath borderPath = GetRoundedRect(new Rectangle(0, 0, Width - 1, Height - 5), 4);
 
+                Pen penBordure = new Pen(borderColor);
                 // si le groupbox n'est pas réduit
                 if (state == GroupBoxState.Expanded)
                 {
                     // on dessine le fond du contrôle
-                    e.Graphics.FillPath(new SolidBrush(backColor), borderPath);
+                    using (Brush fond = new SolidBrush(backColor))
+                        e.Graphics.FillPath(fond, borderPath);
                     // qu'on entoure d'un bordure
-                    e.Graphics.DrawPath(new Pen(borderColor), borderPath);
+                    e.Graphics.DrawPath(penBordure, borderPath);
                 }
                 // on dessine la surface de l'entête
                 Brush bHeaderBrush = new LinearGradientBrush(headerRect, headerBackColor, backColor,
                                                              LinearGradientMode.Horizontal);
                 e.Graphics.FillPath(bHeaderBrush, headerPath);
                 // qu'on entoure aussi d'une bordule
-                e.Graphics.DrawPath(new Pen(borderColor), headerPath);
+                e.Graphics.DrawPath(penBordure, headerPath);
 
                 // on commence à x=5px
                 int left = 5;
@@ -282,8 +285,9 @@ namespace VisuControls.XPGroupBox
                 // ensuite on affiche le texte de l'entête
                 StringFormat format = StringFormat.GenericTypographic;
                 format.LineAlignment = StringAlignment.Center;
-                e.Graphics.DrawString(Text, headerFont, new SolidBrush(headerForeColor), new Rectangle(left, 0, Width - left, headerHeight),
-                                      format);
+                using (Brush texte = new SolidBrush(headerForeColor))
+                    e.Graphics.DrawString(Text, headerFont, texte, new Rectangle(left, 0, Width - left, headerHeight),
+                                          format);
                 format.Dispose();
 
                 // si le groupbox peut-être réduit
@@ -294,12 +298,17 @@ namespace VisuControls.XPGroupBox
                                          new Point(Width - 24, (headerHeight - 16)/2));
                     // The dark line and the light line one pixel to its right form a groove that
                     // separates the button from the caption.
-                    e.Graphics.DrawLine(new Pen(borderColor), new PointF(Width - 32, (headerHeight - 16)/2),
+                    e.Graphics.DrawLine(penBordure, new PointF(Width - 32, (headerHeight - 16)/2),
                                         new PointF(Width - 32, 16 + (headerHeight - 16)/2));
                     e.Graphics.DrawLine(SystemPens.ControlLight,
                                         new PointF(Width - 31, 1 + (headerHeight - 16)/2),
                                         new PointF(Width - 31, 17 + (headerHeight - 16)/2));
                 }
+                // pinceaux, stylo et tracés refaits à chaque dessin : libérés ici
+                penBordure.Dispose();
+                bHeaderBrush.Dispose();
+                headerPath.Dispose();
+                borderPath.Dispose();
             }
             catch
             {
