@@ -82,7 +82,7 @@ namespace VisuControls
 
         #region Filtre Médian
         /// <summary>
-        /// Five-sample sliding median. Output index i-2 gets the value at sorted position 3 of
+        /// Five-sample sliding median. Output index i-2 gets the value at sorted position 2 of
         /// y[i-4..i], so the first three and last two outputs stay 0, and y[0] is never used.
         /// </summary>
         public static void LineaireBinaire(double[] y, out double[] ys2)
@@ -105,8 +105,8 @@ namespace VisuControls
                 }
                 taille = 5;
                 Array.Sort(curValues); 
-                // (5-1)/2+1 = 3, the element just above the middle of the sorted five.
-                idxMedian = (taille - 1) / 2 + 1;
+                // (5-1)/2 = 2, the middle of the sorted five.
+                idxMedian = (taille - 1) / 2;
                 ys2[i - 2] = (curValues[idxMedian]);
             }
 
@@ -506,7 +506,7 @@ namespace VisuControls
         }
 
         /// <summary>
-        /// Same model as CalculExponentielle, ln y regressed on x, so b*e^(a x), not a power law.
+        /// Power law b*x^a: ln y regressed on ln x.
         /// </summary>
         public static void CalculPuissance(List<PointF> y, out double a, out double b, out double r)
         {
@@ -523,6 +523,7 @@ namespace VisuControls
             double[] YTemp;
             YTemp = new double[n];
             lntab(Yi, YTemp, n);
+            lntab(Xi, Xi, n);
             a = pente(Xi, YTemp, n);
             double B;
             B = ordonnee(Xi, YTemp, n);
