@@ -97,16 +97,19 @@ namespace VisuControls
                 else if (MyTag.Contains("TXT"))
                 {
                     // The TXT branch casts to ComboBox, so a NumericUpDown with a TXT tag throws
-                    // here. Unless Add is set, it selects the last existing item rather than the
-                    // typed text.
+                    // here. With Add the typed text becomes a new item and is selected; otherwise
+                    // it becomes the box's text.
                     FrmClavier FrmFrom = new FrmClavier();
                     string Mytext = FrmFrom.ShowD(Ctl.Text);
                     if (Ctl.Text != Mytext)
                     {
                         if (Add)
+                        {
                             (Ctl as ComboBox).Items.Add(Mytext);
-
-                        (Ctl as ComboBox).SelectedIndex = (Ctl as ComboBox).Items.Count - 1;
+                            (Ctl as ComboBox).SelectedIndex = (Ctl as ComboBox).Items.Count - 1;
+                        }
+                        else
+                            Ctl.Text = Mytext;
                     }
                 }
                 AsFocus.Focus();
