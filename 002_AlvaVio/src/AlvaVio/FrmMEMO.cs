@@ -259,15 +259,18 @@ namespace AlvaVio
                     writer.WriteLine("Logiciel ALVAVIO");
                     writer.WriteLine(DateTime.Now.ToString());
                     writer.WriteLine("");
-                    writer.WriteLine("Point;Valeur;Unite");
+                    // une colonne par capteur, comme le tableau : chaque valeur porte son unité
+                    string str = "Point";
+                    for (int j = 1; j < this.TABLE1.ColumnCount; j++)
+                        str += ";" + this.TABLE1.Columns[j].Name;
+                    writer.WriteLine(str);
                     for (int i = 0; i < this.TABLE1.Rows.Count; i++)
                     {
-                        // Cells 1 and 2 must exist and hold values. Otherwise the exception is
-                        // caught below and shown as a file access error.
-                        string str = this.TABLE1.Rows[i].Cells[0].Value.ToString();
-                        string str2 = this.TABLE1.Rows[i].Cells[1].Value.ToString();
-                        string str3 = this.TABLE1.Rows[i].Cells[2].Value.ToString();
-                        writer.WriteLine(str + ";" + str2 + ";" + str3);
+                        // A shorter series leaves its trailing cells empty.
+                        str = this.TABLE1.Rows[i].Cells[0].Value.ToString();
+                        for (int j = 1; j < this.TABLE1.ColumnCount; j++)
+                            str += ";" + this.TABLE1.Rows[i].Cells[j].Value;
+                        writer.WriteLine(str);
                     }
                     writer.Close();
                     RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\CLASSES\Excel.Addin\shell\open\command");
