@@ -659,12 +659,12 @@ namespace AlvaVio
 				}
 
 			}
-			// Each rate is scaled by the channel factor (1000 or NB_MAX_DATA). A channel that gave
-			// no reading stays at 0.
-			TimeEntre1 = (TimeEntre1 > 0 ? mmNbTime[0] * TimeEntre1 : 0);
-			TimeEntre2 = (TimeEntre2 > 0 ? mmNbTime[1] * TimeEntre2 : 0);
-			TimeEntre3 = (TimeEntre3 > 0 ? mmNbTime[2] * TimeEntre3 : 0);
-			TimeEntre4 = (TimeEntre4 > 0 ? mmNbTime[3] * TimeEntre4 : 0);
+			// The channel factor is per 1000 ms: 1000 keeps the rate in Hz, NB_MAX_DATA (60000)
+			// turns it into a rate per minute. A channel that gave no reading stays at 0.
+			TimeEntre1 = (TimeEntre1 > 0 ? mmNbTime[0] / 1000f * TimeEntre1 : 0);
+			TimeEntre2 = (TimeEntre2 > 0 ? mmNbTime[1] / 1000f * TimeEntre2 : 0);
+			TimeEntre3 = (TimeEntre3 > 0 ? mmNbTime[2] / 1000f * TimeEntre3 : 0);
+			TimeEntre4 = (TimeEntre4 > 0 ? mmNbTime[3] / 1000f * TimeEntre4 : 0);
 
 			//correction de la valeur pour les Flexiforce et PP
 			if (mmNbTime[0] == NB_MAX_DATA)
@@ -796,7 +796,7 @@ namespace AlvaVio
 			{
 			} while ((SSCom.InputLen() < 32) && ((t + 5000) > Environment.TickCount));
 
-			if ((SSCom.InputLen() < 31))
+			if ((SSCom.InputLen() < 32))
 			{
 				Orphys.DEBUG_STR = " (Err Lent1 : " + SSCom.InputLen() + " ) ";
 				StrReceive += SSCom.Read();
@@ -1228,13 +1228,13 @@ namespace AlvaVio
 
 			float nbrIter = 1;
 
-			// From here dTime is in ms. Above 1000 ms, the wait is split into 50 iterations and
-			// the step is divided by 65. For example, 2000 ms becomes about 31 ms.
+			// From here dTime is in ms. Above 1000 ms, the wait is split into 50 iterations of
+			// one fiftieth each. For example, 2000 ms becomes 40 ms.
 			dTime = (dTime / 1000);
 			if (dTime > 1000)
 			{
 				nbrIter = 50;
-				dTime = (dTime / 65);
+				dTime = (dTime / nbrIter);
 			}
 			// A step under 1 ms cannot be sent. The empty string makes the caller report a badly
 			// sized acquisition time.
@@ -2192,7 +2192,6 @@ namespace AlvaVio
 						}
 					}
 
-					PosBcl = 0;
 					idbcl = 0;
 					// tmp restarts from the stored count, so a call without new records returns
 					// the previous progress.

@@ -622,10 +622,11 @@ namespace AlvaVio
                         }
                     }
                 }
-                float num16 = num7 > 0.0 ? (float)numArray3[0] * num7 : 0.0f;
-                float num17 = num8 > 0.0 ? (float)numArray3[1] * num8 : 0.0f;
-                float num18 = num9 > 0.0 ? (float)numArray3[2] * num9 : 0.0f;
-                float num19 = num10 > 0.0 ? (float)numArray3[3] * num10 : 0.0f;
+                // The factor is per 1000 ms: 1000 keeps hertz, 60000 gives a rate per minute.
+                float num16 = num7 > 0.0 ? (float)numArray3[0] / 1000f * num7 : 0.0f;
+                float num17 = num8 > 0.0 ? (float)numArray3[1] / 1000f * num8 : 0.0f;
+                float num18 = num9 > 0.0 ? (float)numArray3[2] / 1000f * num9 : 0.0f;
+                float num19 = num10 > 0.0 ? (float)numArray3[3] / 1000f * num10 : 0.0f;
                 // With the 60000 scale factor the result is accepted only between 60 and 240.
                 // Out-of-range values fall back to the previous FRONT value, with a floor of 60.
                 if (numArray3[0] == 60000)
@@ -810,10 +811,10 @@ namespace AlvaVio
                         }
                     }
                 }
-                float num14 = num5 > 0.0 ? (float)numArray3[0] * num5 : 0.0f;
-                float num15 = num6 > 0.0 ? (float)numArray3[1] * num6 : 0.0f;
-                float num16 = num7 > 0.0 ? (float)numArray3[2] * num7 : 0.0f;
-                float num17 = num8 > 0.0 ? (float)numArray3[3] * num8 : 0.0f;
+                float num14 = num5 > 0.0 ? (float)numArray3[0] / 1000f * num5 : 0.0f;
+                float num15 = num6 > 0.0 ? (float)numArray3[1] / 1000f * num6 : 0.0f;
+                float num16 = num7 > 0.0 ? (float)numArray3[2] / 1000f * num7 : 0.0f;
+                float num17 = num8 > 0.0 ? (float)numArray3[3] / 1000f * num8 : 0.0f;
                 if (numArray3[0] == 60000)
                 {
                     if ((double)num14 < 60.0 || (double)num14 > 240.0)
@@ -980,11 +981,11 @@ namespace AlvaVio
             }
             float val1 = 1f;
             float num1 = Vitesse / 1000f;
-            // Periods above 1000 ms are divided by 65, and the divider argument is sent as 50.
+            // Periods above 1000 ms are split into 50 steps, and the divider argument is sent as 50.
             if ((double)num1 > 1000.0)
             {
                 val1 = 50f;
-                num1 /= 65f;
+                num1 /= val1;
             }
             if ((double)num1 < 1.0)
                 return "";
