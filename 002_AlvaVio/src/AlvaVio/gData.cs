@@ -206,7 +206,7 @@ namespace AlvaVio
             return memStream;
         }
 
-        public static void DeSerialize(object structure, MemoryStream memStream)
+        public static void DeSerialize(ref object structure, MemoryStream memStream)
         {
             BinaryFormatter binForm = new BinaryFormatter();
             structure = binForm.Deserialize(memStream);
