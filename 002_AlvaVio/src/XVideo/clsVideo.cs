@@ -217,9 +217,9 @@ namespace XVideo
          }
          CloseInterfaces();
          graphBuilder = (IGraphBuilder)new FilterGraph();
-         // Record is false here, so only the preview stream is rendered. The AVI writer is created
-         // but left paused until Record() runs it.
-         _PrepareGraph(ref graphBuilder, false);
+         // With a file name the capture stream is rendered to the AVI writer, which is created but
+         // left paused until Record() runs it; without one only the preview stream is rendered.
+         _PrepareGraph(ref graphBuilder, strOut != null);
          _FuncToEcran();
          mediaControl.Run();
          return true;
@@ -328,7 +328,7 @@ namespace XVideo
          DsError.ThrowExceptionForHR(videoWin.put_WindowStyle(
                         WindowStyle.Child | WindowStyle.ClipChildren));
          DsError.ThrowExceptionForHR(videoWin.SetWindowPosition(
-                        preview.Left, preview.Top, preview.Right, preview.Bottom));
+                        0, 0, preview.ClientSize.Width, preview.ClientSize.Height));
 
          // Make the video window visible, now that it is properly positioned
          DsError.ThrowExceptionForHR(videoWin.put_Visible(OABool.True));
@@ -674,7 +674,7 @@ namespace XVideo
             // needs videoStep, which is null when frame stepping is unsupported.
             DsLong l = new DsLong(1);
             if (mediaSeek.SetPositions(l, AMSeekingSeekingFlags.AbsolutePositioning,
-                           null, AMSeekingSeekingFlags.NoPositioning) == 0)
+                           null, AMSeekingSeekingFlags.NoPositioning) != 0)
             {
                return false;
             }
@@ -726,7 +726,7 @@ namespace XVideo
                l = (long)((float)value * 1000f);
                if (l > r) l = r;
                if (mediaSeek.SetPositions(new DsLong(l), AMSeekingSeekingFlags.AbsolutePositioning,
-                           null, AMSeekingSeekingFlags.NoPositioning) == 0)
+                           null, AMSeekingSeekingFlags.NoPositioning) != 0)
                {
                   return;
                }
