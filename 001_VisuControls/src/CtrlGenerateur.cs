@@ -1132,7 +1132,8 @@ namespace VisuControls
                 if (grafxGene != null)
                 {
                     DrawToBufferGene(grafxGene.Graphics, interrupt);
-                    grafxGene.Render(Graphics.FromHwnd(Picture1.Handle));
+                    using (Graphics ecran = Graphics.FromHwnd(Picture1.Handle))
+                        grafxGene.Render(ecran);
                 }
             }
             catch
@@ -1312,7 +1313,8 @@ namespace VisuControls
                {
                    DrawToBufferGene(grafxGene.Graphics, false);
                    AfficheSignalGene(this._NbPoints);
-                   this.grafxGene.Render(Graphics.FromHwnd(this.Picture1.Handle));
+                   using (Graphics ecran = Graphics.FromHwnd(this.Picture1.Handle))
+                       this.grafxGene.Render(ecran);
                }
                catch
                {

@@ -1072,7 +1072,8 @@ namespace VisuControls
             try
             {
                 DrawToBufferGene(grafxGene.Graphics, interrupt);
-                grafxGene.Render(System.Drawing.Graphics.FromHwnd(Picture1.Handle));
+                using (System.Drawing.Graphics ecran = System.Drawing.Graphics.FromHwnd(Picture1.Handle))
+                    grafxGene.Render(ecran);
             }
             catch { }
         }
@@ -1291,7 +1292,8 @@ namespace VisuControls
             AfficheSignalGene(_NbPoints);
 
             //refraichissement
-            grafxGene.Render(System.Drawing.Graphics.FromHwnd(Picture1.Handle));
+            using (System.Drawing.Graphics ecran = System.Drawing.Graphics.FromHwnd(Picture1.Handle))
+                grafxGene.Render(ecran);
         }
 
         /// <summary>

@@ -168,7 +168,8 @@ namespace AlvaVio
             {
                 // Errors from rendering, such as a handle that no longer exists while the form
                 // closes, are ignored.
-                grafx.Render(Graphics.FromHwnd(PictGraphe.Handle));
+                using (Graphics ecran = Graphics.FromHwnd(PictGraphe.Handle))
+                    grafx.Render(ecran);
             }
             catch
             {

@@ -965,7 +965,8 @@ namespace AlvaVio
 			DrawToBuffer(grafx.Graphics, 0);
 			try
 			{
-				grafx.Render(Graphics.FromHwnd(PictGraphe.Handle));
+				using (Graphics ecran = Graphics.FromHwnd(PictGraphe.Handle))
+					grafx.Render(ecran);
 			}
 			catch
 			{

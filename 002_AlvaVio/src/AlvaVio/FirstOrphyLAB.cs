@@ -711,7 +711,8 @@ namespace AlvaVio
             DrawToBuffer(grafx.Graphics, 0);
             try
             {
-                grafx.Render(System.Drawing.Graphics.FromHwnd(PictGraphe.Handle));
+                using (System.Drawing.Graphics ecran = System.Drawing.Graphics.FromHwnd(PictGraphe.Handle))
+                    grafx.Render(ecran);
             }
             catch { }
         }

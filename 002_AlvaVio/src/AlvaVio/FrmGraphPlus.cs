@@ -547,12 +547,15 @@ public class FrmGraphPlus : Form
             m_context1.MaximumBuffer = new Size(Picture1.Width + 1, Picture1.Height + 1);
             m_grafx1 = m_context1.Allocate(m_Ecran.GRAPHIC_ZONE, new Rectangle(0, 0, Width, Height));
             m_context2.MaximumBuffer = new Size(picture2.Width + 1, picture2.Height + 1);
-            m_grafx2 = m_context2.Allocate(picture2.CreateGraphics(), new Rectangle(0, 0, picture2.Width, picture2.Height));
+            // les Graphics de picture2 pris à chaque passage sont libérés aussitôt servis
+            using (Graphics cible2 = picture2.CreateGraphics())
+                m_grafx2 = m_context2.Allocate(cible2, new Rectangle(0, 0, picture2.Width, picture2.Height));
             // DrawToBuffer also paints the spectrum strip into m_grafx2, so both renders must come
             // after it.
             DrawToBuffer(m_grafx1.Graphics, 0, 0);
             m_grafx1.Render(m_Ecran.GRAPHIC_ZONE);
-            m_grafx2.Render(Graphics.FromHwnd(picture2.Handle));
+            using (Graphics ecran2 = Graphics.FromHwnd(picture2.Handle))
+                m_grafx2.Render(ecran2);
             textBox1.Enabled = !gData._Config_Logiciel.isTablette;
         }
         catch
@@ -2968,10 +2971,10 @@ public class FrmGraphPlus : Form
             while (gData.m_LOCK_REFRESH)
             {
             }
-            // Drawn only when both signals hold at least nbPoints samples.
+            // Drawn only when both signals hold at least nbPoints samples, and over those alone.
             if (refSignal.m_ActuTab.Count >= nbPoints && m_refSignaux[NumAXE].m_ActuTab.Count >= nbPoints)
             {
-                for (int i = 0; i < m_refSignaux[NumAXE].m_ActuTab.Count; i++)
+                for (int i = 0; i < nbPoints; i++)
                 {
                     NewXY[signal].X = X_to_Pixel_XY(NumAXE, m_refSignaux[NumAXE].m_ActuTab[i].Y);
                     NewXY[signal].Y = Y_to_Pixel_XT(signal, refSignal.m_ActuTab[i].Y);
