@@ -36,6 +36,46 @@ namespace AlvaVio.Tests
             // raie 8 : N/2 × 3 / racine(N) ; les autres raies sont nulles
             Assert.Equal(3 * 32 / 8.0, Coefs[8], 3);
             Assert.Equal(0, Coefs[5], 3);
+            // fenêtre appliquée une fois : un signal constant de 1 garde en raie 0 la somme de la
+            // fenêtre (0,54 × N) / racine(N)
+            float[] constant = new float[64];
+            for (int i = 0; i < 64; i++) constant[i] = 1;
+            Assert.Equal(64, new FncFFT().FFT_Hanning(64, ref constant));
+            Assert.Equal(0.54 * 64 / 8, constant[0], 3);
+        }
+
+        [Fact]
+        public void Analyse_filtre_median_et_regression_puissance()
+        {
+            // médiane des cinq points centrés : une rampe reste la rampe
+            double[] lisse;
+            Analyse.LineaireBinaire(new double[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 }, out lisse);
+            Assert.Equal(3, lisse[3]);
+            Assert.Equal(7, lisse[7]);
+            // y = 2·x³ : exposant 3, coefficient 2
+            List<PointF> y = new List<PointF>();
+            for (int x = 1; x <= 5; x++) y.Add(new PointF(x, 2 * x * x * x));
+            double a, b, r;
+            Analyse.CalculPuissance(y, out a, out b, out r);
+            Assert.Equal(3, a, 4);
+            Assert.Equal(2, b, 4);
+            Assert.Equal(1, r, 4);
+        }
+
+        [Fact]
+        public void XPGroupBox_replie_puis_rouvert_a_sa_hauteur()
+        {
+            using (VisuControls.XPGroupBox.XPGroupBox groupe = new VisuControls.XPGroupBox.XPGroupBox())
+            {
+                groupe.Size = new Size(120, 80);
+                // déjà ouvert (comme l'écrit le concepteur) : il garde sa hauteur
+                groupe.IsCollapse = VisuControls.XPGroupBox.XPGroupBox.GroupBoxState.Expanded;
+                Assert.Equal(80, groupe.Height);
+                groupe.IsCollapse = VisuControls.XPGroupBox.XPGroupBox.GroupBoxState.Collapsed;
+                Assert.True(groupe.Height < 80);
+                groupe.IsCollapse = VisuControls.XPGroupBox.XPGroupBox.GroupBoxState.Expanded;
+                Assert.Equal(80, groupe.Height);
+            }
         }
 
         [Fact]

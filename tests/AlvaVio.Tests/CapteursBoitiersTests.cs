@@ -150,6 +150,55 @@ namespace AlvaVio.Tests
             }
         }
             /// <summary>
+        /// Micro-Orphy avec le fréquencemètre (30, RECO 1030) sur C1 et un signal de 50 Hz : glissé
+        /// sur l'axe, la page d'accueil le lit entre deux fronts (ZLDEF) et montre 50 Hz. Dans la
+        /// fenêtre principale, 5 points en 10 s (fronts seuls, 2 s par point) partent au boîtier
+        /// en ZPEF de 50 pas de 40 ms.
+        /// </summary>
+        [Fact]
+        public void Frequencemetre_du_Micro_Orphy_en_Hz_et_periode_des_fronts()
+        {
+            using (SimulateurSerie boitier = new SimulateurSerie("microorphy.py", "/dev/ttyUSB3", "--capteurs", "30", "--sinus", "2:50", "--trace"))
+            {
+                int etape = 0, lectures = 0;
+                float mesure = 0;
+                Lance(f =>
+                {
+                    if (f is FirstMicroOrphy && etape == 0 && ((Label)Champ(f, "Zone_EA0")).Text == "Fréquencemètre")
+                    {
+                        etape = 1;
+                        GlisseSurAxeY(f, "Zone_EA0");
+                    }
+                    // quelques lectures du multimètre de la page après le dépôt
+                    else if (f is FirstMicroOrphy && etape == 1 && ++lectures == 5)
+                    {
+                        mesure = ClsVariables.Courbes.Signal[0].MultimetreActu;
+                        if (DemarrageTests.Clique(f, "Acquisition")) etape = 2;
+                    }
+                    else if (f is MDIGTI2 && f.Enabled && f.Visible && etape == 2)
+                    {
+                        etape = 3;
+                        MDIGTI2 m = (MDIGTI2)f;
+                        m.ConfigUnitCmb.SelectedItem = "10 s";
+                        m.ConfigNbPointsTxt.Text = "5";
+                        m.ConfigSynch.SelectedItem = "Sans";
+                        f.BeginInvoke(new Action(() => m.ToolStripRun.PerformClick()));
+                    }
+                    else if (f is MDIGTI2 && etape == 3 && ((MDIGTI2)f).ToolStripRun.Visible)
+                    {
+                        etape = 4;
+                        Quitte(f);
+                    }
+                });
+                Assert.Equal(4, etape);
+                Assert.Equal(50, mesure, 0);
+                string trace;
+                lock (boitier.Trace) trace = boitier.Trace.ToString();
+                Assert.Matches(@"ZPEF [0-9]+ 40 50\\r", trace);
+            }
+        }
+
+        /// <summary>
         /// Valeur affichée dans une cellule ("1,23 V" : nombre puis unité).
         /// </summary>
         static double Nombre(object cellule)
@@ -161,8 +210,9 @@ namespace AlvaVio.Tests
         /// Multimex (voltmètre, sinus de 2 V à 0,25 Hz sur EA0) qui enregistre seul une mesure par
         /// seconde : TERRAIN de la page d'accueil ouvre FrmMEMO ; « Chargement » lit la mémoire par
         /// ZMEMO et le tableau montre, sous le nom du capteur, les mesures enregistrées à 0, 1, 2
-        /// et 3 s : 0, 2, 0, -2 V. « Fermer et Traiter » (Oui) les montre dans une feuille, en
-        /// fonction de leur numéro 0 à 3.
+        /// et 3 s : 0, 2, 0, -2 V ; « Exporter » les écrit dans un fichier CSV, une colonne par
+        /// capteur. « Fermer et Traiter » (Oui) les montre dans une feuille, en fonction de leur
+        /// numéro 0 à 3.
         /// </summary>
         [Fact]
         public void Memoire_du_Multimex_lue_dans_FrmMEMO()
@@ -175,6 +225,8 @@ namespace AlvaVio.Tests
                 List<double> valeurs = new List<double>();
                 List<float> points = null;
                 float axeX = 0;
+                string csv = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "memo-multimex.csv");
+                System.IO.File.Delete(csv);
                 Lance(f =>
                 {
                     if (f is FirstCAPTO2ALL && etape == 0 && ((Label)Champ(f, "Zone_EA0")).Text == "Voltmètre" && ((Button)Champ(f, "BtTerrain")).Visible)
@@ -189,25 +241,38 @@ namespace AlvaVio.Tests
                         DataGridView table = (DataGridView)Champ(f, "TABLE1");
                         foreach (DataGridViewColumn c in table.Columns) colonnes.Add(c.Name);
                         foreach (DataGridViewRow r in table.Rows) valeurs.Add(Nombre(r.Cells[1].Value));
+                        f.BeginInvoke(new Action(() => DemarrageTests.Clique(f, "Exporter")));
+                    }
+                    // la boîte d'enregistrement de Mono, sans titre donné par le programme
+                    else if (etape == 2 && f.Controls.OfType<Button>().Any(b => b.Text == "Save") && ExportTests.Enregistre(f, f.Text, csv))
+                        etape = 3;
+                    else if (f is FrmMEMO && etape == 3 && System.IO.File.Exists(csv))
+                    {
+                        etape = 4;
                         // fermée après ce tour : la page ne se quitte qu'une fois FrmMEMO revenue
                         f.BeginInvoke(new Action(() => DemarrageTests.Clique(f, "Fermer et Traiter")));
                     }
                     // « Oui » : la page d'accueil passe à la fenêtre principale
-                    else if (f.GetType().Name == "MessageBoxForm" && etape == 2)
+                    else if (f.GetType().Name == "MessageBoxForm" && etape == 4)
                     {
-                        etape = 3;
+                        etape = 5;
                         DemarrageTests.Clique(f, "Yes");
                     }
-                    else if (f is MDIGTI2 && f.Enabled && f.Visible && etape == 3)
+                    else if (f is MDIGTI2 && f.Enabled && f.Visible && etape == 5)
                     {
-                        etape = 4;
+                        etape = 6;
                         FrmGraphPlus feuille = ((MDIGTI2)f).MdiChildren.OfType<FrmGraphPlus>().Single();
                         points = ClsVariables.Courbes.Signal[0].m_InitTab.Select(p => p.X).ToList();
                         axeX = ((FrmGraphPlus._ZOOM)Champ(feuille, "ZOOM")).AxeX.fFin;
                         Quitte(f);
                     }
                 });
-                Assert.Equal(4, etape);
+                Assert.Equal(6, etape);
+                string[] lignes = System.IO.File.ReadAllLines(csv);
+                Assert.Equal("Point;Voltmètre", lignes[4]);
+                Assert.Equal(9, lignes.Length);
+                Assert.StartsWith("2;", lignes[6]);
+                Assert.Equal(2, Nombre(lignes[6].Split(';')[1]), 1);
                 Assert.Equal(new float[] { 0, 1, 2, 3 }, points);
                 Assert.InRange(axeX, 3, 5);
                 Assert.Equal(new[] { "Point", "Voltmètre" }, colonnes);

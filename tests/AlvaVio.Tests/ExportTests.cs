@@ -83,7 +83,7 @@ namespace AlvaVio.Tests
         /// <summary>
         /// Boîte Enregistrer de Mono : le nom du fichier est tapé, puis "Save".
         /// </summary>
-        static bool Enregistre(Form f, string titre, string fichier)
+        internal static bool Enregistre(Form f, string titre, string fichier)
         {
             if (f.Text != titre || f.Tag != null) return false;
             f.Tag = fichier;
