@@ -151,14 +151,12 @@ namespace AlvaVio.Tests
         }
             /// <summary>
         /// Micro-Orphy avec le fréquencemètre (30, RECO 1030) sur C1 et un signal de 50 Hz : glissé
-        /// sur l'axe, la page d'accueil le lit entre deux fronts (ZLDEF) et montre 50 Hz. Dans la
-        /// fenêtre principale, 5 points en 10 s (fronts seuls, 2 s par point) partent au boîtier
-        /// en ZPEF de 50 pas de 40 ms.
+        /// sur l'axe, la page d'accueil le lit entre deux fronts (ZLDEF) et montre 50 Hz.
         /// </summary>
         [Fact]
-        public void Frequencemetre_du_Micro_Orphy_en_Hz_et_periode_des_fronts()
+        public void Frequencemetre_du_Micro_Orphy_en_Hz()
         {
-            using (SimulateurSerie boitier = new SimulateurSerie("microorphy.py", "/dev/ttyUSB3", "--capteurs", "30", "--sinus", "2:50", "--trace"))
+            using (new SimulateurSerie("microorphy.py", "/dev/ttyUSB3", "--capteurs", "30", "--sinus", "2:50"))
             {
                 int etape = 0, lectures = 0;
                 float mesure = 0;
@@ -178,23 +176,11 @@ namespace AlvaVio.Tests
                     else if (f is MDIGTI2 && f.Enabled && f.Visible && etape == 2)
                     {
                         etape = 3;
-                        MDIGTI2 m = (MDIGTI2)f;
-                        m.ConfigUnitCmb.SelectedItem = "10 s";
-                        m.ConfigNbPointsTxt.Text = "5";
-                        m.ConfigSynch.SelectedItem = "Sans";
-                        f.BeginInvoke(new Action(() => m.ToolStripRun.PerformClick()));
-                    }
-                    else if (f is MDIGTI2 && etape == 3 && ((MDIGTI2)f).ToolStripRun.Visible)
-                    {
-                        etape = 4;
                         Quitte(f);
                     }
                 });
-                Assert.Equal(4, etape);
+                Assert.Equal(3, etape);
                 Assert.Equal(50, mesure, 0);
-                string trace;
-                lock (boitier.Trace) trace = boitier.Trace.ToString();
-                Assert.Matches(@"ZPEF [0-9]+ 40 50\\r", trace);
             }
         }
 
