@@ -479,6 +479,27 @@ namespace AlvaVio.Tests
                 Outils largeur = TraceOutil(f, m.toolOutils5, X(f, 0), Y(f, 0, 2, 5), X(f, 1), Y(f, 0, 2, 5));
                 Assert.InRange(Nombre(largeur.strLegende), 497, 503);
                 MenuContextuel(f, "Zooms", "1/1");
+                // zoom fenêtré tiré de droite à gauche, de 0,6 s à 0,2 s : la fenêtre va de 0,2 à
+                // 0,6 s ; relâché à la colonne du clic, il ne change rien
+                Action<double, double> fenetre = (t1, t2) =>
+                {
+                    MenuContextuel(f, "Zooms", "Fenetré");
+                    foreach (var (evenement, t) in new[] { ("MouseDown", t1), ("MouseMove", t2), ("MouseUp", t2) })
+                    {
+                        Cursor.Position = f.Picture1.PointToScreen(new Point(X(f, t), Y(f, 0, 2, 5)));
+                        Souris(f.Picture1, evenement, X(f, t), Y(f, 0, 2, 5));
+                    }
+                    Attend(300);
+                };
+                fenetre(0.6, 0.2);
+                FrmGraphPlus._ZOOM zoom = (FrmGraphPlus._ZOOM)CapteursBoitiersTests.Champ(f, "ZOOM");
+                Assert.InRange(zoom.AxeX.fDebut, 0.19, 0.21);
+                Assert.InRange(zoom.AxeX.fFin, 0.59, 0.61);
+                fenetre(0.4, 0.4);
+                FrmGraphPlus._ZOOM apres = (FrmGraphPlus._ZOOM)CapteursBoitiersTests.Champ(f, "ZOOM");
+                Assert.Equal(zoom.AxeX.fDebut, apres.AxeX.fDebut);
+                Assert.Equal(zoom.AxeX.fFin, apres.AxeX.fFin);
+                MenuContextuel(f, "Zooms", "1/1");
                 // courbes superposées : l'outil se pose sur la courbe choisie dans FrmSelectCourbe
                 MenuContextuel(f, "Afficher séparément");
                 Assert.False(f._separe);

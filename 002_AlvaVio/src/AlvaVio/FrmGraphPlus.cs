@@ -1825,6 +1825,11 @@ public class FrmGraphPlus : Form
             {
                 case 1:
                     m_Mouse.TRAITEMENT = -1;
+                    // A release at the press column frames no time span: the zoom stays as it was.
+                    if (num == m_Mouse.X)
+                    {
+                        break;
+                    }
                     CalculZoomFlotant(num, num2, NbMaxData);
                     // Y window limits are stored as pixel rows from the band top. CalculEcran
                     // turns them into values while Fenetre_Active is set.
@@ -3324,19 +3329,21 @@ public class FrmGraphPlus : Form
 
     private void CalculZoomFlotant(int X, int Y, int NbDATApts)
     {
-        float num = (m_Mouse.X - m_Ecran.Left) * (ZOOM.AxeX.fFin - ZOOM.AxeX.fDebut) / m_Ecran.Width;
-        float num2 = (X - m_Ecran.Left) * (ZOOM.AxeX.fFin - ZOOM.AxeX.fDebut) / m_Ecran.Width;
+        // The left column starts the window whichever way the frame was dragged, as DrawZoom
+        // draws it.
+        float num = (Math.Min(m_Mouse.X, X) - m_Ecran.Left) * (ZOOM.AxeX.fFin - ZOOM.AxeX.fDebut) / m_Ecran.Width;
+        float num2 = (Math.Max(m_Mouse.X, X) - m_Ecran.Left) * (ZOOM.AxeX.fFin - ZOOM.AxeX.fDebut) / m_Ecran.Width;
         // fFin is set before fDebut moves because both new bounds are offsets from the old fDebut.
-        // Example: window 0..10 s, Left 50, Width 600, press at x 170, release at x 410. The
-        // offsets are 2 and 6, so the window becomes 2..6 s and FacteurX becomes (int)(10 / 4) =
-        // 2.
+        // Example: window 0..10 s, Left 50, Width 600, press at x 170, release at x 410 (or press
+        // at 410, release at 170). The offsets are 2 and 6, so the window becomes 2..6 s and
+        // FacteurX becomes (int)(10 / 4) = 2.
         ZOOM.AxeX.fFin = ZOOM.AxeX.fDebut + num2;
         ZOOM.AxeX.fDebut += num;
         ZOOM.FacteurX = (int)(m_TimeMax / (ZOOM.AxeX.fFin - ZOOM.AxeX.fDebut));
         if (_AxeX >= 0)
         {
-            int num3 = (m_Mouse.X - m_Ecran.Left) * ((int)ZOOM.AxeX.iFin - (int)ZOOM.AxeX.iDebut) / m_Ecran.Width;
-            int num4 = (X - m_Ecran.Left) * ((int)ZOOM.AxeX.iFin - (int)ZOOM.AxeX.iDebut) / m_Ecran.Width;
+            int num3 = (Math.Min(m_Mouse.X, X) - m_Ecran.Left) * ((int)ZOOM.AxeX.iFin - (int)ZOOM.AxeX.iDebut) / m_Ecran.Width;
+            int num4 = (Math.Max(m_Mouse.X, X) - m_Ecran.Left) * ((int)ZOOM.AxeX.iFin - (int)ZOOM.AxeX.iDebut) / m_Ecran.Width;
             ZOOM.AxeX.iFin = ZOOM.AxeX.iDebut + num4;
             ZOOM.AxeX.iDebut += num3;
             ZOOM.FacteurX = (int)(NbDATApts / (ZOOM.AxeX.iFin - ZOOM.AxeX.iDebut));
