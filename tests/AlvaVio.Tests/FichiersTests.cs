@@ -107,7 +107,7 @@ namespace AlvaVio.Tests
 
         /// <summary>
         /// Premier lancement : le GTI2 répond (type posé comme la détection d'un poste 32 bits),
-        /// Y1 sur l'axe Y, acquisition temporelle sur stubs/gti2, Fichier > Enregistrer ; puis,
+        /// Y1 sur l'axe Y, acquisition temporelle sur stubs/gti2, Y1 renommé, Fichier > Enregistrer ; puis,
         /// si "rouvre", Fichier > Ouvrir du même fichier, et Quitter.
         /// </summary>
         static void EnregistreMesuresGTI2(Action<MDIGTI2> rouvre)
@@ -144,6 +144,19 @@ namespace AlvaVio.Tests
                 else if (f is MDIGTI2 && etape == 2 && !((MDIGTI2)f).ToolStripRun.Visible) etape = 20;   // acquisition en cours
                 else if (f is MDIGTI2 && etape == 20 && ((MDIGTI2)f).ToolStripRun.Visible)
                 {
+                    // « Editer » Y1 dans la liste des signaux : l'utilisateur le renomme
+                    etape = 21;
+                    ((MDIGTI2)f).ListBoxPlus1.SelectedIndex = 0;
+                    f.BeginInvoke(new Action(() => ((MDIGTI2)f).BtEdit.PerformClick()));
+                }
+                else if (f is FrmModifCapteurSTD && f.Visible && etape == 21)
+                {
+                    etape = 22;
+                    ((FrmModifCapteurSTD)f).TextBox1.Text = Renomme;
+                    ((FrmModifCapteurSTD)f).OK_Button.PerformClick();
+                }
+                else if (f is MDIGTI2 && etape == 22 && !Application.OpenForms.OfType<FrmModifCapteurSTD>().Any(e => e.Visible))
+                {
                     etape = 3;
                     Menu(f, m => m.SaveAlltoolStripMenu);
                 }
@@ -168,6 +181,8 @@ namespace AlvaVio.Tests
         }
 
         static int s_Attente;
+        /// <summary>nom donné à Y1 avant l'enregistrement : une esperluette et des chevrons</summary>
+        const string Renomme = "Tension R&C <Y1>";
 
         /// <summary>
         /// Fichier chargé : courbes lues et titres des feuilles posés au dessin (au plus 6 s).
@@ -184,6 +199,7 @@ namespace AlvaVio.Tests
         {
             Assert.Single(ClsVariables.Courbes.Signal);
             Assert.Equal("Y1", ClsVariables.Courbes.Signal[0].Info.NomSignal);
+            Assert.Equal(Renomme, ClsVariables.Courbes.Signal[0].Info.NomSignalComplet);
             Assert.Equal(245, ClsVariables.Courbes.Signal[0].Info.RECO);
             List<PointF> rouverts = ClsVariables.Courbes.Signal[0].m_InitTab;
             Assert.Equal(s_Points.Count, rouverts.Count);

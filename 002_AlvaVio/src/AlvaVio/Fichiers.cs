@@ -17,6 +17,7 @@ using ICSharpCode.SharpZipLib;
 using ICSharpCode.SharpZipLib.Zip;
 using NDde.Client;
 using System.Diagnostics;
+using System.Security;
 
 namespace AlvaVio
 {
@@ -3051,14 +3052,14 @@ namespace AlvaVio
                 Color a = ClsVariables.TabManuel.Signal[i].Couleur;
                 int c = a.ToArgb();
                 SW.WriteLine("<COLOR>" + c.ToString() + "</COLOR>");
-                SW.WriteLine("<NOM>" + ClsVariables.TabManuel.Signal[i].Info.NomSignalComplet + "</NOM>");
-                SW.WriteLine("<UNITE>" + ClsVariables.TabManuel.Signal[i].Info.Unite + "</UNITE>");
+                SW.WriteLine("<NOM>" + SecurityElement.Escape(ClsVariables.TabManuel.Signal[i].Info.NomSignalComplet) + "</NOM>");
+                SW.WriteLine("<UNITE>" + SecurityElement.Escape(ClsVariables.TabManuel.Signal[i].Info.Unite) + "</UNITE>");
                 SW.WriteLine("<NUM>" + ClsVariables.TabManuel.Signal[i].Numserie.ToString() + "</NUM>");
                 SW.WriteLine("<TYPE>" + ClsVariables.TabManuel.Signal[i].Graph.TypeRepereSignal.ToString() + "</TYPE>");
 
                 SW.WriteLine("<MAX>" + ClsVariables.TabManuel.Signal[i].Math.CalibrePlus.ToString() + "</MAX>");
                 SW.WriteLine("<MIN>" + ClsVariables.TabManuel.Signal[i].Math.CalibreMoins.ToString() + "</MIN>");
-                SW.WriteLine("<FORMULE>" + ClsVariables.TabManuel.Signal[i].Formule + "</FORMULE>");
+                SW.WriteLine("<FORMULE>" + SecurityElement.Escape(ClsVariables.TabManuel.Signal[i].Formule) + "</FORMULE>");
 
                 for (int j = 0; j < ClsVariables.TabManuel.Signal[i].m_ActuTab.Count; j++)
                 {
@@ -3161,7 +3162,7 @@ namespace AlvaVio
                     SW.WriteLine("<SAVENUM>" + newTP.CAPTEUR[i]._SaveNum.ToString() + "</SAVENUM>");
                     SW.WriteLine("<MANUEL>" + newTP.CAPTEUR[i]._manuel.ToString() + "</MANUEL>");
 
-                    SW.WriteLine("<Nom>" + newTP.CAPTEUR[i].Nom.ToString() + "</Nom>");
+                    SW.WriteLine("<Nom>" + SecurityElement.Escape(newTP.CAPTEUR[i].Nom) + "</Nom>");
                     SW.WriteLine("<Feuille>" + newTP.CAPTEUR[i].Feuille.ToString() + "</Feuille>");
                     SW.WriteLine("<DB>" + newTP.CAPTEUR[i].DB15.ToString() + "</DB>");
                     SW.WriteLine("<Axe>" + newTP.CAPTEUR[i].Axe.ToString() + "</Axe>");
@@ -3171,9 +3172,9 @@ namespace AlvaVio
                     SW.WriteLine("<Gain>" + newTP.CAPTEUR[i].Gain.ToString() + "</Gain>");
                     SW.WriteLine("<Offset>" + newTP.CAPTEUR[i].Offset.ToString() + "</Offset>");
                     SW.WriteLine("<Calibre>" + newTP.CAPTEUR[i].Calibre.ToString() + "</Calibre>");
-                    SW.WriteLine("<Formule>" + newTP.CAPTEUR[i].Formule.ToString() + "</Formule>");
-                    SW.WriteLine("<Unite>" + newTP.CAPTEUR[i].Unite.ToString() + "</Unite>");
-                    SW.WriteLine("<Unite2>" + newTP.CAPTEUR[i].Unite2.ToString() + "</Unite2>");
+                    SW.WriteLine("<Formule>" + SecurityElement.Escape(newTP.CAPTEUR[i].Formule) + "</Formule>");
+                    SW.WriteLine("<Unite>" + SecurityElement.Escape(newTP.CAPTEUR[i].Unite) + "</Unite>");
+                    SW.WriteLine("<Unite2>" + SecurityElement.Escape(newTP.CAPTEUR[i].Unite2) + "</Unite2>");
                     SW.WriteLine("<Min>" + newTP.CAPTEUR[i].Min.ToString() + "</Min>");
                     SW.WriteLine("<Max>" + newTP.CAPTEUR[i].Max.ToString() + "</Max>");
                     SW.WriteLine("<Forme>" + newTP.CAPTEUR[i].Forme.ToString() + "</Forme>");
@@ -3185,7 +3186,7 @@ namespace AlvaVio
                     SW.WriteLine("<vGrandeurVirtuel>" + newTP.CAPTEUR[i].Virtuel.GrandeurVirtuel.ToString() + "</vGrandeurVirtuel>");
                     SW.WriteLine("<vfGain>" + newTP.CAPTEUR[i].Virtuel.fGain.ToString() + "</vfGain>");
                     SW.WriteLine("<vfOffset>" + newTP.CAPTEUR[i].Virtuel.fOffset.ToString() + "</vfOffset>");
-                    SW.WriteLine("<vstrUnite>" + newTP.CAPTEUR[i].Virtuel.strUnite + "</vstrUnite>");
+                    SW.WriteLine("<vstrUnite>" + SecurityElement.Escape(newTP.CAPTEUR[i].Virtuel.strUnite) + "</vstrUnite>");
                     SW.WriteLine("<vA1>" + newTP.CAPTEUR[i].Virtuel.PointA.X.ToString() + "</vA1>");
                     SW.WriteLine("<vA2>" + newTP.CAPTEUR[i].Virtuel.PointA.Y.ToString() + "</vA2>");
                     SW.WriteLine("<vB1>" + newTP.CAPTEUR[i].Virtuel.PointB.X.ToString() + "</vB1>");
@@ -3216,8 +3217,8 @@ namespace AlvaVio
             SW.WriteLine("<NbPts>" + newTP.Acqui.NbPts.ToString() + "</NbPts>");
             SW.WriteLine("<Temps>" + newTP.Acqui.Temps.ToString() + "</Temps>");
             SW.WriteLine("<IndexTRIG>" + gData.DETECT_CURSEUR_TRIG.ToString() + "</IndexTRIG>");
-            SW.WriteLine("<ClavierNom>" + newTP.Acqui.ClavierNom.ToString() + "</ClavierNom>");
-            SW.WriteLine("<ClavierUnite>" + newTP.Acqui.ClavierUnite.ToString() + "</ClavierUnite>");
+            SW.WriteLine("<ClavierNom>" + SecurityElement.Escape(newTP.Acqui.ClavierNom) + "</ClavierNom>");
+            SW.WriteLine("<ClavierUnite>" + SecurityElement.Escape(newTP.Acqui.ClavierUnite) + "</ClavierUnite>");
             SW.WriteLine("<ClavierMax>" + newTP.Acqui.ClavierMax.ToString() + "</ClavierMax>");
             SW.WriteLine("<ClavierMin>" + newTP.Acqui.ClavierMin.ToString() + "</ClavierMin>");
             SW.WriteLine("<SVT_Value>" + newTP.Acqui.SVT_Val.ToString() + "</SVT_Value>");
@@ -3235,7 +3236,7 @@ namespace AlvaVio
             SW.WriteLine("<CONFIG_GENE>");
             SW.WriteLine("<TypeSignal>" + newTP.Generateur.TypeSignal.ToString() + "</TypeSignal>");
             SW.WriteLine("<Rapport>" + newTP.Generateur.Rapport.ToString() + "</Rapport>");
-            SW.WriteLine("<Formule>" + newTP.Generateur.Formule.ToString() + "</Formule>");
+            SW.WriteLine("<Formule>" + SecurityElement.Escape(newTP.Generateur.Formule) + "</Formule>");
             SW.WriteLine("<Amplitude>" + newTP.Generateur.Amplitude.ToString() + "</Amplitude>");
             SW.WriteLine("<Offset>" + newTP.Generateur.Offset.ToString() + "</Offset>");
             SW.WriteLine("<Frequence>" + newTP.Generateur.Frequence.ToString() + "</Frequence>");
@@ -3247,7 +3248,7 @@ namespace AlvaVio
                 SW.WriteLine("<CONFIG_GENE_SA0>");
                 SW.WriteLine("<TypeSignal>" + newTP.GenerateurSA0.TypeSignal.ToString() + "</TypeSignal>");
                 SW.WriteLine("<Rapport>" + newTP.GenerateurSA0.Rapport.ToString() + "</Rapport>");
-                SW.WriteLine("<Formule>" + newTP.GenerateurSA0.Formule.ToString() + "</Formule>");
+                SW.WriteLine("<Formule>" + SecurityElement.Escape(newTP.GenerateurSA0.Formule) + "</Formule>");
                 SW.WriteLine("<Amplitude>" + newTP.GenerateurSA0.Amplitude.ToString() + "</Amplitude>");
                 SW.WriteLine("<Offset>" + newTP.GenerateurSA0.Offset.ToString() + "</Offset>");
                 SW.WriteLine("<Frequence>" + newTP.GenerateurSA0.Frequence.ToString() + "</Frequence>");
@@ -3267,7 +3268,7 @@ namespace AlvaVio
                 SW.WriteLine("<CONFIG_GENE_SA1>");
                 SW.WriteLine("<TypeSignal>" + newTP.GenerateurSA1.TypeSignal.ToString() + "</TypeSignal>");
                 SW.WriteLine("<Rapport>" + newTP.GenerateurSA1.Rapport.ToString() + "</Rapport>");
-                SW.WriteLine("<Formule>" + newTP.GenerateurSA1.Formule.ToString() + "</Formule>");
+                SW.WriteLine("<Formule>" + SecurityElement.Escape(newTP.GenerateurSA1.Formule) + "</Formule>");
                 SW.WriteLine("<Amplitude>" + newTP.GenerateurSA1.Amplitude.ToString() + "</Amplitude>");
                 SW.WriteLine("<Offset>" + newTP.GenerateurSA1.Offset.ToString() + "</Offset>");
                 SW.WriteLine("<Frequence>" + newTP.GenerateurSA1.Frequence.ToString() + "</Frequence>");
@@ -3301,7 +3302,7 @@ namespace AlvaVio
             SW.WriteLine("<NERF_NB>" + Orphys.m_Stimulation.NB.ToString() + "</NERF_NB>");
 
             if (gData.ListStringTP.Count > 0)
-                SW.WriteLine("<FILES_TP>" + Convert_TP_String() + "</FILES_TP>");
+                SW.WriteLine("<FILES_TP>" + SecurityElement.Escape(Convert_TP_String()) + "</FILES_TP>");
 
             SW.WriteLine("</CONFIG_SYSTEME>");
         }
@@ -3318,7 +3319,7 @@ namespace AlvaVio
                 SW.WriteLine("<FEUILLE>");
                 SW.WriteLine("<TypeFeuille>" + newTP.FEUILLES[j].TypeFeuille.ToString() + "</TypeFeuille>");
 
-                SW.WriteLine("<TitreFeuille>" + newTP.FEUILLES[j].TitreFeuille.ToString() + "</TitreFeuille>");
+                SW.WriteLine("<TitreFeuille>" + SecurityElement.Escape(newTP.FEUILLES[j].TitreFeuille) + "</TitreFeuille>");
 
                 SW.WriteLine("<NumFeuille>" + newTP.FEUILLES[j].NumFeuille.ToString() + "</NumFeuille>");
 
@@ -3413,7 +3414,7 @@ namespace AlvaVio
 
                 if (string.IsNullOrEmpty(newTP.OUTILS[i].strLegende))
                     newTP.OUTILS[i].strLegende = "";
-                SW.WriteLine("<strLegende>" + newTP.OUTILS[i].strLegende.ToString() + "</strLegende>");
+                SW.WriteLine("<strLegende>" + SecurityElement.Escape(newTP.OUTILS[i].strLegende) + "</strLegende>");
                 SW.WriteLine("</OUTILS>");
             }
 
