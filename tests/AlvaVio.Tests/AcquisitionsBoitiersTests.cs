@@ -148,6 +148,98 @@ namespace AlvaVio.Tests
         }
 
         /// <summary>
+        /// GTI2, EA6 et EA7 en 2 ms avec « Superposition » : la deuxième course garde les courbes
+        /// de la première (la lecture des entrées lentes passait alors aussi par les courbes
+        /// gardées et le programme s'arrêtait), que la liste de synchronisation offre seules. Une
+        /// courbe gardée, renommée (« Editer »), est choisie après une course de plus : ce n'est pas une
+        /// entrée lente, elle ne déclenche pas et la course se fait comme sans synchronisation.
+        /// </summary>
+        [Fact]
+        public void Temporel_GTI2_synchronise_sur_une_courbe_gardee()
+        {
+            int etape = 0, courses = 0;
+            string synchro = null;
+            List<PointF> ea6 = null;
+            gData.strServeurDownlad = "http://127.0.0.1:9/";
+            gData.FICHIER_TP = "";
+            System.IO.File.Delete(gData.strPATH_DOCS + "\\Config.cfg");
+            ClsVariables.Courbes.Clear();
+            try
+            {
+                FichiersTests.Lance(f =>
+                {
+                    MDIGTI2 m = f as MDIGTI2;
+                    if (f is FrmShareware) DemarrageTests.Clique(f, "Continuer");
+                    else if (f is frmDetection && DemarrageTests.Textes(f).Contains("Aucune interface détectée"))
+                    {
+                        Orphys.TYPE_INTERFACE = 0;
+                        f.Close();
+                    }
+                    else if (f is FirstPageGTI2 && etape == 0 && DemarrageTests.Textes(f).Contains("Acquisition") && FichiersTests.AccueilGTI2Charge(f))
+                    {
+                        Glisse(f, "ZoneGTI2_EA6");
+                        Glisse(f, "ZoneGTI2_EA7");
+                        if (DemarrageTests.Clique(f, "Acquisition")) etape = 1;
+                    }
+                    else if (m != null && m.Enabled && etape == 1)
+                    {
+                        etape = 2;
+                        m.RadioModeTemporel.Checked = true;
+                        m.ConfigNbPointsTxt.Text = "1000";
+                        m.ConfigUnitCmb.SelectedItem = "2 ms";
+                        m.chkSUPER.Checked = true;
+                        FichiersTests.Menu(f, x => x.ToolStripRun);
+                    }
+                    else if (m != null && (etape == 2 || etape == 6 || etape == 8) && !m.ToolStripRun.Visible) etape++;   // en cours
+                    else if (m != null && etape == 3 && m.ToolStripRun.Visible && ++courses < 2)
+                    {
+                        etape = 2;
+                        FichiersTests.Menu(f, x => x.ToolStripRun);
+                    }
+                    else if (m != null && etape == 3 && m.ToolStripRun.Visible)
+                    {
+                        etape = 4;
+                        m.ListBoxPlus1.SelectedIndex = 2;   // première courbe gardée, après EA6 et EA7
+                        f.BeginInvoke(new Action(() => m.BtEdit.PerformClick()));
+                    }
+                    else if (f is FrmModifCapteurSTD && f.Visible && etape == 4)
+                    {
+                        etape = 5;
+                        ((FrmModifCapteurSTD)f).TextBox1.Text = "Essai 1";
+                        ((FrmModifCapteurSTD)f).OK_Button.PerformClick();
+                    }
+                    // une course de plus, après laquelle la liste de synchronisation offre la courbe renommée
+                    else if (m != null && etape == 5 && !Application.OpenForms.OfType<FrmModifCapteurSTD>().Any(e => e.Visible))
+                    {
+                        etape = 6;
+                        FichiersTests.Menu(f, x => x.ToolStripRun);
+                    }
+                    else if (m != null && etape == 7 && m.ToolStripRun.Visible && m.ConfigSynch.Items.Contains("Essai 1"))
+                    {
+                        m.ConfigSynch.SelectedItem = "Essai 1";
+                        synchro = m.ConfigSynch.Text;
+                        etape = 8;
+                        FichiersTests.Menu(f, x => x.ToolStripRun);
+                    }
+                    else if (m != null && etape == 9 && m.ToolStripRun.Visible)
+                    {
+                        etape = 10;
+                        ea6 = ClsVariables.Courbes.Signal[0].m_InitTab.ToList();
+                        CapteursBoitiersTests.Quitte(f);
+                    }
+                });
+            }
+            finally
+            {
+                ClsVariables.Courbes.Clear();
+                Orphys.TYPE_INTERFACE = 254;
+            }
+            Assert.Equal(10, etape);
+            Assert.Equal("Essai 1", synchro);
+            Assert.Equal(1001, ea6.Count);
+        }
+
+        /// <summary>
         /// Micro-Orphy (InterfaceMOrphy) : voltmètres sur C1 et C2, sinus de 2 V à 50 Hz et de
         /// 1 V à 100 Hz sur EA0 et EA1 ; les signaux portent le nom de leur prise (EA0 et EA1 du
         /// Micro-Orphy, 232 et 233, étaient lus comme les prises C11 et C12 d'un Multimex).

@@ -2397,7 +2397,9 @@ namespace AlvaVio
 					Orphys.GTIConfig.Calibrage = 2;
 				}
 			}
-			else if (index < ClsVariables.Courbes.Signal.Count)
+			// Slow trigger only on a slow channel. Another signal (a saved curve, spectro) sets no
+			// trigger, as in the fast part above.
+			else if ((index < ClsVariables.Courbes.Signal.Count) && (ClsVariables.Courbes.Signal[index].Numserie >= 0xe4) && (ClsVariables.Courbes.Signal[index].Numserie <= 0xef))
 			{
 				switch (ClsVariables.Courbes.Signal[index].Numserie)
 				{
@@ -2455,7 +2457,7 @@ namespace AlvaVio
 				// strVoies starts with a space, so voies[0] is empty and channel numbers start at
 				// index 1. The trigger channel is swapped into position 1.
 				string[] voies = strVoies.Split(new char[] { ' ' });
-				for (position = 1; position <= voies.Length; position++)
+				for (position = 1; position < voies.Length; position++)
 				{
 					if (voies[position] == (voieTrigLente - 1).ToString())
 					{
@@ -2502,7 +2504,7 @@ namespace AlvaVio
 					CmdLente4 = CmdLente4 + "D\r";
 				}
 			}
-			else if (strSynchro != "SANS")
+			else if ((index == ClsVariables.Courbes.Signal.Count) && (strSynchro != "SANS"))
 			{
 				if (MDIGTI2.Default.chkPRETRIG.Checked)
 				{
@@ -3025,7 +3027,8 @@ namespace AlvaVio
 					{
 					}
 					indexSignal = 0;
-					while (indexSignal < ClsVariables.Courbes.Signal.Count)
+					// TabAddr maps the acquired signals only: kept curves and virtual signals follow them.
+					while (indexSignal < ClsVariables.Courbes.LenNormal)
 					{
 						numSerie = ClsVariables.Courbes.Signal[TabAddr[indexSignal]].Numserie;
 						if ((numSerie >= 0xe4) && (numSerie <= 0xef))
