@@ -3331,8 +3331,10 @@ public class FrmGraphPlus : Form
     {
         // The left column starts the window whichever way the frame was dragged, as DrawZoom
         // draws it.
-        float num = (Math.Min(m_Mouse.X, X) - m_Ecran.Left) * (ZOOM.AxeX.fFin - ZOOM.AxeX.fDebut) / m_Ecran.Width;
-        float num2 = (Math.Max(m_Mouse.X, X) - m_Ecran.Left) * (ZOOM.AxeX.fFin - ZOOM.AxeX.fDebut) / m_Ecran.Width;
+        int gauche = Math.Min(m_Mouse.X, X);
+        int droite = Math.Max(m_Mouse.X, X);
+        float num = (gauche - m_Ecran.Left) * (ZOOM.AxeX.fFin - ZOOM.AxeX.fDebut) / m_Ecran.Width;
+        float num2 = (droite - m_Ecran.Left) * (ZOOM.AxeX.fFin - ZOOM.AxeX.fDebut) / m_Ecran.Width;
         // fFin is set before fDebut moves because both new bounds are offsets from the old fDebut.
         // Example: window 0..10 s, Left 50, Width 600, press at x 170, release at x 410 (or press
         // at 410, release at 170). The offsets are 2 and 6, so the window becomes 2..6 s and
@@ -3342,8 +3344,8 @@ public class FrmGraphPlus : Form
         ZOOM.FacteurX = (int)(m_TimeMax / (ZOOM.AxeX.fFin - ZOOM.AxeX.fDebut));
         if (_AxeX >= 0)
         {
-            int num3 = (Math.Min(m_Mouse.X, X) - m_Ecran.Left) * ((int)ZOOM.AxeX.iFin - (int)ZOOM.AxeX.iDebut) / m_Ecran.Width;
-            int num4 = (Math.Max(m_Mouse.X, X) - m_Ecran.Left) * ((int)ZOOM.AxeX.iFin - (int)ZOOM.AxeX.iDebut) / m_Ecran.Width;
+            int num3 = (gauche - m_Ecran.Left) * ((int)ZOOM.AxeX.iFin - (int)ZOOM.AxeX.iDebut) / m_Ecran.Width;
+            int num4 = (droite - m_Ecran.Left) * ((int)ZOOM.AxeX.iFin - (int)ZOOM.AxeX.iDebut) / m_Ecran.Width;
             ZOOM.AxeX.iFin = ZOOM.AxeX.iDebut + num4;
             ZOOM.AxeX.iDebut += num3;
             ZOOM.FacteurX = (int)(NbDATApts / (ZOOM.AxeX.iFin - ZOOM.AxeX.iDebut));
